@@ -1,0 +1,477 @@
+using System;
+using System.IO;
+using System.Text;
+using System.Drawing;
+using System.Windows.Forms;
+using System.Collections.Generic;
+
+using EvvaViadll;
+using EvvaViadll.Shape;
+using EvvaViadll.Debg;
+using EvvaViadll.UI;
+using PIGEO;
+using PSPMCalc.SharedMethod;
+using PSPMCalc.ClassEntity;
+using System.Data;
+using PIGEO.Classes;
+
+using ZedGraph;
+
+namespace EvvaVia
+{
+    public partial class FrmMain : Form
+    {
+        #region 事件-文件操作相关
+
+        private void OpenFile()
+        {
+            try
+            {
+                // Opening always works on the first tab, so switch to it before anything else; the
+                // loaded drawing goes into cadControl1.
+                if (c36241c801e302ea419e7f16aa0a779e5.SelectedIndex != 0)
+                {
+                    c36241c801e302ea419e7f16aa0a779e5.SelectedIndex = 0;
+                }
+
+                // If ConfirmExit returns false, the open is abandoned before the dialog is shown
+                // and the current drawing is left untouched.
+                if (!ConfirmExit())
+                    return;
+
+                c344168064a0512bd52753991770bc88a.Filter = StringTable.GetString("PIDX126");
+                if (c344168064a0512bd52753991770bc88a.ShowDialog() == DialogResult.OK)
+                {
+                    // Child forms are closed only after a file has been chosen. Cancelling the
+                    // dialog keeps them open.
+                    CloseChildForms();
+                    string cFName = c344168064a0512bd52753991770bc88a.FileName;
+                    cadControl1.OpenFile(cFName);
+                    // The unit label changes only when the loaded unit system has an entry in the
+                    // lookup. Otherwise the previous label text stays.
+                    if (cd1b3874c1f890713753a0fcf7a6a19a0.ContainsKey(cadControl1.UnitSystemWidthNexuiz))
+                    {
+                        c92ef432e0e4a88df623d6f3cc32c08b7.Text = cd1b3874c1f890713753a0fcf7a6a19a0[cadControl1.UnitSystemWidthNexuiz];
+                    }
+                    cf384b44af0cb33a244e54615c5fc5d3c = true;
+                    c35bb7af5bc56fa8f56871a397304858e = false;
+                    // The window title holds the full path. SaveFile and PrintDrawing read it back
+                    // as the current file name.
+                    this.Text = cFName;
+                    RefreshState();
+                }
+            }
+            catch (Exception ex)
+            {
+                // After a failed open the title no longer names a file, so the next SaveFile asks
+                // for a new name.
+                this.Text = "Untitled";
+                DialogResult dResult = MessageBox.Show(ex.Message, StringTable.GetString("PIDX1"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+        }
+
+        private void SaveFile()
+        {
+            try
+            {
+                // A plain save reuses the title as the path only when that file exists on disk. An
+                // empty title or a missing file falls through to the Save dialog.
+                bool bUseCurrentFile = true;
+                if (string.IsNullOrEmpty(this.Text))
+                {
+                    bUseCurrentFile = false;
+                }
+                else if (!File.Exists(this.Text))
+                {
+                    bUseCurrentFile = false;
+                }
+
+                string cFName = "";
+                if (bUseCurrentFile)
+                {
+                    cFName = this.Text;
+                }
+                else
+                {
+                    c74a12c922e82c3648456d44e0abd500e.Filter = StringTable.GetString("PIDX126");
+                    if (c74a12c922e82c3648456d44e0abd500e.ShowDialog() == DialogResult.OK)
+                    {
+                        cFName = c74a12c922e82c3648456d44e0abd500e.FileName;
+                    }
+                }
+
+                // Cancelling the dialog leaves the name empty, so nothing is written and no saved
+                // flags change.
+                if (!string.IsNullOrEmpty(cFName))
+                {
+                    // Input rows are rebuilt before writing, so the saved file carries the current
+                    // state.
+                    BuildInputRows();
+                    cadControl1.SaveFile(cFName);
+                    this.Text = cFName;
+                    // These flags are set only after SaveFile returns. An exception skips them and
+                    // shows the message instead.
+                    this.IsSaved = true;
+                    c35bb7af5bc56fa8f56871a397304858e = false;
+                }
+            }
+            catch (Exception ex)
+            {
+                DialogResult dResult = MessageBox.Show(ex.Message, StringTable.GetString("PIDX1"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+        }
+
+        private void SaveFileAs()
+        {
+            try
+            {
+                c74a12c922e82c3648456d44e0abd500e.Filter = StringTable.GetString("PIDX126");
+                if (c74a12c922e82c3648456d44e0abd500e.ShowDialog() == DialogResult.OK)
+                {
+                    string cFName = c74a12c922e82c3648456d44e0abd500e.FileName;
+                    BuildInputRows();
+                    cadControl1.SaveFile(cFName);
+                    this.Text = cFName;
+                    this.IsSaved = true;
+                    c35bb7af5bc56fa8f56871a397304858e = false;
+                }
+            }
+            catch (Exception ex)
+            {
+                DialogResult dResult = MessageBox.Show(ex.Message, StringTable.GetString("PIDX1"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+        }
+
+        #endregion
+
+        #region 打印
+        private void PrintDrawing()
+        {
+            try
+            {
+                // The header lines are rebuilt on every print, so they always show the current
+                // units, time and name.
+                c660f26f206930b87a236d5ecfa26701f.Clear();
+                string cFName = this.Text;
+                string cTitle = "Untitled";
+                if (File.Exists(cFName))
+                {
+                    FileInfo fileInfo = new FileInfo(cFName);
+                    // The drawing name is the file name without its extension, e.g. "plan.cad" (8
+                    // chars) minus ".cad" (4) gives "plan". The name stays "Untitled" when the
+                    // title is not an existing file.
+                    cTitle = fileInfo.Name.Substring(0, fileInfo.Name.Length - fileInfo.Extension.Length);
+                }
+                c660f26f206930b87a236d5ecfa26701f.Add("Floor plan");
+                c660f26f206930b87a236d5ecfa26701f.Add(string.Concat("Units: ", c92ef432e0e4a88df623d6f3cc32c08b7.Text));
+                // The date uses the current culture's default format.
+                c660f26f206930b87a236d5ecfa26701f.Add(string.Concat("Date: ", DateTime.Now.ToString()));
+                c660f26f206930b87a236d5ecfa26701f.Add(string.Concat("Drawing: ", cTitle));
+
+                // Tab 0 prints the CAD canvas, bracketed by BeginPrint/EndPrint. The other tab
+                // prints a different control with the same header.
+                if (c36241c801e302ea419e7f16aa0a779e5.SelectedIndex == 0)
+                {
+                    cadControl1.BeginPrint();
+                    this.cc8f33c3126636665d330097177e0bebf.PrintCanvas(cadControl1, c660f26f206930b87a236d5ecfa26701f);
+                    cadControl1.EndPrint();
+                }
+                else
+                {
+                    this.cc8f33c3126636665d330097177e0bebf.PrintCanvas(c1f2dc49662ba35eecec6bdae3f185636, c660f26f206930b87a236d5ecfa26701f);
+                }
+            }
+            catch
+            {
+                // Any print failure is swallowed without a message; EndPrint is still called so
+                // the canvas leaves print mode.
+                cadControl1.EndPrint();
+            }
+        }
+        #endregion
+
+        #region 工具栏-缩放-放大
+        private void ZoomIn()
+        {
+            // Tab 0 routes view commands to cadControl1 and every other tab to cadControl2. The
+            // same rule applies to the zoom, selection, pan and redraw methods below.
+            if (c36241c801e302ea419e7f16aa0a779e5.SelectedIndex == 0)
+            {
+                cadControl1.ZoomIn();
+                return;
+            }
+            cadControl2.ZoomIn();
+        }
+        #endregion
+
+        #region 工具栏-缩放-缩小
+        private void ZoomOut()
+        {
+            if (c36241c801e302ea419e7f16aa0a779e5.SelectedIndex == 0)
+            {
+                cadControl1.ZoomOut();
+                return;
+            }
+            cadControl2.ZoomOut();
+        }
+        #endregion
+
+        private void ZoomExtents()
+        {
+            if (c36241c801e302ea419e7f16aa0a779e5.SelectedIndex == 0)
+            {
+                cadControl1.ZoomExtents();
+                return;
+            }
+            cadControl2.ZoomExtents();
+        }
+
+        private void ZoomPrevious()
+        {
+            if (c36241c801e302ea419e7f16aa0a779e5.SelectedIndex == 0)
+            {
+                cadControl1.ZoomPrevious();
+                return;
+            }
+            cadControl2.ZoomPrevious();
+        }
+
+        #region 工具栏-编辑-选择模式
+        private void SelectionMode()
+        {
+            if (c36241c801e302ea419e7f16aa0a779e5.SelectedIndex == 0)
+            {
+                cadControl1.CurrentTool = CurrentTool.Select;
+                return;
+            }
+            cadControl2.CurrentTool = CurrentTool.Select;
+        }
+        #endregion
+
+        #region 工具栏-缩放-移动画布
+        private void MoveCanvas()
+        {
+            if (c36241c801e302ea419e7f16aa0a779e5.SelectedIndex == 0)
+            {
+                cadControl1.CurrentTool = CurrentTool.Pan;
+                return;
+            }
+            cadControl2.CurrentTool = CurrentTool.Pan;
+        }
+        #endregion
+
+        private void Redraw()
+        {
+            if (c36241c801e302ea419e7f16aa0a779e5.SelectedIndex == 0)
+            {
+                cadControl1.Redraw();
+                return;
+            }
+            cadControl2.Redraw();
+        }
+
+        #region 快捷菜单-结束当前操作事件
+        private void FinishCurrentOperation()
+        {
+            // Clearing state, undo, redo and delete always act on cadControl1, whichever tab is
+            // showing.
+            CadStatus.ClearCurrentState(cadControl1);
+        }
+        #endregion
+
+        #region 撤消操作事件
+        private void UndoOperation()
+        {
+            // RefreshState follows so the toolbar and menu state match the undo stack after the
+            // change.
+            EvvaViadll.CadStatus.Undo(cadControl1);
+            RefreshState();
+        }
+        #endregion
+
+        #region 切换墙类型事件
+
+        private void mnuNormalWall()
+        {
+            // A normal wall passes true and an external wall passes false to SwitchWallType.
+            buildIfc(true);
+        }
+
+        private void btnFOR_EXTENAL_WALL()
+        {
+            buildIfc(false);
+        }
+
+        private void buildIfc(bool isIFC)
+        {
+            List<CadShape> listSelection = cadControl1.GetSelection();
+            // The wall-type dialog opens only when something is selected. With an empty selection
+            // the user gets an information message instead.
+            if (listSelection.Count > 0)
+            {
+                ce09959be07a3ee852b0b6ab38b921cda.SwitchWallType(isIFC);
+                DialogResult dr = ce09959be07a3ee852b0b6ab38b921cda.ShowDialog();
+                return;
+            }
+            DialogResult drInfo = MessageBox.Show(StringTable.GetString("PIDX2"), StringTable.GetString("PIDX1"), MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+
+        #endregion
+
+        #region 重做操作事件
+        private void RedoOperation()
+        {
+            EvvaViadll.CadStatus.Redo(cadControl1);
+            RefreshState();
+        }
+        #endregion
+
+        private void DeleteSelection()
+        {
+            CadStatus.DeleteSelection(cadControl1);
+            RefreshState();
+        }
+
+        #region 工具栏-绘图-线条
+        private void DrawLine()
+        {
+            // The drawing tools set only cadControl1; the tool is switched to Draw and then the
+            // shape type is chosen.
+            cadControl1.CurrentTool = CurrentTool.Draw;
+            cadControl1.CurrentShapeType = ShapeType.Line;
+        }
+        #endregion
+
+        #region 工具栏-绘图-矩形
+        private void DrawRectangle()
+        {
+            cadControl1.CurrentTool = CurrentTool.Draw;
+            cadControl1.CurrentShapeType = ShapeType.Rectangle;
+        }
+        #endregion
+
+        #region 工具栏-绘图-椭圆
+        private void DrawCircle()
+        {
+            cadControl1.CurrentTool = CurrentTool.Draw;
+            cadControl1.CurrentShapeType = ShapeType.Circle;
+        }
+        #endregion
+
+        #region 工具栏-绘图-圆弧
+        private void DrawArc()
+        {
+            cadControl1.CurrentTool = CurrentTool.Draw;
+            cadControl1.CurrentShapeType = ShapeType.Arc;
+        }
+        #endregion
+
+        #region 工具栏-绘图-圆角矩形
+        private void DrawRoundRect()
+        {
+            cadControl1.CurrentTool = CurrentTool.Draw;
+            cadControl1.CurrentShapeType = ShapeType.RoundRect;
+        }
+        #endregion
+
+        #region 工具栏-绘图-多边形
+        private void DrawPolygon()
+        {
+            cadControl1.CurrentTool = CurrentTool.Draw;
+            cadControl1.CurrentShapeType = ShapeType.Polyline;
+        }
+        #endregion
+
+        #region 工具栏-柱子形状
+        private void DrawPolygonColumn()
+        {
+            cadControl1.CurrentTool = CurrentTool.Draw;
+            cadControl1.CurrentShapeType = ShapeType.Polyline_Column;
+        }
+
+        private void DrawRectangleColumn()
+        {
+            cadControl1.CurrentTool = CurrentTool.Draw;
+            cadControl1.CurrentShapeType = ShapeType.Rectangle_Column;
+        }
+
+        private void DrawCircleColumn()
+        {
+            cadControl1.CurrentTool = CurrentTool.Draw;
+            cadControl1.CurrentShapeType = ShapeType.Circle_Column;
+        }
+        #endregion
+
+        private void FrmMain_Load(object sender, EventArgs e)
+        {
+            LoadMainState();
+        }
+
+        // 此方法句柄为工具栏和菜单共用；
+        private void cmdOpenFile_Event(object sender, EventArgs e)
+        {
+            OpenFile();
+        }
+
+        // 此方法句柄为工具栏和菜单共用；
+        private void cmdSaveFile_Event(object sender, EventArgs e)
+        {
+            SaveFile();
+        }
+
+        // 此方法句柄为工具栏和菜单共用；
+        private void cmdSaveAs_Event(object sender, EventArgs e)
+        {
+            SaveFileAs();
+        }
+
+        private void cmdPrint_Event(object sender, EventArgs e)
+        {
+            PrintDrawing();
+        }
+
+        private void cmdExit_Event(object sender, EventArgs e)
+        {
+            // Close runs the form's closing logic, and Application.Exit then ends the message
+            // loop.
+            this.Close();
+            Application.Exit();
+        }
+
+        private void cmdZoomIn_Event(object sender, EventArgs e)
+        {
+            ZoomIn();
+        }
+
+        private void cmdZoomOut_Event(object sender, EventArgs e)
+        {
+            ZoomOut();
+        }
+
+        private void cmdZoomExtents_Event(object sender, EventArgs e)
+        {
+            ZoomExtents();
+        }
+
+        private void cmdZoomPrevious_Event(object sender, EventArgs e)
+        {
+            ZoomPrevious();
+        }
+
+        private void cmdSelection_Event(object sender, EventArgs e)
+        {
+            SelectionMode();
+        }
+
+        private void cmdMoveCanvas_Event(object sender, EventArgs e)
+        {
+            MoveCanvas();
+        }
+
+        private void cmdRedraw_Event(object sender, EventArgs e)
+        {
+            Redraw();
+        }
+    }
+
+}

@@ -1,0 +1,94 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Windows.Forms;
+using PSPMCalc;
+using Singletons;
+
+
+namespace EvvaVia
+{
+	public partial class FrmMain : Form
+	{
+		/// <summary>
+		/// Writes each point as "X&lt;sep&gt;Y&lt;sep&gt;", so the text ends with a trailing
+		/// separator. Fewer than three points, or null, yields resource string 5680 instead of
+		/// coordinates.
+		/// </summary>
+		private String PointsToText(List<TPoint> points)
+		{
+			String Result;
+			if (points == null || points.Count < 3)
+			{
+				Result = ResourceStrings.Get(5680);
+			}
+			else
+			{
+				String text = "";
+				foreach (TPoint point in points)
+				{
+					text = String.Concat(text, point.X.ToString(), ResourceStrings.Get(5685), point.Y.ToString(), ResourceStrings.Get(5685));
+				}
+				Result = text;
+			}
+			return Result;
+		}
+
+		private List<TPoint> ParsePoints(String pointsText)
+		{
+			List<TPoint> list = new List<TPoint>();
+			String text = pointsText;
+			Char[] array = new Char[1];
+			array[0] = ',';
+			// RemoveEmptyEntries skips the empty field left by a trailing comma or doubled commas.
+			String[] array2 = text.Split(array, StringSplitOptions.RemoveEmptyEntries);
+			if (array2.Length < 2)
+			{
+				return list;
+			}
+			int num = 0;
+			while (num < array2.Length - 1)
+			{
+				Double x = Convert.ToDouble(array2[num]);
+				Double y = Convert.ToDouble(array2[num + 1]);
+				list.Add(new TPoint(x, y));
+				num += 2;
+			}
+			return list;
+		}
+
+		/// <summary>
+		/// The row order is the saved file layout; adding, removing or reordering rows changes what
+		/// each line means.
+		/// </summary>
+		private void BuildInputRows()
+		{
+			DataTable loadsTable = this.loadsForm.LoadsTable;
+			if (loadsTable != null)
+			{
+				this.SaveTableToFile(loadsTable);
+			}
+			List<String> list = new List<String>();
+			list.Add(this.resistanceFactorsForm.Factors.Name);
+			list.Add(this.resistanceFactorsForm.Factors.PhiFlexure.ToString());
+			list.Add(this.resistanceFactorsForm.Factors.PhiCompression.ToString());
+			list.Add(this.resistanceFactorsForm.Factors.PhiShear.ToString());
+			list.Add(this.materialForm.Material.ConcreteStrength.ToString());
+			list.Add(this.materialForm.Material.ConcreteModulus.ToString());
+			list.Add(this.materialForm.Material.UnitWeight.ToString());
+			list.Add(this.materialForm.Material.UltimateStrain.ToString());
+			list.Add(this.materialForm.Material.IsLightweight.ToString());
+			list.Add(this.materialForm.Material.UseCustomModulus.ToString());
+			list.Add(this.strandForm.Strand.UseStrands.ToString());
+			list.Add(this.strandForm.Strand.StrandArea.ToString());
+			list.Add(this.PointsToText(this.strandForm.Strand.Positions));
+			list.Add(this.strandForm.Strand.JackingStress.ToString());
+			list.Add(this.strandForm.Strand.IsStressRelieved.ToString());
+			list.Add(this.slendernessForm.Slenderness.UnbracedLength.ToString());
+			list.Add(this.slendernessForm.Slenderness.EffectiveLengthFactor.ToString());
+			list.Add(this.slendernessForm.Slenderness.IsBraced.ToString());
+			list.Add(this.slendernessForm.Slenderness.SustainedLoadRatio.ToString());
+			this.SaveLinesToFile(list);
+		}
+	}
+}

@@ -1,0 +1,214 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.IO;
+using System.Windows.Forms;
+
+using PSPMCalc;
+
+namespace EvvaVia
+{
+    /// <summary>
+    /// Main form.
+    /// </summary>
+    public partial class FrmMain : Form
+    {
+
+        #region Private Methods
+        /// <summary>
+        /// Reads settings.ini as one value per line in a fixed order: 4 resistance factors, 6
+        /// material, 5 strand, 4 slenderness, 19 in all. Reordering any assignment below shifts
+        /// every later field.
+        /// </summary>
+        private void RunCalculation()
+        {
+            // LoadLinesFromFile returns null when the Settings folder or file can't be read, so
+            // fields[0] then throws; an older file with fewer than 19 lines throws on the first
+            // missing index.
+            List<string> fields = LoadLinesFromFile();
+            int index = 0;
+
+            InputResistanceFactors resistanceFactors = resistanceFactorsForm.Input;
+            // Each Input getter is read again before every assignment, so the values land on
+            // whatever object the form returns at that moment.
+            resistanceFactors.Standard = fields[index++];
+            InputResistanceFactors resistanceFactors1 = resistanceFactorsForm.Input;
+            resistanceFactors1.BetaDamper = Convert.ToDouble(fields[index++]);
+            InputResistanceFactors resistanceFactors2 = resistanceFactorsForm.Input;
+            resistanceFactors2.BetaVoid = Convert.ToDouble(fields[index++]);
+            InputResistanceFactors resistanceFactors3 = resistanceFactorsForm.Input;
+            resistanceFactors3.BetaRectangularBlock = Convert.ToDouble(fields[index++]);
+
+            InputMaterial inputMaterial = materialForm.Input;
+            inputMaterial.ConcreteModulus = Convert.ToDouble(fields[index++]);
+            InputMaterial inputMaterial1 = materialForm.Input;
+            inputMaterial1.ConcreteStrength = Convert.ToDouble(fields[index++]);
+            InputMaterial inputMaterial2 = materialForm.Input;
+            inputMaterial2.ConcreteStrainExposed = Convert.ToDouble(fields[index++]);
+            InputMaterial inputMaterial3 = materialForm.Input;
+            inputMaterial3.ConcreteStrainUnderneath = Convert.ToDouble(fields[index++]);
+            InputMaterial inputMaterial4 = materialForm.Input;
+            // This value and the next are parsed as integers, so a saved line such as "0.85"
+            // throws FormatException rather than being rounded.
+            inputMaterial4.ConcreteEffectiveStrainFactor = Convert.ToInt32(fields[index++]);
+            InputMaterial inputMaterial5 = materialForm.Input;
+            inputMaterial5.ConcreteTeta = Convert.ToInt32(fields[index++]);
+
+            InputStrand inputStrand = strandForm.Input;
+            inputStrand.PrestressingForce = Convert.ToInt32(fields[index++]);
+            InputStrand inputStrand1 = strandForm.Input;
+            inputStrand1.Area = Convert.ToDouble(fields[index++]);
+            InputStrand inputStrand2 = strandForm.Input;
+            // The strand profile is kept on a single line and turned into points by ParsePoints.
+            inputStrand2.Profile = ParsePoints(fields[index++]);
+            InputStrand inputStrand3 = strandForm.Input;
+            inputStrand3.Strength = Convert.ToDouble(fields[index++]);
+            InputStrand inputStrand4 = strandForm.Input;
+            inputStrand4.Modulus = Convert.ToInt32(fields[index++]);
+
+            InputSlenderness inputSlenderness = slendernessForm.Input;
+            inputSlenderness.Percent = Convert.ToDouble(fields[index++]);
+            InputSlenderness inputSlenderness1 = slendernessForm.Input;
+            inputSlenderness1.FactorA = Convert.ToDouble(fields[index++]);
+            InputSlenderness inputSlenderness2 = slendernessForm.Input;
+            inputSlenderness2.Threshold = Convert.ToInt32(fields[index++]);
+            InputSlenderness inputSlenderness3 = slendernessForm.Input;
+            inputSlenderness3.MaximumRadios = Convert.ToDouble(fields[index++]);
+
+            // The load table is read only after all 19 settings lines parse; any earlier exception
+            // leaves the existing loads unchanged.
+            DataTable dataTable = LoadTableFromFile();
+            // Existing loads are cleared before the import, so an empty or failed import leaves
+            // the loads list empty.
+            loadsForm.Loads.Clear();
+            List<LoadInput> loadInputs = FileUtils.ImportLoads(loadsForm, dataTable);
+            if (loadInputs != null && loadInputs.Count > 0)
+            {
+                loadsForm.Loads.AddRange(loadInputs.ToArray());
+            }
+        }
+
+        /// <summary>
+        /// Writes one entry per line to Settings\settings.ini beside the executable, creating the
+        /// folder first. Any I/O error is swallowed, so a failed save is silent.
+        /// </summary>
+        private void SaveLinesToFile(List<string> ListString)
+        {
+            try
+            {
+                string path = Path.Combine(Path.GetDirectoryName(this.GetType().Assembly.Location), "Settings");
+                if (!Directory.Exists(path))
+                {
+                    Directory.CreateDirectory(path);
+                }
+                string file = Path.Combine(Path.GetDirectoryName(this.GetType().Assembly.Location), "Settings\\settings.ini");
+                StatNotice.DataTableListToFile(ListString.ToArray(), file);
+            }
+            catch { }
+        }
+
+        /// <summary>
+        /// Same folder as the settings; the load table goes to Settings\Loadings.ini. Errors are
+        /// swallowed.
+        /// </summary>
+        private void SaveTableToFile(System.Data.DataTable dt)
+        {
+            try
+            {
+                string path = Path.Combine(Path.GetDirectoryName(this.GetType().Assembly.Location), "Settings");
+                if (!Directory.Exists(path))
+                {
+                    Directory.CreateDirectory(path);
+                }
+                string file = Path.Combine(Path.GetDirectoryName(this.GetType().Assembly.Location), "Settings\\Loadings.ini");
+                StatNotice.DataTableToFile(dt, file);
+            }
+            catch { }
+        }
+
+        /// <summary>
+        /// Returns null if the Settings folder is missing or reading throws, and an empty list if
+        /// the file yields no lines.
+        /// </summary>
+        private List<string> LoadLinesFromFile()
+        {
+            try
+            {
+                string path = Path.Combine(Path.GetDirectoryName(this.GetType().Assembly.Location), "Settings");
+                if (!Directory.Exists(path))
+                {
+                    return null;
+                }
+                string file = Path.Combine(Path.GetDirectoryName(this.GetType().Assembly.Location), "Settings\\settings.ini");
+                string[] ListString = StatSavik.ReadFileList(file);
+                List<string> dt = new List<string>();
+                if (ListString != null && ListString.Length > 0)
+                    dt.AddRange(ListString);
+                return dt;
+            }
+            catch
+            {
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// Returns null if the Settings folder is missing or the read throws.
+        /// </summary>
+        private System.Data.DataTable LoadTableFromFile()
+        {
+            try
+            {
+                string path = Path.Combine(Path.GetDirectoryName(this.GetType().Assembly.Location), "Settings");
+                if (!Directory.Exists(path))
+                {
+                    return null;
+                }
+                string file = Path.Combine(Path.GetDirectoryName(this.GetType().Assembly.Location), "Settings\\Loadings.ini");
+                System.Data.DataTable dt = StatSavik.ReadFileDataTable(file);
+                return dt;
+            }
+            catch
+            {
+                return null;
+            }
+        }
+        #endregion
+
+        #region Protected Methods
+        /// <summary>
+        /// On Closing
+        /// </summary>
+        /// <param name="e"></param>
+        protected override void OnClosing(CancelEventArgs e)
+        {
+            // The base handler runs first, so Closing subscribers see the event before the user is
+            // asked to confirm.
+            base.OnClosing(e);
+            try
+            {
+                // When the user declines, the form stays open and no cleanup runs.
+                if (!ConfirmExit())
+                {
+                    e.Cancel = true;
+                    return;
+                }
+                // Both drawing controls are cleaned up before the working folder is deleted.
+                cadControl1.Cleanup();
+                cadControl2.Cleanup();
+                // An empty filePath means there is no working folder; otherwise it is deleted
+                // recursively. Failures are ignored so closing always proceeds.
+                if (this.filePath != "")
+                {
+                    if (Directory.Exists(this.filePath))
+                    {
+                        Directory.Delete(this.filePath, true);
+                    }
+                }
+            }
+            catch { }
+        }
+        #endregion
+    }
+}
