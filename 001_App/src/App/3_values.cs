@@ -42,16 +42,6 @@ namespace App
             }
         }
     }
-    /// <summary>
-    /// Carries only a message, with no inner exception.
-    /// </summary>
-    public class TokenFormatException:Exception
-    {
-        public TokenFormatException(string message)
-            : base(message)
-        {
-        }
-    }
     public class SeedException : Exception
     {
         public SeedException(string message)

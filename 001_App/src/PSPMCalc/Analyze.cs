@@ -31,23 +31,23 @@ namespace PSPMCalc
                 Bar thisBar = new Bar(b.barName, b.barArea, b.x, b.y);
                 bars.Add(thisBar);
             }
-            p.fc = input.fc;
-            p.concStrain = input.concStrain;
-            p.phi_Tension = input.phi_Tension;
-            p.phi_Comp = input.phi_Comp;
-            p.cutoff = input.cutoff;
+            p.concStr = input.fc;
+            p.concLimit = input.concStrain;
+            p.phiFlex = input.phi_Tension;
+            p.phiComp = input.phi_Comp;
+            p.cutoffFactor = input.cutoff;
             p.aveStress = input.aveStress;
             p.beta1 = input.beta1;
             p.inputSecPrestress = input.inputSecPrestress;
             p.strandStrain = input.strandStrain;
-            p.sectionPrestress = input.sectionPrestress;
+            p.effStress = input.sectionPrestress;
             List<KeyValuePair<double, double>> strainStress = new List<KeyValuePair<double, double>>();
-            foreach (TPoint point in input.strainStress)
+            foreach (TPoint point in input.use_built_in_strand ? Get_Built_in_Strand() : input.strainStress)
             {
                 strainStress.Add(new KeyValuePair<double, double>(point.x, point.y));
             }
             Material m = new Material(strainStress, null);
-            p.strandCurve = m;
+            p.mat = m;
             pms = new PSPMSection(shapes, bars, p);
         }
 
@@ -85,7 +85,7 @@ namespace PSPMCalc
             {
                 // The result lists follow the order of the slenderness values. An empty input
                 // gives an empty list.
-                pmList.Add(pms.runPM(s));
+                pmList.Add(pms.UniAxial(s));
             }
             return pmList;
         }
@@ -98,7 +98,7 @@ namespace PSPMCalc
             output2.area = unitConvert.Area(output.area);
             output2.cgx = unitConvert.Length(output.cgx);
             output2.cgy = unitConvert.Length(output.cgy);
-            output2.moi = unitConvert.Moi(output.moi);
+            output2.moi = unitConvert.Inertia(output.moi);
             output2.rog = unitConvert.Length(output.rog);
             // Counts, ratios, slenderness, the length factor and strain are dimensionless and are
             // copied without conversion.
@@ -164,14 +164,14 @@ namespace PSPMCalc
         {
             UnitConvert unitConvert = new UnitConvert(fromUnit, toUnit);
             SectionState pm = new SectionState();
-            pm.Pn = unitConvert.Force(load.Pn);
-            pm.setPMxy(UnitConvert_Pair(fromUnit, toUnit, load.getPMxy()));
+            pm.axial = unitConvert.Force(load.axial);
+            pm.moment = UnitConvert_Pair(fromUnit, toUnit, load.moment);
             // The confinement value and the cutoff are converted as lengths. Method and control
             // factor have no units.
-            pm.confined = unitConvert.Length(load.confined);
-            pm.confinementMethod = load.confinementMethod;
-            pm.controlFactor = load.controlFactor;
-            pm.cutoff = unitConvert.Length(load.cutoff);
+            pm.Axis = unitConvert.Length(load.Axis);
+            pm.steelStrain = load.steelStrain;
+            pm.rotation = load.rotation;
+            pm.naDepth = unitConvert.Length(load.naDepth);
             return pm;
         }
         private static CheckResult UnitConvert_Load(string fromUnit, string toUnit, CheckResult load)
@@ -188,10 +188,10 @@ namespace PSPMCalc
         {
             UnitConvert unitConvert = new UnitConvert(fromUnit, toUnit);
             MomentVec m = new MomentVec(0, 0);
-            m.setMoment_x(unitConvert.Moment(load.getMoment_x()));
-            m.setMoment_y(unitConvert.Moment(load.getMoment_y()));
-            m.setMoment(unitConvert.Moment(load.getMoment()));
-            m.setPn(load.getPn());
+            m.mx = unitConvert.Moment(load.mx);
+            m.my = unitConvert.Moment(load.my);
+            m.resultant = unitConvert.Moment(load.resultant);
+            m.theta = load.theta;
             return m;
         }
 
@@ -204,7 +204,7 @@ namespace PSPMCalc
             output.barArea = pms.barArea;
             output.cgx = pms.centroid.x;
             output.cgy = pms.centroid.y;
-            output.moi = pms.Ixx();
+            output.moi = pms.MomentOfInertia;
             output.numBars = pms.numBars;
             // Double division, so a zero section area gives NaN or infinity instead of throwing.
             output.reinfRatio = pms.barArea / pms.area;
@@ -232,10 +232,10 @@ namespace PSPMCalc
             }
             // The capacity curve and every load check below use the same slenderness, so plotted
             // points and check results stay consistent.
-            output.uniaxialResults = pms.runPM(output.slenderness);
+            output.uniaxialResults = pms.UniAxial(output.slenderness);
             foreach (var l in input.loads)
             {
-                output.loadResults.Add(pms.BiaxialCheck(l.Pu, l.Mu, output.slenderness));
+                output.loadResults.Add(pms.UniAxial_CheckPoint(l.Pu, l.Mu, output.slenderness));
             }
             output.notPassed = 0;
             output.seeComments = 0;

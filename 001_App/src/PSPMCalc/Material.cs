@@ -44,10 +44,10 @@ namespace PSPMCalc
 			if(this.strain.Count() == 0) { return System.Convert.ToDouble(0); }
 			
 			// Strains outside the two limits give zero stress instead of being extrapolated.
-			if(strain < this.maxTenStrain || strain > this.maxCompStrain) { return
+			if(strain < this.maxCompStrain || strain > this.maxTenStrain) { return
 				System.Convert.ToDouble(0); }
 			
-			for (int i = 0; i < count; i = i + 1)  {
+			for (int i = 0; i < count - 1; i = i + 1)  {
 				if(this.strain.ElementAt(i) <= strain) {
 					if(this.strain.ElementAt(i + 1) >= strain) {
 						// Uses the first pair of neighbouring points whose strains bracket the

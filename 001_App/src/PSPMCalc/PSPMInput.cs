@@ -336,13 +336,13 @@ namespace PSPMCalc
             // user's list stays in memory but does not reach the file.
             if (this.use_built_in_strand)
             {
-                stresses = strandStress.builtInStrand();
+                stresses = Analyze.Get_Built_in_Strand();
                 tmpStr = "strandStress = HOT-ROLLED STRAND 270";
             }
             else
             {
                 stresses = this.strainStress;
-                tmpStr = "strandStess = ";
+                tmpStr = "strandStress = ";
             }
             
             

@@ -91,8 +91,8 @@ namespace PSPMCalc
             }
             var fileName = Path.Combine(folderPath, "- Interaction Diagram.3pm");
             var iwrite = File.CreateText(fileName);
-            iwrite.WriteLine("Pn Mn");
-            // Writes one line per point, X then Y, under the "Pn Mn" header. An empty plotData
+            iwrite.WriteLine("Mu Pu");
+            // Writes one line per point, X then Y, under the "Mu Pu" header. An empty plotData
             // leaves only the header.
             foreach (TPoint P in this.plotData)
             {
@@ -109,15 +109,15 @@ namespace PSPMCalc
             }
             var fileName = Path.Combine(folderPath, "- Uni-Axial Moment Capacities.3pm");
             var iwrite = File.CreateText(fileName);
-            iwrite.WriteLine("Pn X-DIR_DESIGN_MOMENT X-DIR_CAPACITY Y-DIR_DESIGN_MOMENT Y-DIR_CAPACITY");
+            iwrite.WriteLine("Pn Mn X-DIR_CAPACITY Y-DIR_CAPACITY");
             foreach (SectionState item in this.uniaxialResults)
             {
-                var arr = new object[5];
-                arr[0] = item.P;
-                arr[1] = Math.Sqrt(item.Mx * item.Mx + item.My * item.My);
-                arr[2] = item.Mx;
-                arr[3] = item.My;
-                iwrite.WriteLine("{0} {1} {2} {3} {4}", arr);
+                var arr = new object[4];
+                arr[0] = item.axial;
+                arr[1] = Math.Sqrt(item.moment.mx * item.moment.mx + item.moment.my * item.moment.my);
+                arr[2] = item.moment.mx;
+                arr[3] = item.moment.my;
+                iwrite.WriteLine("{0} {1} {2} {3}", arr);
             }
             iwrite.Close();
         }
@@ -140,7 +140,7 @@ namespace PSPMCalc
                 // The fourth column is the resultant of Mx and My; for example, Mx = 3 and My = 4
                 // gives 5.
                 var result = this.loadResults[i].result;
-                iwrite.WriteLine("{0} {1} {2} {3} {4} {5} {6}", this.loads[i].Pu, this.loads[i].Mu, result.Mx, Math.Sqrt(result.Mx * result.Mx + result.My * result.My), result.My, this.loadResults[i].cdRatio, this.loadResults[i].status);
+                iwrite.WriteLine("{0} {1} {2} {3} {4} {5} {6}", this.loads[i].Pu, this.loads[i].Mu, result.moment.mx, Math.Sqrt(result.moment.mx * result.moment.mx + result.moment.my * result.moment.my), result.moment.my, this.loadResults[i].cdRatio, this.loadResults[i].status);
             }
             iwrite.Close();
         }

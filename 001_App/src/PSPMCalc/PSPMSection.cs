@@ -77,11 +77,11 @@ namespace PSPMCalc {
         public double CalculateMOI() {
             double moi = 0;
             foreach (UPolygon sec in sections) {
-                if(!sec.isOpening) {
-                    moi = sec.MomentOfInertia + sec.Area * Math.Pow(centroid.Y - sec.area_center.Y, 2);
+                if(!sec.isVoid) {
+                    moi = sec.MomentOfInertia + sec.Area * Math.Pow(centroid.Y - sec.CentroidY, 2);
                 }
-                if(sec.isOpening) {
-                    double a = sec.MomentOfInertia + sec.Area * Math.Pow(centroid.Y - sec.area_center.Y, 2);
+                if(sec.isVoid) {
+                    double a = sec.MomentOfInertia + sec.Area * Math.Pow(centroid.Y - sec.CentroidY, 2);
                     moi -= a;
                 }
             }
@@ -91,7 +91,7 @@ namespace PSPMCalc {
         /* Stress is calculated for a given strain */
         public double CalculateStress(double strain) {
             double stress = 0;
-            if (designVal.strandCurve.strain.Count == 0) {
+            if (designVal.mat.strain.Count == 0) {
                 // power formula
                 stress = Math.Abs(strain) * 
                     (designVal.E0 + (designVal.E1 - designVal.E0) / Math.Pow(1 + Math.Pow(0.1 * Math.Abs(strain), 2), 0.5));
@@ -99,7 +99,7 @@ namespace PSPMCalc {
                 stress = Math.Min(-fu, stress);
             } else {
                 // stress-strain curve
-                stress = designVal.strandCurve.StressAt(Math.Abs(strain));
+                stress = designVal.mat.StrainToStress(Math.Abs(strain));
             }
             // The magnitude comes from |strain| and the sign is restored here, so the curve is
             // used symmetrically for tension and compression.
@@ -117,21 +117,21 @@ namespace PSPMCalc {
             double centroidY = 0;
            
             foreach(UPolygon sec in sections) { // some sections may be openings
-                if(!sec.isOpening) {
+                if(!sec.isVoid) {
                     firstPolygon = sec;
                     area = sec.Area;
-                    areaSx = area * sec.area_center.X;
-                    areaSy = area * sec.area_center.Y;
+                    areaSx = area * sec.CentroidX;
+                    areaSy = area * sec.CentroidY;
                 }
             }
             // do a recalculation
             double areaOpening = 0;
             foreach(UPolygon sec in sections) {
                 areaOpening = sec.Area;
-                if(sec.isOpening) {
+                if(sec.isVoid) {
                     area -= areaOpening;
-                    areaSx -= areaOpening * sec.area_center.X;
-                    areaSy -= areaOpening * sec.area_center.Y;
+                    areaSx -= areaOpening * sec.CentroidX;
+                    areaSy -= areaOpening * sec.CentroidY;
                 }
             }
             
@@ -152,24 +152,24 @@ namespace PSPMCalc {
             this.MomentOfInertia = CalculateMOI();
             this.RadiusOfGyration = Math.Sqrt(MomentOfInertia/area);
 
-            if (designVal.strandCurve.strain.Count == 0) { 
+            if (designVal.mat.strain.Count == 0) { 
                 // For example, with stress 1860: 1.358 × 1860 = 2525.9 and 1860 + 69 = 1929, so fu
                 // = 1929.
-                fu = Math.Min(1.358 * designVal.stress, designVal.stress + 69.0);
-                strandLimit = 110000 / designVal.E0;
+                fu = -Math.Min(1.358 * designVal.stress, designVal.stress + 69.0);
+                strandLimit = -110000 / designVal.E0;
             } else {
                 // With a curve, fu and strandLimit come from its last point, negated. The curve's
                 // last entry must therefore be its limit.
-                fu = -designVal.strandCurve.stress[designVal.strandCurve.strain.Count - 1];
-                strandLimit = -designVal.strandCurve.strain[designVal.strandCurve.strain.Count - 1];
+                fu = -designVal.mat.stress[designVal.mat.strain.Count - 1];
+                strandLimit = -designVal.mat.strain[designVal.mat.strain.Count - 1];
             }
 
             // firstPolygon is the last non-opening polygon in the list. At least one is required,
             // or these reads fail on null.
             this.topCoord = firstPolygon.topCoord;
             this.botCoord = firstPolygon.botCoord;
-            this.leftEdge = firstPolygon.leftEdge;
-            this.rightEdge = firstPolygon.rightEdge;
+            this.leftEdge = firstPolygon.leftCoord;
+            this.rightEdge = firstPolygon.rightCoord;
             
             // bars must hold at least one bar, or ElementAt(0) throws. On equal y the first bar
             // found stays as topBar or botBar.
@@ -177,10 +177,10 @@ namespace PSPMCalc {
             this.botBar = bars.ElementAt(0);
 
             foreach (Bar bar in bars) {
-                if (bar.yCoord > topBar.yCoord) {
+                if (bar.ycoord > topBar.ycoord) {
                     topBar = bar;
                 }
-                if (bar.yCoord < botBar.yCoord) {
+                if (bar.ycoord < botBar.ycoord) {
                     botBar = bar;
                 }
                 // barArea is added to and never reset, so Initialize must run only once per
@@ -189,11 +189,11 @@ namespace PSPMCalc {
             }
 
             // handling pre-stressing
-            if (!designVal.isStressInput) { // strain
+            if (!designVal.inputSecPrestress) { // strain
                 // In strain mode, strandStress holds a strain. effStress follows as -stress ×
                 // barArea / area. For example, a strand stress of -1000, barArea 100 and area
                 // 10000 give 10.
-                this.strand_pre_strain = designVal.strandStress;
+                this.strand_pre_strain = designVal.strandStrain;
                 this.effStress = -CalculateStress(strand_pre_strain) * barArea / area;
                 this.strandPrestress = CalculateStress(strand_pre_strain);
             } else { // stress
@@ -204,7 +204,7 @@ namespace PSPMCalc {
                     throw new System.ArgumentException(OutputParseAndLocalize.Global.LStrings.strResultMsg_PrestressTooLarge);
                 }
                 
-                if (designVal.strandCurve.strain.Count == 0) {
+                if (designVal.mat.strain.Count == 0) {
                     // The strain steps by 5 until the stress reaches the target. The pre-strain is
                     // therefore always a multiple of 5, such as 5, 10 or 15.
                     double stress = -5;
@@ -213,24 +213,24 @@ namespace PSPMCalc {
                     }
                     this.strand_pre_strain = -stress;
                 } else { // calculate from the stress-strain curve
-                    int count = designVal.strandCurve.strain.Count;
+                    int count = designVal.mat.strain.Count;
                     int i = 5;
                     // Only every fifth curve point is tested. The strain is interpolated between
                     // points i - 5 and i, so the curve needs more than five points.
                     for (i = 5 ; i < count ; i += 5) {
-                        if(designVal.strandCurve.stress[i] > -strandPrestress) {
+                        if(designVal.mat.stress[i] > -strandPrestress) {
                             break;
                         }
                     }
 
-                    this.strand_pre_strain = -Calc.inter(designVal.strandCurve.stress[i], designVal.strandCurve.strain[i], 
-                        designVal.strandCurve.stress[i - 5], designVal.strandCurve.strain[i - 5], -strandPrestress);                    
+                    this.strand_pre_strain = -Calc.inter(designVal.mat.stress[i], designVal.mat.strain[i], 
+                        designVal.mat.stress[i - 5], designVal.mat.strain[i - 5], -strandPrestress);                    
                 }
             }
             // This is the factored load with the whole section in compression. UniAxial_CheckPoint
             // rejects loads at or above it, and it is the first point of the UniAxial list.
-            this.cutoffAxial = ((area - barArea) * designVal.concFactor + barArea * CalculateStress(designVal.strain + strand_pre_strain)) 
-                * designVal.conc * designVal.fc;
+            this.cutoffAxial = ((area - barArea) * designVal.aveStress + barArea * CalculateStress(designVal.concLimit + strand_pre_strain)) 
+                * designVal.phiComp * designVal.cutoffFactor;
             this.depth = topCoord - botCoord;
             // The order matters. Initialize needs depth (set just above) for AllCompressionState.
             // FindNeutral_Bisect reads allCompression, maxCompression and maxStrandStrain, so all
@@ -244,14 +244,15 @@ namespace PSPMCalc {
         /* Slenderness factor for a section*/
         public double SlenderFactor(double axial, double moment, double axis, double slenderness) {
             double depthSection = topCoord - axis;
-            // Tension or zero moment always returns 1. Otherwise the result never exceeds 0.25.
+            // Tension or zero moment always returns 1. Otherwise the result is the cosine of an
+            // angle capped at 0.25, so it never falls below cos(0.25).
             if (axial < 0) {
                 return 1;
             }
             if (moment == 0) {
                 return 1;
             }
-            double endMoment = moment * depthSection / designVal.strain;
+            double endMoment = moment * depthSection / designVal.concLimit;
             double slendFactor;
             double constK = 1;
             if (endMoment <= 0.5) {
@@ -264,25 +265,24 @@ namespace PSPMCalc {
                 }
             }
 
-            slendFactor = Math.Abs(slendFactor);
+            slendFactor = Math.Cos(slendFactor);
             return slendFactor;
         }
 
         /* Only for Uniaxial. Calculate the PM state where P is constant. */ 
         public SectionState UniAxial_ConstantP(double axial, double slenderness) {
             KeyValuePair<Status, double> result = FindNeutral_Bisect(axial, TOL, 100);
-            if (result.Key == Status.SUCCESS) {
+            if (result.Key == Status.RESULT_FOUND) {
                 double strainTension = 0;
                 double axis = result.Value;
                 MomentVec noOpening = CalculateMoment(axis);
-                noOpening.RemoveTension();
-                double tensionStrain = Calc.inter(topCoord, designVal.strain, axis, 0, botBar.yCoord);
-                double slendFactor = SlenderFactor(axial, noOpening.momentY, axis, slenderness);
+                noOpening.ReverseMx();
+                double tensionStrain = Calc.inter(topCoord, designVal.concLimit, axis, 0, botBar.ycoord);
+                double slendFactor = SlenderFactor(axial, noOpening.mx, axis, slenderness);
                 
-                // SlenderFactor returns either 1 or a value no greater than 0.25, so after this
-                // Max the factor is exactly 0.25 or 1.
+                // SlenderFactor returns a value between cos(0.25) and 1, so this Max leaves it as is.
                 slendFactor = Math.Max(0.25, slendFactor);
-                noOpening.Add(PhiFactor(axial) * slendFactor);
+                noOpening.FactorMoment(PhiFactor(axial) * slendFactor);
 
                 SectionState theResult = new SectionState(axial, noOpening, axis, tensionStrain, strainTension, topCoord-axis);
                 return theResult;
@@ -297,17 +297,17 @@ namespace PSPMCalc {
             // The axis is placed depth / concStrainCutoff below the top, so the block spans the
             // full depth. For example, depth 600 and cutoff 0.8 put the axis 750 below the top,
             // giving a block of 0.8 × 750 = 600.
-            double axis = depth / designVal.concStrainCutoff;
+            double axis = depth / designVal.beta1;
             axis = topCoord - axis;
             double axial = CalculateP(axis);
 
             double strainTension = 0;
-            double tensionCoord = Calc.inter(topCoord, designVal.strain, axis, 0, botBar.yCoord);
+            double tensionCoord = Calc.inter(topCoord, designVal.concLimit, axis, 0, botBar.ycoord);
 
             axial *= PhiFactor(axial);
 
             MomentVec newMoments = CalculateMoment(axis);
-            newMoments.Add(PhiFactor(tensionCoord));
+            newMoments.FactorMoment(PhiFactor(axial));
 
             SectionState result = new SectionState(axial, newMoments, axis, tensionCoord, strainTension, topCoord - axis);
             return result;
@@ -317,7 +317,7 @@ namespace PSPMCalc {
         public SectionState MaxStrandStrainState() {
             // The axis is placed where the bottom bar's strain plus the pre-strain reaches
             // strandLimit.
-            double axis = Calc.inter(designVal.strain, topCoord, strandLimit - strand_pre_strain, botBar.yCoord, 0);
+            double axis = Calc.inter(designVal.concLimit, topCoord, strandLimit - strand_pre_strain, botBar.ycoord, 0);
             double axial = CalculateP(axis);
 
             double strainTension = 0;
@@ -325,36 +325,36 @@ namespace PSPMCalc {
 
             axial *= PhiFactor(axial);
             MomentVec newMoments = CalculateMoment(axis);
-            newMoments.Add(PhiFactor(axial));
+            newMoments.FactorMoment(PhiFactor(axial));
 
-            newMoments.RemoveTension();
+            newMoments.ReverseMx();
             SectionState result = new SectionState(axial, newMoments, axis, tensionCoord, strainTension, topCoord - axis);
             return result;
         }
 
         /* Calculates P at max compression */
         public SectionState MaxCompressionState() {
-            // This is the squash load from the net concrete and the strands at designVal.strain
+            // This is the squash load from the net concrete and the strands at designVal.concLimit
             // plus the pre-strain, scaled by conc. Its axis is recorded as 0.
-            double axial = (area - barArea) * designVal.concFactor + barArea * CalculateStress(designVal.strain + strand_pre_strain);
-            axial *= designVal.conc;
+            double axial = (area - barArea) * designVal.aveStress + barArea * CalculateStress(designVal.concLimit + strand_pre_strain);
+            axial *= designVal.phiComp;
             double depth = 0;
             double strainTension = 0;
-            double tensionDepth = designVal.strain;
+            double tensionDepth = designVal.concLimit;
             double momX = 0;
             double momY = 0;
-            double forceTension = Math.Min(CalculateStress(designVal.strain), -fu);
+            double forceTension = Math.Min(CalculateStress(designVal.concLimit), -fu);
             // Strands subtract the concrete stress they displace, as in CalculateMoment.
-            forceTension -= designVal.concFactor;
+            forceTension -= designVal.aveStress;
 
             foreach (Bar bar in bars) {
                 double factoredForce = forceTension * bar.Area;
-                momX += (bar.yCoord - centroid.Y) * -factoredForce;
-                momY += factoredForce * (bar.xCoord - centroid.X);
+                momX += (bar.ycoord - centroid.Y) * -factoredForce;
+                momY += factoredForce * (bar.xcoord - centroid.X);
             }
 
             MomentVec newMoments = new MomentVec(new TPoint(momX, momY));
-            newMoments.Add(PhiFactor(tensionDepth));
+            newMoments.FactorMoment(PhiFactor(axial));
             SectionState result = new SectionState(axial, newMoments, depth, tensionDepth, strainTension, topCoord - depth);
             return result;
         }
@@ -363,7 +363,7 @@ namespace PSPMCalc {
         public SectionState PureTensionState() {
             // The pure-tension point has zero moment. Its axial is the strand stress at the
             // pre-strain times barArea times strandFactor.
-            double axial = CalculateStress(strand_pre_strain) * barArea * designVal.strandFactor;
+            double axial = CalculateStress(strand_pre_strain) * barArea * designVal.phiFlex;
             double depth = topCoord;
             double strainTension = 0;
             double tensionCoord = strandLimit;
@@ -381,7 +381,7 @@ namespace PSPMCalc {
             // A solution exists only for P strictly between the max-strand-strain axial and the
             // max-compression axial. Compression is positive.
             if (P <= maxStrandStrain.axial || P >= maxCompression.axial) {
-                status = new KeyValuePair<Status, double>(Status.NO_SOLUTION, 0);
+                status = new KeyValuePair<Status, double>(Status.AXIAL_FORCE_EXCEEDING_LIMIT, 0);
                 return status;
             }
 
@@ -396,12 +396,12 @@ namespace PSPMCalc {
                 double fr = maxStrandStrain.axial - P;
 
                 if (fl * fr > 0) {
-                    status = new KeyValuePair<Status, double>(Status.ERROR, 0);
+                    status = new KeyValuePair<Status, double>(Status.BRACKET_NOT_FOUND, 0);
                     return status;
                 }
 
                 if (Math.Abs(fl) <= tol) {
-                    status = new KeyValuePair<Status, double>(Status.SUCCESS, lval);
+                    status = new KeyValuePair<Status, double>(Status.RESULT_FOUND, lval);
                     return status;
                 }
 
@@ -430,22 +430,22 @@ namespace PSPMCalc {
                     // The count includes the first midpoint evaluation. Reaching the limit returns
                     // MAX_ITER_REACHED with axis 0 rather than the last midpoint.
                     if (number_of_iterations > max_iter) {
-                        status = new KeyValuePair<Status, double>(Status.MAX_ITER_REACHED, 0);
+                        status = new KeyValuePair<Status, double>(Status.MAX_ITERATION_REACHED, 0);
                         return status;
                     }
                 }
-                status = new KeyValuePair<Status, double>(Status.SUCCESS, midVal);
+                status = new KeyValuePair<Status, double>(Status.RESULT_FOUND, midVal);
                 return status;
             }
 
             if (P > allCompression.axial) {
-                double lval = allCompression.tensionStrain;
-                double rval = maxCompression.tensionStrain;
+                double lval = allCompression.steelStrain;
+                double rval = maxCompression.steelStrain;
 
                 double fl = allCompression.axial - P;
                 double fr = maxCompression.axial - P;
                 if (fl * fr > 0) {
-                    status = new KeyValuePair<Status, double>(Status.ERROR, 0);
+                    status = new KeyValuePair<Status, double>(Status.BRACKET_NOT_FOUND, 0);
                     return status;
                 }
 
@@ -457,7 +457,7 @@ namespace PSPMCalc {
                     lval = temp;
                 }
                 double midVal = (lval + rval) * 0.5;
-                double midAxis = Calc.inter(designVal.strain, topCoord, midVal, botBar.yCoord, 0);
+                double midAxis = Calc.inter(designVal.concLimit, topCoord, midVal, botBar.ycoord, 0);
                 double fMid = DetermineP(midAxis, P);
                 while (Math.Abs(fMid) > tol) {
                     if (fMid > 0) {
@@ -467,19 +467,19 @@ namespace PSPMCalc {
                     }
                     midVal = (lval + rval) * 0.5;
 
-                    midAxis = Calc.inter(designVal.strain, topCoord, midVal, botBar.yCoord, 0);
+                    midAxis = Calc.inter(designVal.concLimit, topCoord, midVal, botBar.ycoord, 0);
                     fMid = DetermineP(midAxis, P);
 
                     ++number_of_iterations;
                     if (number_of_iterations > max_iter) {
-                        status = new KeyValuePair<Status, double>(Status.MAX_ITER_REACHED, 0);
+                        status = new KeyValuePair<Status, double>(Status.MAX_ITERATION_REACHED, 0);
                         return status;
                     }
                 }
-                status = new KeyValuePair<Status, double>(Status.SUCCESS, midAxis);
+                status = new KeyValuePair<Status, double>(Status.RESULT_FOUND, midAxis);
                 return status;
             } else {
-                KeyValuePair<Status, double> noSolution = new KeyValuePair<Status, double>(Status.NO_SOLUTION, 0);
+                KeyValuePair<Status, double> noSolution = new KeyValuePair<Status, double>(Status.RESULT_NOT_FOUND, 0);
                 return noSolution;
             }
         }
@@ -498,7 +498,7 @@ namespace PSPMCalc {
             // The concrete block depth is concStrainCutoff times the neutral-axis depth from the
             // top. It is clipped across the full width, intersected with the solid polygon, and
             // reduced by each opening it overlaps.
-            double depthConcrete = designVal.concStrainCutoff * depthSection;
+            double depthConcrete = designVal.beta1 * depthSection;
             double topOfConcrete = topCoord;
             double botOfConcrete = topCoord - depthConcrete;
 
@@ -512,32 +512,32 @@ namespace PSPMCalc {
             points.Add(botRightPoint);
             points.Add(topRightPoint);
 
-            Strip concreteRegion = firstPolygon.Intersect(points);
+            Strip concreteRegion = firstPolygon.Clip(points);
             double areaConc = concreteRegion.Area();
 
             foreach(UPolygon pol in sections) {
-                if(pol.isOpening) {
-                    concreteRegion = pol.Intersect(points);
+                if(pol.isVoid) {
+                    concreteRegion = pol.Clip(points);
                     areaConc -= concreteRegion.Area();
                 }
             }
 
             double tensionCoord = 0;
             double axialConc = 0;
-            axialConc = designVal.concFactor * areaConc;
+            axialConc = designVal.aveStress * areaConc;
 
             double m = 0;
 
             foreach(Bar bar in bars) {
                 // Bars inside the block remove the concrete they displace, so that area is not
                 // counted twice.
-                if(bar.yCoord >= botOfConcrete) {
-                    axialConc -= bar.Area * designVal.concFactor;
+                if(bar.ycoord >= botOfConcrete) {
+                    axialConc -= bar.Area * designVal.aveStress;
                 }
 
-                // Strain varies linearly, from zero at the axis to designVal.strain at the top.
+                // Strain varies linearly, from zero at the axis to designVal.concLimit at the top.
                 // The strand stress is taken at that strain plus the pre-strain.
-                tensionCoord = Calc.inter(axis, 0, topCoord, designVal.strain, bar.yCoord);
+                tensionCoord = Calc.inter(axis, 0, topCoord, designVal.concLimit, bar.ycoord);
                 m = CalculateStress(strand_pre_strain + tensionCoord) * bar.Area;
                 axialConc += m;
             }
@@ -548,7 +548,7 @@ namespace PSPMCalc {
         /* Calculates the moment at a certain neutral axis */
         public MomentVec CalculateMoment(double axis) {
             double depthSection = topCoord - axis;
-            double depthConcrete = designVal.concStrainCutoff * depthSection;
+            double depthConcrete = designVal.beta1 * depthSection;
             double topOfConcrete = topCoord;
             double botOfConcrete = topCoord - depthConcrete;
 
@@ -562,14 +562,14 @@ namespace PSPMCalc {
             points.Add(botRightPoint);
             points.Add(topRightPoint);
 
-            Strip concreteRegion = firstPolygon.Intersect(points);
+            Strip concreteRegion = firstPolygon.Clip(points);
             double areaConc = concreteRegion.Area();
             double areaSy = areaConc * concreteRegion.Centroid();
             double areaSx = areaConc * concreteRegion.RCentroid();
 
             foreach (UPolygon pol in sections) { // do the recalculation
-                if(pol.isOpening) {
-                    concreteRegion = pol.Intersect(points);
+                if(pol.isVoid) {
+                    concreteRegion = pol.Clip(points);
                     areaConc -= concreteRegion.Area();
                     areaSy -= concreteRegion.Area() * concreteRegion.Centroid();
                     areaSx -= concreteRegion.Area() * concreteRegion.RCentroid();
@@ -585,24 +585,24 @@ namespace PSPMCalc {
 
             // Moments are taken about the section centroid: momX = -force × (y - centroid.Y) and
             // momY = force × (x - centroid.X). With zero block area the concrete term is zero.
-            double momX = -designVal.concFactor * areaConc * (centroidSy - centroid.Y);
-            double momY = designVal.concFactor * areaConc * (centroidSx - centroid.X);
+            double momX = -designVal.aveStress * areaConc * (centroidSy - centroid.Y);
+            double momY = designVal.aveStress * areaConc * (centroidSx - centroid.X);
 
             double tensionCoord = 0;
             double tensionStresst = 0;
             double tensionForce = 0;
 
             foreach (Bar bar in bars) {
-                tensionCoord = Calc.inter(axis, 0, topCoord, designVal.strain, bar.yCoord);
+                tensionCoord = Calc.inter(axis, 0, topCoord, designVal.concLimit, bar.ycoord);
                 tensionStresst = CalculateStress(tensionCoord + strand_pre_strain);
 
-                if(bar.yCoord >= botOfConcrete) {
-                    tensionStresst -= designVal.concFactor;
+                if(bar.ycoord >= botOfConcrete) {
+                    tensionStresst -= designVal.aveStress;
                 }
                 tensionForce = tensionStresst * bar.Area;
 
-                momX += -tensionForce * (bar.yCoord - centroid.Y);
-                momY += tensionForce * (bar.xCoord - centroid.X);
+                momX += -tensionForce * (bar.ycoord - centroid.Y);
+                momY += tensionForce * (bar.xcoord - centroid.X);
             }
 
             MomentVec MomentOnCentroid = new MomentVec(new TPoint(momX,momY));
@@ -616,7 +616,7 @@ namespace PSPMCalc {
             // are outside the envelope.
             if (axial >= cutoffAxial || axial <= Math.Min(pureTension.axial, maxStrandStrain.axial)) {
                 //the P load is out of range
-                theResult = new CheckResult(CheckStatus.OVER_LIMIT, new SectionState(), -1.0);
+                theResult = new CheckResult(CheckStatus.AXIAL_FORCE_EXCEEDING_LIMIT, new SectionState(), -1.0);
                 return theResult;
             }
 
@@ -629,84 +629,84 @@ namespace PSPMCalc {
 
             if (axial > 0) {
                 if(moment == 0) {
-                    theResult = new CheckResult(CheckStatus.OUT_OF_RANGE, new SectionState(), -1.0);
+                    theResult = new CheckResult(CheckStatus.ZERO_MOMENT_DEMAND, new SectionState(), -1.0);
                     return theResult;
                 }
                 KeyValuePair<Status, double> interAxis = FindNeutral_Bisect(axial, TOL, 100);
-                if (interAxis.Key == Status.SUCCESS) {
+                if (interAxis.Key == Status.RESULT_FOUND) {
                     double axis = interAxis.Value;
                     MomentVec noOpening = CalculateMoment(axis);
-                    noOpening.RemoveTension();
+                    noOpening.ReverseMx();
 
-                    double tensionStrain = Calc.inter(topCoord, designVal.strain, axis, 0, botBar.yCoord);
-                    double slendFactor = SlenderFactor(axial, noOpening.momentY, axis, slenderness);
+                    double tensionStrain = Calc.inter(topCoord, designVal.concLimit, axis, 0, botBar.ycoord);
+                    double slendFactor = SlenderFactor(axial, noOpening.mx, axis, slenderness);
 
                     if(slendFactor < 0) { 
-                        return new CheckResult(CheckStatus.OUT_OF_RANGE, new SectionState(), -1.0);
+                        return new CheckResult(CheckStatus.NG, new SectionState(), -1.0);
                     }
 
-                    noOpening.Add(PhiFactor(axial) * slendFactor);
+                    noOpening.FactorMoment(PhiFactor(axial) * slendFactor);
 
                     reducedResult = new SectionState(axial, noOpening, axis, tensionStrain, 0, topCoord - axis);
 
                     // The returned ratio is capacity moment over demand moment. A value of 1 or
                     // more means the pair is inside.
-                    theP = noOpening.momentY;
+                    theP = noOpening.mx;
                     
                     if(theP >= moment) {
                         return new CheckResult(
-                            CheckStatus.ULTIMATE_VERTICAL, 
+                            CheckStatus.OK, 
                             reducedResult, theP/moment);
                     } else {
-                        return new CheckResult(CheckStatus.OUT_OF_RANGE, 
+                        return new CheckResult(CheckStatus.NG, 
                             reducedResult, theP/moment);
                     }
                 } else {
-                    return new CheckResult(CheckStatus.OUT_OF_RANGE, new SectionState(), -1.0);
+                    return new CheckResult(CheckStatus.RESULT_NOT_FOUND, new SectionState(), -1.0);
                 }
             } else {
                 if(moment == 0) {
                     if(axial <= pureTension.axial) {
-                        return new CheckResult(CheckStatus.OUT_OF_RANGE, new SectionState(), -1.0);
+                        return new CheckResult(CheckStatus.AXIAL_FORCE_EXCEEDING_LIMIT, new SectionState(), -1.0);
                     }
                 }
 
-                // In the tension branch, a zero moment always returns OUT_OF_RANGE, whatever the
+                // In the tension branch, a zero moment always returns ZERO_MOMENT_DEMAND, whatever the
                 // check above decides.
                 if(moment == 0) {
-                    return new CheckResult(CheckStatus.OUT_OF_RANGE, new SectionState(), -1.0);
+                    return new CheckResult(CheckStatus.ZERO_MOMENT_DEMAND, new SectionState(), -1.0);
                 }
 
                 KeyValuePair<Status, double> result = FindNeutral_Bisect(axial, TOL, 100);
-                if (result.Key == Status.SUCCESS) {
+                if (result.Key == Status.RESULT_FOUND) {
                     double axis = result.Value;
                     MomentVec noOpening = CalculateMoment(axis);
-                    noOpening.RemoveTension();
-                    double tensionStrain = Calc.inter(topCoord, designVal.strain, axis, 0, botBar.yCoord);
-                    noOpening.Add(PhiFactor(axial));
+                    noOpening.ReverseMx();
+                    double tensionStrain = Calc.inter(topCoord, designVal.concLimit, axis, 0, botBar.ycoord);
+                    noOpening.FactorMoment(PhiFactor(axial));
                     reducedResult = new SectionState(axial, noOpening, axis, tensionStrain, 0, topCoord - axis);
-                    theP = noOpening.momentY;
+                    theP = noOpening.mx;
                 }
 
                 // controlRatio interpolates the moment linearly between pure tension (zero moment)
                 // and the max-strand-strain point. It is used only when the load lies strictly
                 // between their axials.
                 if ((pureTension.axial - axial) * (maxStrandStrain.axial - axial) < 0)
-                    controlRatio = Calc.inter(pureTension.axial, 0, maxStrandStrain.axial, maxStrandStrain.moment.momentY, axial);
+                    controlRatio = Calc.inter(pureTension.axial, 0, maxStrandStrain.axial, maxStrandStrain.moment.mx, axial);
 
                 if(theP == -213.33 && controlRatio == -213.33) {
-                    return new CheckResult(CheckStatus.OUT_OF_RANGE, 
+                    return new CheckResult(CheckStatus.RESULT_NOT_FOUND, 
                         new SectionState(), -1.0);
                 }
 
                 if (controlRatio == -213.33) {
                     if (theP >= moment) {
                         return new CheckResult(
-                            CheckStatus.ULTIMATE_VERTICAL, 
+                            CheckStatus.OK, 
                             reducedResult, theP/moment);
                     }
                     return new CheckResult(
-                        CheckStatus.OVER_LIMIT, 
+                        CheckStatus.NG, 
                         reducedResult, theP/moment);
                 } else if (theP == -213.33) {
                     MomentVec mom = new MomentVec(new TPoint(controlRatio, 0));
@@ -714,28 +714,28 @@ namespace PSPMCalc {
 
                     if(controlRatio >= moment) {
                         return new CheckResult(
-                            CheckStatus.OVER_LIMIT, 
+                            CheckStatus.OK, 
                             overLoad, controlRatio/moment);
                     }
                     return new CheckResult(
-                        CheckStatus.OVER_LIMIT, 
+                        CheckStatus.NG, 
                         overLoad, controlRatio/moment);
                 }
                 else if ((theP - moment) * (controlRatio - moment) <= 0) {
                     double ratio = theP;
 
                     return new CheckResult(
-                        CheckStatus.ULTIMATE_VERTICAL, 
+                        CheckStatus.MORE_THAN_TWO_RESULTS_FOUND_SEE_DIAGRAM, 
                         reducedResult, ratio/moment);
                 }
                 double ratio2 = theP;
                 if (ratio2 >= moment) {
                     return new CheckResult(
-                        CheckStatus.OVER_LIMIT, 
+                        CheckStatus.OK, 
                         new SectionState(), -1.0);
                 }
                 return new CheckResult(
-                    CheckStatus.OUT_OF_RANGE, reducedResult, ratio2/moment);             
+                    CheckStatus.NG, reducedResult, ratio2/moment);             
             }
         }
 
@@ -743,10 +743,10 @@ namespace PSPMCalc {
         public List<SectionState> UniAxial(double slenderness) {
             List<SectionState> states = new List<SectionState>();
 
-            double dropPt = 0.85 * designVal.fcPrime * area;
+            double dropPt = 0.85 * designVal.concStr * area;
             int intervalStart = 0;
 
-            if (designVal.fc == 1) {
+            if (designVal.cutoffFactor == 1) {
                 intervalStart = 1;
                 states.Add(maxCompression);
             } else {
@@ -769,20 +769,23 @@ namespace PSPMCalc {
                 states.Add(UniAxial_ConstantP(axial, slenderness));
             }
 
-            maxStrandStrain.moment.Add(SlenderFactor(maxStrandStrain.axial, maxStrandStrain.moment.momentY, maxStrandStrain.Axis, slenderness));
+            // The slenderness factor goes on a copy, so the shared maxStrandStrain state that the
+            // checks read stays unfactored across calls.
+            MomentVec strandMoment = new MomentVec(new TPoint(maxStrandStrain.moment.mx, maxStrandStrain.moment.my));
+            strandMoment.FactorMoment(SlenderFactor(maxStrandStrain.axial, maxStrandStrain.moment.mx, maxStrandStrain.Axis, slenderness));
 
-            states.Add(maxStrandStrain);
+            states.Add(new SectionState(maxStrandStrain.axial, strandMoment, maxStrandStrain.Axis, maxStrandStrain.steelStrain, maxStrandStrain.rotation, maxStrandStrain.naDepth));
             states.Add(pureTension);
             return states;
         }
 
         /* Return the limiting value based on the section properties */
         public double PhiFactor(double axial) {
-            double MAX_PHI = designVal.conc;
-            double MIN_PHI = designVal.strandFactor;
+            double MAX_PHI = designVal.phiComp;
+            double MIN_PHI = designVal.phiFlex;
 
             // This drop point includes MAX_PHI, unlike the one in UniAxial, which does not.
-            double dropPt = 0.85 * designVal.fcPrime * area * MAX_PHI;
+            double dropPt = 0.85 * designVal.concStr * area * MAX_PHI;
             double phi;
 
             if (axial >= dropPt) {

@@ -94,5 +94,13 @@ namespace PSPMCalc
             get { return this._mat; }
             set { this._mat = value; }
         }
+
+        /// <summary>
+        /// Strand power-formula constants and strand stress, read by PSPMSection only when mat has
+        /// no points.
+        /// </summary>
+        public double E0 { get; set; }
+        public double E1 { get; set; }
+        public double stress { get; set; }
     }
 }

@@ -284,19 +284,19 @@ namespace PSPMCalc
         public void Initialize()
         {
             this.MomentOfInertia = 0.0;
-            // Needs at least one vertex. topCoord ends as the smallest y and botCoord as the
-            // largest.
+            // Needs at least one vertex. topCoord ends as the largest y and botCoord as the
+            // smallest, with y up.
             this.topCoord = vertex[0].y;
             this.botCoord = vertex[0].y;
             this.leftCoord = vertex[0].x;
             this.rightCoord = vertex[0].x;
             for (var index = 0; index < this.numVertex; ++index)
             {
-                if (vertex[index].y < this.topCoord)
+                if (vertex[index].y > this.topCoord)
                 {
                     this.topCoord = vertex[index].y;
                 }
-                if (vertex[index].y > this.botCoord)
+                if (vertex[index].y < this.botCoord)
                 {
                     this.botCoord = vertex[index].y;
                 }
@@ -322,8 +322,7 @@ namespace PSPMCalc
             this.CentroidX = CalculateCx(this.vertex);
             this.CentroidY = CalculateCy(this.vertex);
             this.MomentOfInertia = Math.Abs(this.MomentOfInertia / 12.0);
-            // A non-negative signed area counts as clockwise here. With topCoord taken as the
-            // smallest y, y grows downward.
+            // A non-negative signed area counts as clockwise here.
             if (this.Area >= 0.0)
             {
                 this.clockwise = true;

@@ -24,8 +24,8 @@ namespace PSPMCalc
         //KeyValuePair表示Key和Value
         public UnitConvert(string _fromUnit, string _toUnit)
         {
-            this.fromUnit = _fromUnit.ToUpper();
-            this.toUnit = _toUnit.ToUpper();
+            this.fromUnit = _fromUnit.Trim();
+            this.toUnit = _toUnit.Trim();
             unitArray = new List<KeyValuePair<string, string>>();//初始化 從後面的語句可以看出它是我們認為的二位數組,而它其實是兩個一維數組
             factorList = new List<double>();
             unitArray.Add(new KeyValuePair<string, string>("mm", "mm"));
