@@ -37,7 +37,7 @@ namespace EvvaViadll.Property
             {
                 return base.Name;
             }
-            internal set
+            set
             {
                 base.Name = value;
             }

@@ -132,7 +132,7 @@ namespace EvvaViadll.Property
 
         #region Properties exhibited to the user
         [Category("ShapeProperties"), Description("Name of current object")]
-        public virtual string Name { get; internal set; }
+        public virtual string Name { get; set; }
         [Category("ShapeProperties"), Description("Type of current object")]
         public virtual string Type { get; internal set; }
 

@@ -106,8 +106,8 @@ namespace EvvaVia
                     RectangleF bounds = bar.Bounds;
                     // Area of a circle from the bounds width as diameter, scaled by FactorB:
                     // factor 1, width 20 gives radius 10 and about 314.16.
-                    var dBarArea = ConvertCoordinate(Math.Pow(factor * bounds.Width / 2.0, 2.0) * Math.PI);
-                    var dBarDiameter = ConvertCoordinate(bar.Diameter);
+                    var dBarArea = RoundNumber(Math.Pow(factor * bounds.Width / 2.0, 2.0) * Math.PI);
+                    var dBarDiameter = RoundNumber(bar.Diameter);
                     dr[3] = dBarArea;
                     dr[4] = dBarDiameter;
                 }

@@ -7,13 +7,9 @@ using System.Collections.Generic;
 
 using EvvaViadll;
 using EvvaViadll.Shape;
-using EvvaViadll.Debg;
 using EvvaViadll.UI;
 using PIGEO;
-using PSPMCalc.SharedMethod;
-using PSPMCalc.ClassEntity;
 using System.Data;
-using PIGEO.Classes;
 
 using ZedGraph;
 
@@ -29,9 +25,9 @@ namespace EvvaVia
             {
                 // Opening always works on the first tab, so switch to it before anything else; the
                 // loaded drawing goes into cadControl1.
-                if (c36241c801e302ea419e7f16aa0a779e5.SelectedIndex != 0)
+                if (mainTabs.SelectedIndex != 0)
                 {
-                    c36241c801e302ea419e7f16aa0a779e5.SelectedIndex = 0;
+                    mainTabs.SelectedIndex = 0;
                 }
 
                 // If ConfirmExit returns false, the open is abandoned before the dialog is shown
@@ -39,22 +35,22 @@ namespace EvvaVia
                 if (!ConfirmExit())
                     return;
 
-                c344168064a0512bd52753991770bc88a.Filter = StringTable.GetString("PIDX126");
-                if (c344168064a0512bd52753991770bc88a.ShowDialog() == DialogResult.OK)
+                openProjectDialog.Filter = StringTable.GetString("PIDX126");
+                if (openProjectDialog.ShowDialog() == DialogResult.OK)
                 {
                     // Child forms are closed only after a file has been chosen. Cancelling the
                     // dialog keeps them open.
                     CloseChildForms();
-                    string cFName = c344168064a0512bd52753991770bc88a.FileName;
+                    string cFName = openProjectDialog.FileName;
                     cadControl1.OpenFile(cFName);
                     // The unit label changes only when the loaded unit system has an entry in the
                     // lookup. Otherwise the previous label text stays.
-                    if (cd1b3874c1f890713753a0fcf7a6a19a0.ContainsKey(cadControl1.UnitSystemWidthNexuiz))
+                    if (commandMenuMap.ContainsKey(cadControl1.UnitSystemWidthNexuiz))
                     {
-                        c92ef432e0e4a88df623d6f3cc32c08b7.Text = cd1b3874c1f890713753a0fcf7a6a19a0[cadControl1.UnitSystemWidthNexuiz];
+                        toolDropDownButton.Text = commandMenuMap[cadControl1.UnitSystemWidthNexuiz];
                     }
-                    cf384b44af0cb33a244e54615c5fc5d3c = true;
-                    c35bb7af5bc56fa8f56871a397304858e = false;
+                    isDrawingEnabled = true;
+                    confirmExit = false;
                     // The window title holds the full path. SaveFile and PrintDrawing read it back
                     // as the current file name.
                     this.Text = cFName;
@@ -93,10 +89,10 @@ namespace EvvaVia
                 }
                 else
                 {
-                    c74a12c922e82c3648456d44e0abd500e.Filter = StringTable.GetString("PIDX126");
-                    if (c74a12c922e82c3648456d44e0abd500e.ShowDialog() == DialogResult.OK)
+                    exportDialog.Filter = StringTable.GetString("PIDX126");
+                    if (exportDialog.ShowDialog() == DialogResult.OK)
                     {
-                        cFName = c74a12c922e82c3648456d44e0abd500e.FileName;
+                        cFName = exportDialog.FileName;
                     }
                 }
 
@@ -111,8 +107,7 @@ namespace EvvaVia
                     this.Text = cFName;
                     // These flags are set only after SaveFile returns. An exception skips them and
                     // shows the message instead.
-                    this.IsSaved = true;
-                    c35bb7af5bc56fa8f56871a397304858e = false;
+                    confirmExit = false;
                 }
             }
             catch (Exception ex)
@@ -125,15 +120,14 @@ namespace EvvaVia
         {
             try
             {
-                c74a12c922e82c3648456d44e0abd500e.Filter = StringTable.GetString("PIDX126");
-                if (c74a12c922e82c3648456d44e0abd500e.ShowDialog() == DialogResult.OK)
+                exportDialog.Filter = StringTable.GetString("PIDX126");
+                if (exportDialog.ShowDialog() == DialogResult.OK)
                 {
-                    string cFName = c74a12c922e82c3648456d44e0abd500e.FileName;
+                    string cFName = exportDialog.FileName;
                     BuildInputRows();
                     cadControl1.SaveFile(cFName);
                     this.Text = cFName;
-                    this.IsSaved = true;
-                    c35bb7af5bc56fa8f56871a397304858e = false;
+                    confirmExit = false;
                 }
             }
             catch (Exception ex)
@@ -151,7 +145,7 @@ namespace EvvaVia
             {
                 // The header lines are rebuilt on every print, so they always show the current
                 // units, time and name.
-                c660f26f206930b87a236d5ecfa26701f.Clear();
+                loadNames.Clear();
                 string cFName = this.Text;
                 string cTitle = "Untitled";
                 if (File.Exists(cFName))
@@ -162,23 +156,23 @@ namespace EvvaVia
                     // title is not an existing file.
                     cTitle = fileInfo.Name.Substring(0, fileInfo.Name.Length - fileInfo.Extension.Length);
                 }
-                c660f26f206930b87a236d5ecfa26701f.Add("Floor plan");
-                c660f26f206930b87a236d5ecfa26701f.Add(string.Concat("Units: ", c92ef432e0e4a88df623d6f3cc32c08b7.Text));
+                loadNames.Add("Floor plan");
+                loadNames.Add(string.Concat("Units: ", toolDropDownButton.Text));
                 // The date uses the current culture's default format.
-                c660f26f206930b87a236d5ecfa26701f.Add(string.Concat("Date: ", DateTime.Now.ToString()));
-                c660f26f206930b87a236d5ecfa26701f.Add(string.Concat("Drawing: ", cTitle));
+                loadNames.Add(string.Concat("Date: ", DateTime.Now.ToString()));
+                loadNames.Add(string.Concat("Drawing: ", cTitle));
 
                 // Tab 0 prints the CAD canvas, bracketed by BeginPrint/EndPrint. The other tab
                 // prints a different control with the same header.
-                if (c36241c801e302ea419e7f16aa0a779e5.SelectedIndex == 0)
+                if (mainTabs.SelectedIndex == 0)
                 {
                     cadControl1.BeginPrint();
-                    this.cc8f33c3126636665d330097177e0bebf.PrintCanvas(cadControl1, c660f26f206930b87a236d5ecfa26701f);
+                    this.printer.PrintCanvas(cadControl1, loadNames);
                     cadControl1.EndPrint();
                 }
                 else
                 {
-                    this.cc8f33c3126636665d330097177e0bebf.PrintCanvas(c1f2dc49662ba35eecec6bdae3f185636, c660f26f206930b87a236d5ecfa26701f);
+                    this.printer.PrintCanvas(cadControl2, loadNames);
                 }
             }
             catch
@@ -195,7 +189,7 @@ namespace EvvaVia
         {
             // Tab 0 routes view commands to cadControl1 and every other tab to cadControl2. The
             // same rule applies to the zoom, selection, pan and redraw methods below.
-            if (c36241c801e302ea419e7f16aa0a779e5.SelectedIndex == 0)
+            if (mainTabs.SelectedIndex == 0)
             {
                 cadControl1.ZoomIn();
                 return;
@@ -207,7 +201,7 @@ namespace EvvaVia
         #region 工具栏-缩放-缩小
         private void ZoomOut()
         {
-            if (c36241c801e302ea419e7f16aa0a779e5.SelectedIndex == 0)
+            if (mainTabs.SelectedIndex == 0)
             {
                 cadControl1.ZoomOut();
                 return;
@@ -218,7 +212,7 @@ namespace EvvaVia
 
         private void ZoomExtents()
         {
-            if (c36241c801e302ea419e7f16aa0a779e5.SelectedIndex == 0)
+            if (mainTabs.SelectedIndex == 0)
             {
                 cadControl1.ZoomExtents();
                 return;
@@ -228,7 +222,7 @@ namespace EvvaVia
 
         private void ZoomPrevious()
         {
-            if (c36241c801e302ea419e7f16aa0a779e5.SelectedIndex == 0)
+            if (mainTabs.SelectedIndex == 0)
             {
                 cadControl1.ZoomPrevious();
                 return;
@@ -239,7 +233,7 @@ namespace EvvaVia
         #region 工具栏-编辑-选择模式
         private void SelectionMode()
         {
-            if (c36241c801e302ea419e7f16aa0a779e5.SelectedIndex == 0)
+            if (mainTabs.SelectedIndex == 0)
             {
                 cadControl1.CurrentTool = CurrentTool.Select;
                 return;
@@ -251,7 +245,7 @@ namespace EvvaVia
         #region 工具栏-缩放-移动画布
         private void MoveCanvas()
         {
-            if (c36241c801e302ea419e7f16aa0a779e5.SelectedIndex == 0)
+            if (mainTabs.SelectedIndex == 0)
             {
                 cadControl1.CurrentTool = CurrentTool.Pan;
                 return;
@@ -262,7 +256,7 @@ namespace EvvaVia
 
         private void Redraw()
         {
-            if (c36241c801e302ea419e7f16aa0a779e5.SelectedIndex == 0)
+            if (mainTabs.SelectedIndex == 0)
             {
                 cadControl1.Redraw();
                 return;
@@ -289,34 +283,6 @@ namespace EvvaVia
         }
         #endregion
 
-        #region 切换墙类型事件
-
-        private void mnuNormalWall()
-        {
-            // A normal wall passes true and an external wall passes false to SwitchWallType.
-            buildIfc(true);
-        }
-
-        private void btnFOR_EXTENAL_WALL()
-        {
-            buildIfc(false);
-        }
-
-        private void buildIfc(bool isIFC)
-        {
-            List<CadShape> listSelection = cadControl1.GetSelection();
-            // The wall-type dialog opens only when something is selected. With an empty selection
-            // the user gets an information message instead.
-            if (listSelection.Count > 0)
-            {
-                ce09959be07a3ee852b0b6ab38b921cda.SwitchWallType(isIFC);
-                DialogResult dr = ce09959be07a3ee852b0b6ab38b921cda.ShowDialog();
-                return;
-            }
-            DialogResult drInfo = MessageBox.Show(StringTable.GetString("PIDX2"), StringTable.GetString("PIDX1"), MessageBoxButtons.OK, MessageBoxIcon.Information);
-        }
-
-        #endregion
 
         #region 重做操作事件
         private void RedoOperation()

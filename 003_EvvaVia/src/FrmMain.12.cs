@@ -4,7 +4,6 @@ using System.Data;
 using System.Windows.Forms;
 using EvvaViadll;
 using EvvaViadll.UI;
-using EvvaViadll.Business;
 using EvvaViadll.Common;
 using PSPMCalc;
 namespace EvvaVia
@@ -18,55 +17,7 @@ namespace EvvaVia
 
         private void OnStrandMenuClick(object sender, EventArgs e)
         {
-            ShowSteelMaterialDialog();
-        }
-
-        private void OnSecondaryMenuClick(object sender, EventArgs e)
-        {
-            ShowTimberMaterialInputer();
-        }
-
-        private void OnThirdMenuClick(object sender, EventArgs e)
-        {
-            ShowBeamLoadingsInputer();
-        }
-
-        private void OnFourthMenuClick(object sender, EventArgs e)
-        {
-            SetModulusOfElasticity();
-        }
-
-        private void OnFifthMenuClick(object sender, EventArgs e)
-        {
-            ShowDesignSettings();
-        }
-
-        /// <summary>
-        /// 切换显示文字类型
-        /// </summary>
-        private void OnToggleCadOptionClick(object sender, EventArgs e)
-        {
-            CadCreateUtil.SwitchShowTextType(cadControl1, menuShowTextType.Checked);
-        }
-
-        private void OnCadControlActionClick(object sender, EventArgs e)
-        {
-            MCommands.REGEOPENCONTROLWINDOW(cadControl1);
-        }
-
-        private void OnSixthMenuClick(object sender, EventArgs e)
-        {
-            ShowCalculationSettings();
-        }
-
-        private void OnCadControlRefreshClick(object sender, EventArgs e)
-        {
-            MCommands.REGEOPENFOLDWINDOWPLUS(cadControl1);
-        }
-
-        private void OnCadControlUpdateClick(object sender, EventArgs e)
-        {
-            MCommands.REGEXITPLUS(cadControl1);
+            OpenStrand(sender, e);
         }
 
         /// <summary>
@@ -97,7 +48,7 @@ namespace EvvaVia
         private void OnSnapSettingsClick(object sender, EventArgs e)
         {
             // The snap form is loaded from the drawing's current snap data each time it opens.
-            snapSettingsForm.ShowInfo(CadCreateUtil.GetDWGSnapData(cadControl1));
+            snapSettingsForm.Init(CadCreateUtil.GetDWGSnapData(cadControl1));
             DialogResult result = snapSettingsForm.ShowDialog();
         }
         #endregion
@@ -109,9 +60,9 @@ namespace EvvaVia
         /// </summary>
         public void RefreshByCriteria()
         {
-            materialForm.RefreshByCriteria();
+            materialForm.LoadD();
             loadsForm.RefreshByCriteria();
-            resistanceFactorsForm.RefreshByCriteria();
+            resistanceFactorsForm.LoadD();
         }
         private void OnReportClick2(object sender, EventArgs e)
         {
@@ -196,7 +147,7 @@ namespace EvvaVia
             // Newton-millimetre and Newton-metre share a force label and differ only in length,
             // and the same holds for the kN, kip and kgf pairs. An unlisted system falls back to
             // the kN-metre labels.
-            switch (EvvaViaCalc.JLTool.GetUnitSystem(this))
+            switch (Unit)
             {
                 case UnitSystemWidthNexuiz.NewtonMillimetre:
                     forceUnit = FunctionSection.String6384;
@@ -263,10 +214,10 @@ namespace EvvaVia
             // The converter goes from kN-metre to the active system, so UltimateStrength and
             // YieldStrength are taken to be stored in kN-metre. Relaxation and Diameter are
             // formatted without conversion.
-            UnitConvert converter = new UnitConvert(UnitSystemWidthNexuiz.KiloNewtonMetre.ToString(), EvvaViaCalc.JLTool.GetUnitSystem(this).ToString());
+            UnitConvert converter = new UnitConvert(UnitSystemWidthNexuiz.KiloNewtonMetre.ToString(), Unit.ToString());
             // The first cell depends only on which radio button is checked in strandForm. It is
             // one of two fixed labels.
-            if (strandForm.radioButton1.Checked)
+            if (strandForm.InputStrand.inputSecPrestress)
             {
                 unitRow[0] = FunctionSection.String8299;
             }
@@ -274,16 +225,16 @@ namespace EvvaVia
             {
                 unitRow[0] = FunctionSection.String8316;
             }
-            unitRow[1] = EvvaViaCalc.JLTool.FormatValue(this, converter.Convert(materialForm.Material.UltimateStrength));
-            unitRow[2] = EvvaViaCalc.JLTool.FormatValue(this, converter.Convert(materialForm.Material.YieldStrength));
-            unitRow[3] = EvvaViaCalc.JLTool.FormatValue(this, materialForm.Material.Relaxation);
-            unitRow[4] = EvvaViaCalc.JLTool.FormatValue(this, materialForm.Material.Diameter);
+            unitRow[1] = RoundNumberStr(converter.Stress(materialForm.InputMaterial.Fc));
+            unitRow[2] = RoundNumberStr(converter.Stress(materialForm.InputMaterial.AveStress));
+            unitRow[3] = RoundNumberStr(materialForm.InputMaterial.Beta1);
+            unitRow[4] = RoundNumberStr(materialForm.InputMaterial.ConcStrain);
             // DesignCode is written as it stands. The other cells go through FormatValue, so they
             // follow the form's number formatting.
-            unitRow[5] = resistanceFactorsForm.Factors.DesignCode;
-            unitRow[6] = EvvaViaCalc.JLTool.FormatValue(this, resistanceFactorsForm.Factors.Tension);
-            unitRow[7] = EvvaViaCalc.JLTool.FormatValue(this, resistanceFactorsForm.Factors.Compression);
-            unitRow[8] = EvvaViaCalc.JLTool.FormatValue(this, resistanceFactorsForm.Factors.Shear);
+            unitRow[5] = resistanceFactorsForm.InputResistanceFactors.confinement;
+            unitRow[6] = RoundNumberStr(resistanceFactorsForm.InputResistanceFactors.phi_Tension);
+            unitRow[7] = RoundNumberStr(resistanceFactorsForm.InputResistanceFactors.phi_Comp);
+            unitRow[8] = RoundNumberStr(resistanceFactorsForm.InputResistanceFactors.cutoff);
             // The table always holds exactly one row, for the current material and factor
             // settings.
             dataUnitTable.Rows.Add(unitRow);

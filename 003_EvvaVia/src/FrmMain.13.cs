@@ -58,7 +58,7 @@ namespace EvvaVia
 			// goes last in the list passed to the exporter.
 			DataTable dataTable4 = this.ConvertToDesignerTable(this.BuildUnitConversionTable());
 			dataSource.Add(dataTable4);
-			excelOperation.NPOIExportExcel(dataSource, UIText.PriceMeterExportReport, headerList, this.toolStripMenuItem_6.Checked == true);
+			excelOperation.NPOIExportExcel(dataSource, UIText.PriceMeterExportReport, headerList, false);
 		}
 
 		private void RemoveUnusedColumns(DataTable dtEach)
@@ -88,7 +88,7 @@ namespace EvvaVia
 			string print_Name = "";
 			string print_Text = "";
 			string table_Title = "";
-			switch (this.UnitSystem)
+			switch (this.Unit)
 			{
 			case UnitSystemWidthNexuiz.EnglishWidth:
 				expect_Name = UIText.MenuExport;
@@ -174,7 +174,7 @@ namespace EvvaVia
 			string print_Name = "";
 			string print_Text = "";
 			string table_Title = "";
-			switch (this.UnitSystem)
+			switch (this.Unit)
 			{
 			case UnitSystemWidthNexuiz.EnglishWidth:
 				expect_Name = UIText.MenuExport;

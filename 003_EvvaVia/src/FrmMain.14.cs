@@ -30,7 +30,7 @@ namespace EvvaVia
 			// Only the fourth caption changes between cases, depending on whether the unit system
 			// uses metres or millimetres; the other four are the same in every case. An unlisted
 			// unit system falls to the default, which uses the millimetre wording.
-			switch (Flag.currentUnitSystem(this))
+			switch (Unit)
 			{
 				case UnitSystemWidthNexuiz.m:
 					hz="完整性-杆件长度";
@@ -202,11 +202,11 @@ namespace EvvaVia
 				// The three checks are nested, so only a tool value below Mover counts as an
 				// unfinished drawing. In that case the state is reset whether or not the user
 				// agrees, and the tab and tool are left unchanged.
-				if (cadControl1.CurrentTool()<CurrentTool.CompleteLine)
+				if (cadControl1.CurrentTool<CurrentTool.CompleteLine)
 				{
-					if (cadControl1.CurrentTool() < CurrentTool.CompleteStair)
+					if (cadControl1.CurrentTool < CurrentTool.CompleteStair)
 					{
-						if (cadControl1.CurrentTool() < CurrentTool.Mover)
+						if (cadControl1.CurrentTool < CurrentTool.Mover)
 						{
 							var dr = MessageBox.Show("绘图尚未完成，是否要放弃该图", "PIUI",
 								MessageBoxButtons.YesNo, MessageBoxIcon.Hand);
@@ -218,7 +218,7 @@ namespace EvvaVia
 
 				mainTabs.SelectedIndex = 0;
 				cadControl1.DrawTool(CurrentTool.Wall);
-				Flag.isOpen(this,false);
+				isDrawingEnabled = false;
 				if (cadControl1.IsModified())
 				{
 					return true;
@@ -239,7 +239,7 @@ namespace EvvaVia
 			try
 			{
 				ResetState();
-				cleanDataWidthMembers();
+				ClearAddedChartData();
 				EDB.resetAll(cadControl2);
 				pspmInput=BuildPspmInput();
 				return false;
@@ -247,7 +247,7 @@ namespace EvvaVia
 			catch (Exception ex)
 			{
 				// Returns false on success; on an exception the result comes from isWrong.
-				return isWrong(ex);
+				return ShowErrorAndConfirm(ex);
 			}
 		}
 
@@ -255,14 +255,14 @@ namespace EvvaVia
 		{
 			try
 			{
-				Graph.Paint(this, lastOutput);
+				Mo_Internal = lastOutput;
 				// The results are painted first and then converted from mm to the current unit
 				// system, which assumes lastOutput holds values in millimetres.
-				Units.Update(this, UnitSystemWidthNexuiz.mm.ToString(), Flag.currentUnitSystem(this).ToString());
+				RefreshOutPutDataUnitChanged(UnitSystemWidthNexuiz.mm.ToString(), Unit.ToString());
 				BuildChartData();
 				// The label turns green only when both counts are zero. Otherwise it turns red and
 				// lists only the counts that are non-zero.
-				if (Mo.notPassed == 0 && Mo.seeComments == 0)
+				if (Mo_Internal.notPassed == 0 && Mo_Internal.seeComments == 0)
 				{
 					resultsLabel.ForeColor = Color.Green;
 					resultsLabel.Text = "全部通过";
@@ -271,19 +271,19 @@ namespace EvvaVia
 				{
 					resultsLabel.ForeColor = Color.Red;
 					var text = string.Empty;
-					if (Mo.notPassed != 0)
+					if (Mo_Internal.notPassed != 0)
 					{
-						text = text + Mo.notPassed + "项未通过 ";
+						text = text + Mo_Internal.notPassed + "项未通过 ";
 					}
-					if (Mo.seeComments != 0)
+					if (Mo_Internal.seeComments != 0)
 					{
-						text = text + Mo.seeComments + "项见备注 ";
+						text = text + Mo_Internal.seeComments + "项见备注 ";
 					}
 					resultsLabel.Text = text;
 				}
 				// The view is centred on the centre of gravity by converting it from map
 				// coordinates to screen coordinates and rounding to whole pixels.
-				var center = new MapPoint(Mo.cgx, Mo.cgy);
+				var center = new MapPoint(Mo_Internal.cgx, Mo_Internal.cgy);
 				var screen = cadControl2.MapToScreen(center);
 				cadControl2.Center(Point.Round(screen));
 				cadControl2.RefreshCad(true);
@@ -291,7 +291,7 @@ namespace EvvaVia
 			}
 			catch(Exception ex)
 			{
-				return isWrong(ex);
+				return ShowErrorAndConfirm(ex);
 			}
 		}
 		/// <summary>

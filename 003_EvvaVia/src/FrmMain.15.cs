@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using EvvaViadll;
 using EvvaViadll.UI;
 using PSPMCalc;
-using PIGEO.JSON;
 
 namespace EvvaVia
 {
@@ -21,7 +20,7 @@ namespace EvvaVia
             try
             {
                 analyzer = new Analyze(pspmInput);
-                lastOutput = analyzer.CalculateBuilding();
+                lastOutput = analyzer.Run();
                 // A null result is not treated as an error. calculationEnabled stays false, so
                 // StartAnalysis skips RefreshResults and leaves the tab state as it was.
                 if (lastOutput != null)
@@ -31,7 +30,7 @@ namespace EvvaVia
             }
             catch (Exception err)
             {
-                DialogResult dres = MessageBox.Show(ExceptionHandling.ExceptionProcessing(err));
+                DialogResult dres = MessageBox.Show(err.Message);
                 ResetState();
             }
         }
@@ -92,7 +91,7 @@ namespace EvvaVia
             }
             catch (Exception err)
             {
-                DialogResult dres = MessageBox.Show(ExceptionHandling.ExceptionProcessing(err));
+                DialogResult dres = MessageBox.Show(err.Message);
                 ResetState();
             }
         }
@@ -123,7 +122,7 @@ namespace EvvaVia
                 // null tipsDialog would throw both here and inside the catch.
                 tipsDialog.BusyMessage();
 
-                DateTime t0 = HighPrecisionDateTime.Now;
+                DateTime t0 = DateTime.Now;
                 // Failed validation closes the busy dialog and returns, leaving the selected tab
                 // as it was.
                 if (!cadControl1.ValidateInput())
@@ -131,14 +130,14 @@ namespace EvvaVia
                     tipsDialog.Close();
                     return;
                 }
-                DateTime t1 = HighPrecisionDateTime.Now;
+                DateTime t1 = DateTime.Now;
                 TimeSpan elapsedSpan1 = t1.Subtract(t0);
                 // The timing values are computed for both phases but never shown or stored.
                 int rounded1 = NameTranslator.MilliSecondsRounded(ref elapsedSpan1);
                 string elapsedTime1 = NameTranslator.TextWithMilliseconds(ref rounded1);
                 // Restarted so the second span covers only RunCalculation2 and the tab switch, not
                 // validation.
-                t0 = HighPrecisionDateTime.Now;
+                t0 = DateTime.Now;
 
                 if (RunCalculation2())
                 {
@@ -151,7 +150,7 @@ namespace EvvaVia
                 {
                     mainTabs.SelectedIndex = (int)PSPMOutput.MenuInput.PARAMETER;
                 }
-                DateTime t2 = HighPrecisionDateTime.Now;
+                DateTime t2 = DateTime.Now;
                 TimeSpan elapsedSpan2 = t2.Subtract(t0);
                 int rounded2 = NameTranslator.MilliSecondsRounded(ref elapsedSpan2);
                 string elapsedTime2 = NameTranslator.TextWithMilliseconds(ref rounded2);
@@ -161,7 +160,7 @@ namespace EvvaVia
             catch (Exception err)
             {
                 tipsDialog.Close();
-                DialogResult dres = MessageBox.Show(ExceptionHandling.ExceptionProcessing(err), NameTranslator.OBInfo[1161],
+                DialogResult dres = MessageBox.Show(err.Message, NameTranslator.OBInfo[1161],
                   MessageBoxButtons.OK,
                   MessageBoxIcon.Error);
             }
@@ -169,17 +168,17 @@ namespace EvvaVia
 
         private void OnNewDrawingClick(object sender, System.EventArgs e)
         {
-            NewDrawing();
+            LoadMainState();
         }
 
         private void OnOpenDrawingClick(object sender, System.EventArgs e)
         {
-            OpenDrawing();
+            OpenFile();
         }
 
         private void OnSaveDrawingClick(object sender, System.EventArgs e)
         {
-            SaveDrawing();
+            SaveFile();
         }
 
         private void OnPrintClick(object sender, System.EventArgs e)
@@ -189,27 +188,12 @@ namespace EvvaVia
 
         private void OnUndoClick(object sender, System.EventArgs e)
         {
-            UndoLastAction();
+            UndoOperation();
         }
 
         private void OnRedoClick(object sender, System.EventArgs e)
         {
-            RedoLastAction();
-        }
-
-        private void OnCutClick(object sender, System.EventArgs e)
-        {
-            CutSelection();
-        }
-
-        private void OnCopyClick(object sender, System.EventArgs e)
-        {
-            CopySelection();
-        }
-
-        private void OnPasteClick(object sender, System.EventArgs e)
-        {
-            PasteSelection();
+            RedoOperation();
         }
 
         private void OnDeleteClick(object sender, System.EventArgs e)
@@ -234,27 +218,12 @@ namespace EvvaVia
 
         private void OnPanClick(object sender, System.EventArgs e)
         {
-            StartPan();
-        }
-
-        private void OnSnapToggleClick(object sender, System.EventArgs e)
-        {
-            ToggleSnap();
+            MoveCanvas();
         }
 
         private void OnGridToggleClick(object sender, System.EventArgs e)
         {
-            ToggleGrid();
-        }
-
-        private void OnOrthoToggleClick(object sender, System.EventArgs e)
-        {
-            ToggleOrtho();
-        }
-
-        private void OnLayerManagerClick(object sender, System.EventArgs e)
-        {
-            ShowLayerManager();
+            cadControl1.ShowGrid = !cadControl1.ShowGrid;
         }
 
         private void OnGridVisibleChanged(object sender, System.EventArgs e)
@@ -273,44 +242,34 @@ namespace EvvaVia
             StartAnalysis();
         }
 
-        private void OnCalculateLoadsClick(object sender, System.EventArgs e)
-        {
-            CalculateLoads();
-        }
-
         private void OnMaterialsClick(object sender, System.EventArgs e)
         {
-            ShowMaterials();
+            OnMaterialMenuClick(sender, e);
         }
 
         private void OnResistanceFactorsClick(object sender, System.EventArgs e)
         {
-            ShowResistanceFactors();
+            OnResistanceFactorsMenuClick(sender, e);
         }
 
         private void OnReportClick(object sender, System.EventArgs e)
         {
-            ShowReport();
-        }
-
-        private void OnSettingsClick(object sender, System.EventArgs e)
-        {
-            ShowSettings();
+            OnReportClick2(sender, e);
         }
 
         private void OnNewDrawingMenuClick(object sender, System.EventArgs e)
         {
-            NewDrawing();
+            LoadMainState();
         }
 
         private void OnOpenDrawingMenuClick(object sender, System.EventArgs e)
         {
-            OpenDrawing();
+            OpenFile();
         }
 
         private void OnSaveDrawingMenuClick(object sender, System.EventArgs e)
         {
-            SaveDrawing();
+            SaveFile();
         }
 
         private void OnPrintMenuClick(object sender, System.EventArgs e)
@@ -320,27 +279,12 @@ namespace EvvaVia
 
         private void OnUndoMenuClick(object sender, System.EventArgs e)
         {
-            UndoLastAction();
+            UndoOperation();
         }
 
         private void OnRedoMenuClick(object sender, System.EventArgs e)
         {
-            RedoLastAction();
-        }
-
-        private void OnCutMenuClick(object sender, System.EventArgs e)
-        {
-            CutSelection();
-        }
-
-        private void OnCopyMenuClick(object sender, System.EventArgs e)
-        {
-            CopySelection();
-        }
-
-        private void OnPasteMenuClick(object sender, System.EventArgs e)
-        {
-            PasteSelection();
+            RedoOperation();
         }
 
         private void OnResistanceFactorsMenuClick(object sender, System.EventArgs e)
@@ -403,7 +347,7 @@ namespace EvvaVia
             catch (Exception err)
             {
                 Cursor = Cursors.Arrow;
-                DialogResult dres = MessageBox.Show(ExceptionHandling.ExceptionProcessing(err), NameTranslator.OBInfo[1161],
+                DialogResult dres = MessageBox.Show(err.Message, NameTranslator.OBInfo[1161],
                   MessageBoxButtons.OK,
                   MessageBoxIcon.Error);
             }
@@ -430,7 +374,7 @@ namespace EvvaVia
             catch (Exception err)
             {
                 this.Cursor = Cursors.Arrow;
-                DialogResult dres = MessageBox.Show(ExceptionHandling.ExceptionProcessing(err), NameTranslator.OBInfo[1161],
+                DialogResult dres = MessageBox.Show(err.Message, NameTranslator.OBInfo[1161],
                   MessageBoxButtons.OK,
                   MessageBoxIcon.Error);
             }

@@ -1,20 +1,16 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using PSPMCalc.Girders;
 using System.Collections.Generic;
 using System.Data;
 using EvvaViadll.Shape;
 using EvvaViadll.UI;
 using ZedGraph;
 using System.Linq;
-using PSPMCalc.Sections;
 using System.Drawing.Printing;
 using System.Reflection;
-using EvvaViadll.UI.PropertyGridControl;
 using EvvaViadll;
 using System.Drawing.Drawing2D;
-using PSPMCalc.Sections.Shape;
 using PSPMCalc;
 
 namespace EvvaVia
@@ -41,7 +37,7 @@ namespace EvvaVia
             reportDialog = new FrmReport();
             projectInfoDialog = new FrmProjectInfo();
             printer = new Printer();
-            snapshotImage = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream(""));
+            snapshotImage = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("EvvaVia.Resources.Snapshot.png"));
             moveShapesDialog = new FrmMoveShapes();
             gridSettingsForm = new FrmGridSettings();
             snapSettingsForm = new FrmSnapSettings();
@@ -107,9 +103,10 @@ namespace EvvaVia
             strandForm.Owner = this;
             slendernessForm.Owner = this;
             plotDiagramDialog.Owner = this;
+            moveShapesDialog.BuddyForm = this;
 
-            this.SetupChart(chartControl);
-            this.ApplyLocalization(null);
+            this.SetFormat(chartControl);
+            LocalizationPropertyPageHelper.ChangeLanguage(this);
 
             // These menu entries and buttons are hidden at startup whatever the designer settings
             // are.
@@ -255,7 +252,7 @@ namespace EvvaVia
         /// </summary>
         private void OnPropertyChanged()
         {
-            this.SetModified(true);
+            this.IsShapesOrInputInfoChanged = true;
             RefreshState();
         }
 
@@ -268,7 +265,7 @@ namespace EvvaVia
         /// </summary>
         private void OnEditShape()
         {
-            this.SetModified(true);
+            this.IsShapesOrInputInfoChanged = true;
             RefreshState();
         }
 

@@ -27,7 +27,7 @@ namespace EvvaVia
 				String text = "";
 				foreach (TPoint point in points)
 				{
-					text = String.Concat(text, point.X.ToString(), ResourceStrings.Get(5685), point.Y.ToString(), ResourceStrings.Get(5685));
+					text = String.Concat(text, point.X.ToString(), ",", point.Y.ToString(), ",");
 				}
 				Result = text;
 			}
@@ -69,25 +69,25 @@ namespace EvvaVia
 				this.SaveTableToFile(loadsTable);
 			}
 			List<String> list = new List<String>();
-			list.Add(this.resistanceFactorsForm.Factors.Name);
-			list.Add(this.resistanceFactorsForm.Factors.PhiFlexure.ToString());
-			list.Add(this.resistanceFactorsForm.Factors.PhiCompression.ToString());
-			list.Add(this.resistanceFactorsForm.Factors.PhiShear.ToString());
-			list.Add(this.materialForm.Material.ConcreteStrength.ToString());
-			list.Add(this.materialForm.Material.ConcreteModulus.ToString());
-			list.Add(this.materialForm.Material.UnitWeight.ToString());
-			list.Add(this.materialForm.Material.UltimateStrain.ToString());
-			list.Add(this.materialForm.Material.IsLightweight.ToString());
-			list.Add(this.materialForm.Material.UseCustomModulus.ToString());
-			list.Add(this.strandForm.Strand.UseStrands.ToString());
-			list.Add(this.strandForm.Strand.StrandArea.ToString());
-			list.Add(this.PointsToText(this.strandForm.Strand.Positions));
-			list.Add(this.strandForm.Strand.JackingStress.ToString());
-			list.Add(this.strandForm.Strand.IsStressRelieved.ToString());
-			list.Add(this.slendernessForm.Slenderness.UnbracedLength.ToString());
-			list.Add(this.slendernessForm.Slenderness.EffectiveLengthFactor.ToString());
-			list.Add(this.slendernessForm.Slenderness.IsBraced.ToString());
-			list.Add(this.slendernessForm.Slenderness.SustainedLoadRatio.ToString());
+			list.Add(this.resistanceFactorsForm.InputResistanceFactors.confinement);
+			list.Add(this.resistanceFactorsForm.InputResistanceFactors.phi_Tension.ToString());
+			list.Add(this.resistanceFactorsForm.InputResistanceFactors.phi_Comp.ToString());
+			list.Add(this.resistanceFactorsForm.InputResistanceFactors.cutoff.ToString());
+			list.Add(this.materialForm.InputMaterial.Fc.ToString());
+			list.Add(this.materialForm.InputMaterial.AveStress.ToString());
+			list.Add(this.materialForm.InputMaterial.Beta1.ToString());
+			list.Add(this.materialForm.InputMaterial.ConcStrain.ToString());
+			list.Add(this.materialForm.InputMaterial.IsAutoAveStress.ToString());
+			list.Add(this.materialForm.InputMaterial.IsAutoBeta1.ToString());
+			list.Add(this.strandForm.InputStrand.inputSecPrestress.ToString());
+			list.Add(this.strandForm.InputStrand.sectionPrestress.ToString());
+			list.Add(this.PointsToText(this.strandForm.InputStrand.strainStress));
+			list.Add(this.strandForm.InputStrand.strandStrain.ToString());
+			list.Add(this.strandForm.InputStrand.use_built_in_strand.ToString());
+			list.Add(this.slendernessForm.Input.unsupported_length.ToString());
+			list.Add(this.slendernessForm.Input.effective_length_factor.ToString());
+			list.Add(this.slendernessForm.Input.input_slenderness_directly.ToString());
+			list.Add(this.slendernessForm.Input.directSlenderness.ToString());
 			this.SaveLinesToFile(list);
 		}
 	}

@@ -29,52 +29,50 @@ namespace EvvaVia
             List<string> fields = LoadLinesFromFile();
             int index = 0;
 
-            InputResistanceFactors resistanceFactors = resistanceFactorsForm.Input;
+            InputResistanceFactors resistanceFactors = resistanceFactorsForm.InputResistanceFactors;
             // Each Input getter is read again before every assignment, so the values land on
             // whatever object the form returns at that moment.
-            resistanceFactors.Standard = fields[index++];
-            InputResistanceFactors resistanceFactors1 = resistanceFactorsForm.Input;
-            resistanceFactors1.BetaDamper = Convert.ToDouble(fields[index++]);
-            InputResistanceFactors resistanceFactors2 = resistanceFactorsForm.Input;
-            resistanceFactors2.BetaVoid = Convert.ToDouble(fields[index++]);
-            InputResistanceFactors resistanceFactors3 = resistanceFactorsForm.Input;
-            resistanceFactors3.BetaRectangularBlock = Convert.ToDouble(fields[index++]);
+            resistanceFactors.confinement = fields[index++];
+            InputResistanceFactors resistanceFactors1 = resistanceFactorsForm.InputResistanceFactors;
+            resistanceFactors1.phi_Tension = Convert.ToDouble(fields[index++]);
+            InputResistanceFactors resistanceFactors2 = resistanceFactorsForm.InputResistanceFactors;
+            resistanceFactors2.phi_Comp = Convert.ToDouble(fields[index++]);
+            InputResistanceFactors resistanceFactors3 = resistanceFactorsForm.InputResistanceFactors;
+            resistanceFactors3.cutoff = Convert.ToDouble(fields[index++]);
 
-            InputMaterial inputMaterial = materialForm.Input;
-            inputMaterial.ConcreteModulus = Convert.ToDouble(fields[index++]);
-            InputMaterial inputMaterial1 = materialForm.Input;
-            inputMaterial1.ConcreteStrength = Convert.ToDouble(fields[index++]);
-            InputMaterial inputMaterial2 = materialForm.Input;
-            inputMaterial2.ConcreteStrainExposed = Convert.ToDouble(fields[index++]);
-            InputMaterial inputMaterial3 = materialForm.Input;
-            inputMaterial3.ConcreteStrainUnderneath = Convert.ToDouble(fields[index++]);
-            InputMaterial inputMaterial4 = materialForm.Input;
-            // This value and the next are parsed as integers, so a saved line such as "0.85"
-            // throws FormatException rather than being rounded.
-            inputMaterial4.ConcreteEffectiveStrainFactor = Convert.ToInt32(fields[index++]);
-            InputMaterial inputMaterial5 = materialForm.Input;
-            inputMaterial5.ConcreteTeta = Convert.ToInt32(fields[index++]);
+            InputMaterial inputMaterial = materialForm.InputMaterial;
+            inputMaterial.Fc = Convert.ToDouble(fields[index++]);
+            InputMaterial inputMaterial1 = materialForm.InputMaterial;
+            inputMaterial1.AveStress = Convert.ToDouble(fields[index++]);
+            InputMaterial inputMaterial2 = materialForm.InputMaterial;
+            inputMaterial2.Beta1 = Convert.ToDouble(fields[index++]);
+            InputMaterial inputMaterial3 = materialForm.InputMaterial;
+            inputMaterial3.ConcStrain = Convert.ToDouble(fields[index++]);
+            InputMaterial inputMaterial4 = materialForm.InputMaterial;
+            inputMaterial4.IsAutoAveStress = Convert.ToBoolean(fields[index++]);
+            InputMaterial inputMaterial5 = materialForm.InputMaterial;
+            inputMaterial5.IsAutoBeta1 = Convert.ToBoolean(fields[index++]);
 
-            InputStrand inputStrand = strandForm.Input;
-            inputStrand.PrestressingForce = Convert.ToInt32(fields[index++]);
-            InputStrand inputStrand1 = strandForm.Input;
-            inputStrand1.Area = Convert.ToDouble(fields[index++]);
-            InputStrand inputStrand2 = strandForm.Input;
+            InputStrand inputStrand = strandForm.InputStrand;
+            inputStrand.inputSecPrestress = Convert.ToBoolean(fields[index++]);
+            InputStrand inputStrand1 = strandForm.InputStrand;
+            inputStrand1.sectionPrestress = Convert.ToDouble(fields[index++]);
+            InputStrand inputStrand2 = strandForm.InputStrand;
             // The strand profile is kept on a single line and turned into points by ParsePoints.
-            inputStrand2.Profile = ParsePoints(fields[index++]);
-            InputStrand inputStrand3 = strandForm.Input;
-            inputStrand3.Strength = Convert.ToDouble(fields[index++]);
-            InputStrand inputStrand4 = strandForm.Input;
-            inputStrand4.Modulus = Convert.ToInt32(fields[index++]);
+            inputStrand2.strainStress = ParsePoints(fields[index++]);
+            InputStrand inputStrand3 = strandForm.InputStrand;
+            inputStrand3.strandStrain = Convert.ToDouble(fields[index++]);
+            InputStrand inputStrand4 = strandForm.InputStrand;
+            inputStrand4.use_built_in_strand = Convert.ToBoolean(fields[index++]);
 
             InputSlenderness inputSlenderness = slendernessForm.Input;
-            inputSlenderness.Percent = Convert.ToDouble(fields[index++]);
+            inputSlenderness.unsupported_length = Convert.ToDouble(fields[index++]);
             InputSlenderness inputSlenderness1 = slendernessForm.Input;
-            inputSlenderness1.FactorA = Convert.ToDouble(fields[index++]);
+            inputSlenderness1.effective_length_factor = Convert.ToDouble(fields[index++]);
             InputSlenderness inputSlenderness2 = slendernessForm.Input;
-            inputSlenderness2.Threshold = Convert.ToInt32(fields[index++]);
+            inputSlenderness2.input_slenderness_directly = Convert.ToBoolean(fields[index++]);
             InputSlenderness inputSlenderness3 = slendernessForm.Input;
-            inputSlenderness3.MaximumRadios = Convert.ToDouble(fields[index++]);
+            inputSlenderness3.directSlenderness = Convert.ToDouble(fields[index++]);
 
             // The load table is read only after all 19 settings lines parse; any earlier exception
             // leaves the existing loads unchanged.

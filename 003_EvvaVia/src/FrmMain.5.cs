@@ -20,44 +20,44 @@ namespace EvvaVia
                 MCShapesInput mcInput = cadControl2.GetMCShapesInput();
                 // The unit system is always set to this fixed member, never read from the current
                 // Unit property.
-                input.unitSystem = (UnitSystemWidthNexuiz)Convert.ToInt32(UnitSystemWidthNexuiz.TenSecondPunchDistanceMethodOne);
+                input.unitSystem = UnitSystemWidthNexuiz.TenSecondPunchDistanceMethodOne.ToString();
 
-                input.bars = new List<CadBarInput>();
+                input.bars = new List<BarInput>();
                 input.bars.Clear();
                 foreach (var v in mcInput.bars)
                 {
-                    // Bars and shapes are deep-cloned so edits on the canvas after this call do
+                    // Bars and shapes are converted into new objects so edits on the canvas after this call do
                     // not change an input already handed to the calculation.
-                    input.bars.Add(v.DeepClone());
+                    input.bars.Add(OutputDataBridge.Convert(v));
                 }
 
-                input.shapes = new List<CadShapeInput>();
+                input.shapes = new List<ShapeInput>();
                 input.shapes.Clear();
                 foreach (var n in mcInput.shapes)
                 {
-                    input.shapes.Add(n.DeepClone());
+                    input.shapes.Add(OutputDataBridge.Convert(n));
                 }
 
-                input.fc = materialForm.Material.Fc;
-                input.aveStress = materialForm.Material.AveStress;
-                input.beta1 = materialForm.Material.Beta1;
-                input.concStrain = materialForm.Material.Epsu;
-                input.confinement = resistanceFactorsForm.Factors.Confinement;
+                input.fc = materialForm.InputMaterial.Fc;
+                input.aveStress = materialForm.InputMaterial.AveStress;
+                input.beta1 = materialForm.InputMaterial.Beta1;
+                input.concStrain = materialForm.InputMaterial.ConcStrain;
+                input.confinement = resistanceFactorsForm.InputResistanceFactors.confinement;
 
-                input.phi_Tension = resistanceFactorsForm.Factors.phiT;
-                input.phi_Comp = resistanceFactorsForm.Factors.phiC;
-                input.cutoff = resistanceFactorsForm.Factors.CutOff;
+                input.phi_Tension = resistanceFactorsForm.InputResistanceFactors.phi_Tension;
+                input.phi_Comp = resistanceFactorsForm.InputResistanceFactors.phi_Comp;
+                input.cutoff = resistanceFactorsForm.InputResistanceFactors.cutoff;
 
-                input.inputSecPrestress = strandForm.Strand.InputStress;
-                input.sectionPrestress = strandForm.Strand.SectionStress;
-                input.strandStrain = strandForm.Strand.Strain;
-                input.use_built_in_strand = strandForm.Strand.UseBuildIn;
-                input.strainStress = strandForm.Strand.StrainStress;
+                input.inputSecPrestress = strandForm.InputStrand.inputSecPrestress;
+                input.sectionPrestress = strandForm.InputStrand.sectionPrestress;
+                input.strandStrain = strandForm.InputStrand.strandStrain;
+                input.use_built_in_strand = strandForm.InputStrand.use_built_in_strand;
+                input.strainStress = strandForm.InputStrand.strainStress;
 
-                input.input_slenderness_directly = slendernessForm.Slenderness.InputDirectly;
-                input.directSlenderness = slendernessForm.Slenderness.InputValue;
-                input.effective_length_factor = slendernessForm.Slenderness.Factor;
-                input.unsupported_length = slendernessForm.Slenderness.Length;
+                input.input_slenderness_directly = slendernessForm.Input.input_slenderness_directly;
+                input.directSlenderness = slendernessForm.Input.directSlenderness;
+                input.effective_length_factor = slendernessForm.Input.effective_length_factor;
+                input.unsupported_length = slendernessForm.Input.unsupported_length;
                 // The unsaved-changes flag ends up equal to the direct-slenderness choice.
                 hasUnsavedChanges = input.input_slenderness_directly;
 
@@ -96,11 +96,11 @@ namespace EvvaVia
         private void ChangeUnitSystem(UnitSystemWidthNexuiz oldUnit, UnitSystemWidthNexuiz newUnit)
         {
             unitSystem = newUnit;
-            if (InteractionGraph != null)
+            if (chartControl != null)
             {
                 // The old-unit argument passed on is always the fixed member, not the oldUnit
                 // parameter.
-                UpdateUnitLabels(Convert.ToString(Convert.ToInt32(UnitSystemWidthNexuiz.TenSecondPunchDistanceMethodOne)), Convert.ToString(Convert.ToInt32(newUnit)));
+                RefreshOutPutDataUnitChanged(Convert.ToString(Convert.ToInt32(UnitSystemWidthNexuiz.TenSecondPunchDistanceMethodOne)), Convert.ToString(Convert.ToInt32(newUnit)));
                 // In report mode only the slenderness curves are replotted and the chart data is
                 // not rebuilt.
                 if (isReportMode)
@@ -128,7 +128,7 @@ namespace EvvaVia
                     confirmExit = true;
                     if (this.mainTabs.SelectedIndex == 3)
                     {
-                        this.ReDrawAllRichInfos();
+                        this.Redraw();
                     }
                 }
             }
@@ -176,7 +176,7 @@ namespace EvvaVia
 
         private void RefreshView(bool fitView)
         {
-            RedrawCad(fitView);
+            cadControl1.RefreshCad(fitView);
         }
 
         private void ShowCoordinates(PointF pt)
@@ -192,7 +192,7 @@ namespace EvvaVia
 
         private void ApplySnapSettings(object sender, EventArgs e)
         {
-            cadControl1.SetSnapSettings(snapSettingsForm.SnapSetting);
+            cadControl1.SetSnapSettings(snapSettingsForm.SnapSettings);
         }
 
         protected override void OnLoad(EventArgs e)

@@ -17,7 +17,7 @@ namespace EvvaVia
             // The mouse position is in cadControl2's client space, so it is converted through
             // Mm2Unit and then into cadControl2's unit system before display.
             MapPoint mp = CADapp.UnitTrans(cadControl2, CADapp.Mm2Unit(e.Location));
-            statusLabel.Text = String.Format("{0:#,###.##}", ToDisplayUnit(mp.X), ToDisplayUnit(mp.Y));
+            statusLabel.Text = String.Format("{0:#,###.##}", RoundNumber(mp.X), RoundNumber(mp.Y));
         }
 
         private void OnIdleEvent(object sender, EventArgs e)
@@ -127,7 +127,7 @@ namespace EvvaVia
                 else if (result == DialogResult.Yes)
                 {
                     //保存操作
-                    SaveProject();
+                    SaveFile();
                 }
             }
             return true;
@@ -161,9 +161,9 @@ namespace EvvaVia
                         DataRow r = Dt.NewRow();
                         r[0] = Output.loads[ii].Pu;
                         r[1] = Output.loads[ii].Mu;
-                        r[2] = Output.loadResults[ii].result.Flag;
-                        r[3] = Output.loadResults[ii].result.Mn.ToString();
-                        r[4] = Output.loadResults[ii].result.MomentRatio;
+                        r[2] = Output.loadResults[ii].status;
+                        r[3] = Output.loadResults[ii].result.moment.mx.ToString();
+                        r[4] = Output.loadResults[ii].result.moment.mx / Output.loads[ii].Mu;
                         r[5] = Output.loadResults[ii].cdRatio;
                         Dt.Rows.Add(r);
                     }

@@ -36,15 +36,15 @@ namespace EvvaVia
                     for (int i = 0; i < Output.loads.Count; i++)
                     {
                         DataRow dr = loadsTable.NewRow();
-                        dr["Axial Force(Pu)"] = SetFormat(Output.loads[i].Pu);
-                        dr["X Direction Bending (Mu_x)"] = SetFormat(Output.loads[i].Mu_x);
-                        dr["Y Direction Bending (Mu_y)"] = SetFormat(Output.loads[i].Mu_y);
+                        dr["Axial Force(Pu)"] = RoundNumberStr(Output.loads[i].Pu);
+                        dr["X Direction Bending (Mu_x)"] = RoundNumberStr(Output.loads[i].Mu_x);
+                        dr["Y Direction Bending (Mu_y)"] = RoundNumberStr(Output.loads[i].Mu_y);
                         // Column names are written again as string keys below, so a renamed header
                         // must be changed in both places or the row assignment throws.
-                        dr["C/D Ratio"] = SetFormat(EvvaViadll.UIAccess.RoundValue(Output.loadResults[i].result));
-                        dr["Based On"] = SetFormat(EvvaViadll.UIAccess.RoundValue(Output.loadResults[i].result * 100));
-                        dr["Equation"] = SetFormat(Output.loadResults[i].result * 100);
-                        dr["Pass"] = SetFormat(Output.loadResults[i].cdRatio);
+                        dr["C/D Ratio"] = RoundNumberStr(EvvaViadll.UIAccess.RoundValue(Output.loadResults[i].cdRatio));
+                        dr["Based On"] = RoundNumberStr(EvvaViadll.UIAccess.RoundValue(Output.loadResults[i].cdRatio * 100));
+                        dr["Equation"] = RoundNumberStr(Output.loadResults[i].cdRatio * 100);
+                        dr["Pass"] = RoundNumberStr(Output.loadResults[i].cdRatio);
 
                         loadsTable.Rows.Add(dr);
                     }
@@ -67,7 +67,7 @@ namespace EvvaVia
             DataTable loadsTable = BuildUniaxialResultTable();
 
             cellGrid.DataSource = loadsTable;
-            dgvGenaral.DataSource = PICore.Data.ColAutoSize(Output, hasUnsavedChanges);            
+            dgvGenaral.DataSource = MCOutputBridge.MCOutput2DataTable(Output, hasUnsavedChanges);            
         }
 
         #endregion
@@ -123,11 +123,11 @@ namespace EvvaVia
                 // with them. Any error is swallowed, so the chart may simply stay empty.
                 if (isReportMode)
                 {
-                    PICore.GraphMethod.ShowGraphY(this, zgc, curveSeries, EvvaViadll.Data.colors, inputPath, outputPath, statusMessage);
+                    CreateMultipleGraph(zgc, curveSeries, EvvaViadll.Data.colors.SelectRandomColor(), inputPath, outputPath, statusMessage);
                 }
                 else
                 {
-                    PICore.GraphMethod.ShowGraph(this, zgc, curvePoints, curveSeries, EvvaViadll.Data.colors, inputPath, outputPath, statusMessage);
+                    CreateGraph(zgc, curvePoints, curveSeries, EvvaViadll.Data.colors.SelectRandomColor(), inputPath, outputPath, statusMessage);
                 }
             }
             catch { }
@@ -212,7 +212,7 @@ namespace EvvaVia
         #region Settings
         public void SetFormat(ZedGraphControl zgc)
         {
-            zgc.PointValueFormat = Data.tool;
+            zgc.PointValueFormat = EvvaViadll.Data.tool;
             zgc.ZoomButtons = System.Windows.Forms.MouseButtons.Middle;
             zgc.PanButtons = System.Windows.Forms.MouseButtons.Left;
             zgc.ZoomStepFraction = 0.1;

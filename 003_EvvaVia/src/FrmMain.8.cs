@@ -52,19 +52,19 @@ namespace EvvaVia
                 // Earlier results and the drawing are cleared before a new input is built, so a
                 // failure partway leaves no stale result on screen.
                 ResetState();
-                ClearResults();
+                ClearAddedChartData();
                 cadControl2.Refresh();
                 pspmInput = BuildPspmInput();
                 pspmInput.Name = rl.GetString("inputName");
-                analyzer = PSPMCore.Calculate(pspmInput);
-                Mo_Internal = PSPMCore.GetOutput(analyzer);
+                analyzer = new Analyze(pspmInput);
+                Mo_Internal = analyzer.Run();
                 CurrentSection.Name = rl.GetString("sectionName");
-                // The output is converted from the Metric system to the selected UnitSystem. This
+                // The output is converted from the Metric system to the selected Unit. This
                 // must run before BuildChartData and the pass/fail check, which read the converted
                 // Output.
                 RefreshOutPutDataUnitChanged(
-                    Utils.UnitCode(EnumParsing.GetStringValue(EvvaViadll.UnitSystemWidthNexuiz.Metric)),
-                    Utils.UnitCode(EnumParsing.GetStringValue(UnitSystem)));
+                    EvvaViadll.UnitSystemWidthNexuiz.Metric.ToString(),
+                    Unit.ToString());
                 BuildChartData();
 
                 // The design passes only when both the not-passed count and the see-comments count
@@ -94,7 +94,7 @@ namespace EvvaVia
             }
             catch (Exception ex)
             {
-                return ExceptionPrintAndTraceFalse(ex);
+                return ShowErrorAndConfirm(ex);
             }
         }
 
@@ -110,7 +110,7 @@ namespace EvvaVia
                 var mzUnit = Constant.MzUnit;
 
                 var plotData = new PointPairList();
-                ResetChartData();
+                ClearAddedChartData();
                 chartValuesA = null;
                 isReportMode = true;
                 chartValuesA = new List<double>();
@@ -123,12 +123,12 @@ namespace EvvaVia
                 // repeats the single slenderness value for every point.
                 foreach (var pm in Output.uniaxialResults)
                 {
-                    var d1 = Convert.ToDouble(pm.px);
-                    var d2 = pm.my;
+                    var d1 = pm.axial;
+                    var d2 = pm.moment.mx;
                     plotData.Add(d1, d2);
-                    chartValuesB.Add(pm.lambdaX);
+                    chartValuesB.Add(pm.naDepth);
                     chartValuesA.Add(Output.slenderness);
-                    chartValuesC.Add(pm.lambdaY);
+                    chartValuesC.Add(pm.steelStrain);
                     chartValuesD.Add(d1);
                     chartValuesE.Add(d2);
                 }
@@ -136,15 +136,15 @@ namespace EvvaVia
                 var plotDatas = new List<PointPairList>();
                 foreach (var pd in Output.plotData)
                 {
-                    var d1 = pd.px;
-                    var d2 = pd.my;
+                    var d1 = pd.y;
+                    var d2 = pd.x;
                     var data = new PointPairList { { d1, d2 } };
                     plotDatas.Add(data);
                 }
 
-                DesignGraph.ClearGraph(this, chartControl);
-                DesignGraph.InitialGraph(this, chartControl, plotData, plotDatas, string.Empty,
-                    Constant.DesignSlenderRatio + CmbLstBoxAccessor.TextFormat(this, Output.slenderness), pxUnit, mzUnit);
+                ClearChartGraph(chartControl);
+                CreateGraph(chartControl, plotData, plotDatas, EvvaViadll.Data.colors.SelectRandomColor(),
+                    Constant.DesignSlenderRatio + RoundNumberStr(Output.slenderness), pxUnit, mzUnit);
             }
             catch
             {
@@ -155,11 +155,11 @@ namespace EvvaVia
         /// <summary>
         /// Converts each slenderness group between the two unit codes, keeping group order.
         /// </summary>
-        private List<List<PM>> ComputeSlenderResults(string px, string my, List<List<PM>> data)
+        private List<List<SectionState>> ComputeSlenderResults(string px, string my, List<List<SectionState>> data)
         {
-            var result = new List<List<PM>>();
+            var result = new List<List<SectionState>>();
             foreach (var item in data)
-                result.Add(Constant.UnitFB.TransUnit(px, my, item));
+                result.Add(Analyze.UnitConvert_PMList(px, my, item));
 
             return result;
         }
@@ -174,10 +174,10 @@ namespace EvvaVia
             try
             {
                 var outData = ComputeSlenderResults(
-                    Utils.UnitCode(EnumParsing.GetStringValue(EvvaViadll.UnitSystemWidthNexuiz.Metric)),
-                    Utils.UnitCode(EnumParsing.GetStringValue(unitSystem)), pmGroups);
+                    EvvaViadll.UnitSystemWidthNexuiz.Metric.ToString(),
+                    unitSystem.ToString(), pmGroups);
                 var plotDatas = new List<PointPairList>();
-                ResetChartData();
+                ClearAddedChartData();
                 chartValuesB = new List<double>();
                 chartValuesC = new List<double>();
                 chartValuesD = new List<double>();
@@ -188,11 +188,11 @@ namespace EvvaVia
                     var plotData = new PointPairList();
                     foreach (var pm in outData[i])
                     {
-                        var d1 = Convert.ToDouble(pm.px);
-                        var d2 = pm.my;
+                        var d1 = pm.axial;
+                        var d2 = pm.moment.mx;
                         plotData.Add(d1, d2);
-                        chartValuesB.Add(pm.lambdaX);
-                        chartValuesC.Add(pm.lambdaY);
+                        chartValuesB.Add(pm.naDepth);
+                        chartValuesC.Add(pm.steelStrain);
                         chartValuesD.Add(d1);
                         chartValuesE.Add(d2);
                     }
@@ -200,10 +200,10 @@ namespace EvvaVia
                     plotDatas.Add(plotData);
                 }
 
-                DesignGraph.ClearGraph(this, chartControl);
+                ClearChartGraph(chartControl);
                 // The drawn series are kept in curveSeries.
                 curveSeries = plotDatas;
-                DesignGraph.InitialGraph(this, chartControl, plotDatas, string.Empty, inputPath, outputPath, statusMessage);
+                CreateMultipleGraph(chartControl, plotDatas, EvvaViadll.Data.colors.SelectRandomColor(), inputPath, outputPath, statusMessage);
             }
             catch
             {
@@ -219,8 +219,8 @@ namespace EvvaVia
         {
             try
             {
-                pmGroups = PSPMCore.UniSlenderMData(analyzer, slenders);
-                ResetChartData();
+                pmGroups = analyzer.PlotMultipleSlenderness(slenders);
+                ClearAddedChartData();
                 chartValuesA = null;
                 if (pmGroups.Count < 1)
                 {
@@ -245,7 +245,7 @@ namespace EvvaVia
                 var slenderStr = Constant.DesignSlenderRatio;
                 if (slenders.Count == 1)
                 {
-                    slenderStr += CmbLstBoxAccessor.TextFormat(this, slenders[0]);
+                    slenderStr += RoundNumberStr(slenders[0]);
                 }
                 else
                 {
@@ -254,11 +254,11 @@ namespace EvvaVia
                     slenderStr = string.Concat(new[]
                     {
                         slenderStr,
-                        CmbLstBoxAccessor.TextFormat(this, slenders[0]),
+                        RoundNumberStr(slenders[0]),
                         rl.GetString("rangeSeparator"),
-                        CmbLstBoxAccessor.TextFormat(this, slenders[slenders.Count - 1]),
+                        RoundNumberStr(slenders[slenders.Count - 1]),
                         rl.GetString("stepSeparator"),
-                        CmbLstBoxAccessor.TextFormat(this, slenders[1] - slenders[0])
+                        RoundNumberStr(slenders[1] - slenders[0])
                     });
                 }
 
@@ -291,7 +291,7 @@ namespace EvvaVia
 
                 // Converts the existing analysis result from fromUnit to toUnit without
                 // recalculating.
-                Output = PSPMCore.ChangeUnit(analyzer, fromUnit, toUnit, CurrentSection);
+                Output = analyzer.UnitConvert_PSPMOutput(fromUnit, toUnit, Mo_Internal);
                 RefreshGrids();
             }
             catch

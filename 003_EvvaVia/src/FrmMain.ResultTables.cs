@@ -128,7 +128,7 @@ namespace EvvaVia
                             CoordinateScale.ToInt32(4368) 
                               || SingletonHolder30.Invoke(
                                  Output.loadResults, index).status ==
-                                   CheckStatus.Pass) {
+                                   CheckStatus.OK) {
 
               SingletonHolder082.Invoke(
                 row, 
@@ -148,7 +148,7 @@ namespace EvvaVia
                 ResourceStrings.Get(5997));
             }
 
-            // The ratio column shows cdRatio only for the listed statuses or CheckStatus.Pass. Two
+            // The ratio column shows cdRatio only for the listed statuses or CheckStatus.OK. Two
             // other statuses get their own message strings, and every remaining status falls to a
             // general message. Adding a new status value therefore lands in the last branch unless
             // it is handled here.
@@ -160,7 +160,7 @@ namespace EvvaVia
                             CoordinateScale.ToInt32(4384) 
                               || SingletonHolder30.Invoke(
                                  Output.loadResults, index).status ==
-                                   CheckStatus.Pass) {
+                                   CheckStatus.OK) {
 
               SingletonHolder082.Invoke(
                 row, 

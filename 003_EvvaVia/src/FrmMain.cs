@@ -10,6 +10,7 @@ namespace EvvaVia
     using EvvaViadll.UI;
     using PSPMCalc;
     using ZedGraph;
+    using Label = System.Windows.Forms.Label;
 
     public partial class FrmMain : Form
     {
@@ -86,7 +87,7 @@ namespace EvvaVia
         /// This is a list of lists. Both the outer list and each inner list can be null or empty
         /// independently, so check both levels before indexing.
         /// </summary>
-        private List<List<PM>> pmGroups;
+        private List<List<SectionState>> pmGroups;
         private string inputPath;
         private string outputPath;
         private string statusMessage;
@@ -107,6 +108,8 @@ namespace EvvaVia
         /// </summary>
         private Font labelFont;
         private PSPMInput pspmInput;
+        private PSPMInput CurrentSection = new PSPMInput();
+        private ResourceManager rl = new ResourceManager("EvvaVia.Properties.Strings", typeof(FrmMain).Assembly);
         private Analyze analyzer;
         private List<string> loadNames;
         private List<string> pageNames;

@@ -337,26 +337,26 @@ namespace EvvaVia
                     // Setting Checked fires the CheckedChanged handlers. These run before
                     // systemUnit is read below, so any derived value they fill in is computed
                     // again by setOrgData and setVaporData further down.
-                    if(inputMaterialOrg.IsChenged)
+                    if(inputMaterialOrg.IsAutoAveStress)
                         viewTbrRadioButton.Checked = true;
                     else
                         viewThermalRadioButton.Checked = true;
-                    if(inputMaterialOrg.IsVRChenged)
+                    if(inputMaterialOrg.IsAutoBeta1)
                         viewVaporResisRadioButton.Checked = true;
                     else
                         viewVaporRRadioButton.Checked = true;
                     // Stored values are in SI. This converter turns them into the user's unit
                     // system for display, and isCheckRangeVal converts them back.
-                    systemUnit = BuddyForm.GetUnitSystem();
+                    systemUnit = BuddyForm.Unit;
                     UnitConvert convert = new UnitConvert(UnitSystemWidthNexuiz.UnitSystemWidthNexuizSI.ToString(), systemUnit.ToString());
-                    double heatCP = convert.DoConvert(this.inputMaterialOrg.HeatConductivity);
-                    double capacityP = convert.DoConvert(this.inputMaterialOrg.SpecificHeatCapacity);
-                    double warmErrorDegree = inputMaterialOrg.DensityError;
-                    double warmVaporDegree = inputMaterialOrg.VaporRzError;
-                    densityTextBox.Text = BuddyForm.GetLimitString(heatCP);
-                    heatConductivityTextBox.Text = BuddyForm.GetLimitString(capacityP);
-                    specificHeatCapacityTextBox.Text = BuddyForm.GetLimitString(warmErrorDegree);
-                    materialNameTextBox.Text = BuddyForm.GetLimitString(warmVaporDegree);
+                    double heatCP = convert.Stress(this.inputMaterialOrg.Fc);
+                    double capacityP = convert.Stress(this.inputMaterialOrg.AveStress);
+                    double warmErrorDegree = inputMaterialOrg.Beta1;
+                    double warmVaporDegree = inputMaterialOrg.ConcStrain;
+                    densityTextBox.Text = BuddyForm.RoundNumberStr(heatCP);
+                    heatConductivityTextBox.Text = BuddyForm.RoundNumberStr(capacityP);
+                    specificHeatCapacityTextBox.Text = BuddyForm.RoundNumberStr(warmErrorDegree);
+                    materialNameTextBox.Text = BuddyForm.RoundNumberStr(warmVaporDegree);
                     // Derived fields must be filled before the snapshot below, or the baseline
                     // would differ from what is shown and every save would count as a change.
                     setOrgData();
@@ -436,10 +436,10 @@ namespace EvvaVia
                 // The limits are kept in SI and converted to display units so they can be compared
                 // with the typed values. Density and the last pair of limits are used unconverted.
                 UnitConvert convert = new UnitConvert(UnitSystemWidthNexuiz.UnitSystemWidthNexuizSI.ToString(), systemUnit.ToString());
-                double valMin1 = convert.DoConvert(HEAT_CONDUCTIVITY_MIN_DEFAULT);
-                double valMax1 = convert.DoConvert(HEAT_CONDUCTIVITY_MAX_DEFAULT);
-                double valMin2 = convert.DoConvert(SPECIFIC_HEAT_CAPACITY_MIN_DEFAULT);
-                double valMax2 = convert.DoConvert(SPECIFIC_HEAT_CAPACITY_MAX_DEFAULT);
+                double valMin1 = convert.Stress(HEAT_CONDUCTIVITY_MIN_DEFAULT);
+                double valMax1 = convert.Stress(HEAT_CONDUCTIVITY_MAX_DEFAULT);
+                double valMin2 = convert.Stress(SPECIFIC_HEAT_CAPACITY_MIN_DEFAULT);
+                double valMax2 = convert.Stress(SPECIFIC_HEAT_CAPACITY_MAX_DEFAULT);
                 double valMin3 = DENSITY_MIN_DEFAULT;
                 double valMax3 = DENSITY_MAX_DEFAULT;
                 double valMin4 = UVALUE_MIN_DEFAULT;
@@ -473,19 +473,19 @@ namespace EvvaVia
                 }
 
                 //Reconversion of unit system.
-                val1 = convertTmp.DoConvert(val1);
-                val2 = convertTmp.DoConvert(val2);
-                this.inputMaterialOrg.HeatConductivity = val1;
-                this.inputMaterialOrg.SpecificHeatCapacity = val2;
-                this.inputMaterialOrg.DensityError = val3;
-                this.inputMaterialOrg.VaporRzError = val4;
-                this.inputMaterialOrg.IsChenged = viewTbrRadioButton.Checked;
-                this.inputMaterialOrg.IsVRChenged = viewVaporResisRadioButton.Checked;
+                val1 = convertTmp.Stress(val1);
+                val2 = convertTmp.Stress(val2);
+                this.inputMaterialOrg.Fc = val1;
+                this.inputMaterialOrg.AveStress = val2;
+                this.inputMaterialOrg.Beta1 = val3;
+                this.inputMaterialOrg.ConcStrain = val4;
+                this.inputMaterialOrg.IsAutoAveStress = viewTbrRadioButton.Checked;
+                this.inputMaterialOrg.IsAutoBeta1 = viewVaporResisRadioButton.Checked;
                 // Only clears IsCompare. Saving unchanged data leaves it as it was, so an earlier
                 // change flag is never reset here.
                 if(!isSameData())
                 {
-                    this.BuddyForm.IsCompare = false;
+                    this.BuddyForm.IsShapesOrInputInfoChanged = true;
                 }
 
                 return true;
@@ -563,11 +563,11 @@ namespace EvvaVia
                         // calculation, and the result is converted back to display units before it
                         // is shown.
                         PSPMCalc.UnitConvert convert = new UnitConvert(systemUnit.ToString(), UnitSystemWidthNexuiz.UnitSystemWidthNexuizSI.ToString());
-                        double heatCTmp = convert.DoConvert(Common.StrToZReal(densityTextBox.Text));
-                        double calTmp = PSPMCalc.MainTherm.CalConductivity(heatCTmp);
+                        double heatCTmp = convert.Stress(Common.StrToZReal(densityTextBox.Text));
+                        double calTmp = Analyze.aveStress(heatCTmp);
                         PSPMCalc.UnitConvert convertTmp = new UnitConvert(UnitSystemWidthNexuiz.UnitSystemWidthNexuizSI.ToString(), systemUnit.ToString());
-                        calTmp = convertTmp.DoConvert(calTmp);
-                        heatConductivityTextBox.Text = BuddyForm.GetLimitString(calTmp);
+                        calTmp = convertTmp.Stress(calTmp);
+                        heatConductivityTextBox.Text = BuddyForm.RoundNumberStr(calTmp);
                     }
                     heatConductivityTextBox.Enabled = false;
                 }
@@ -590,11 +590,11 @@ namespace EvvaVia
                     if(BuddyForm != null)
                     {
                         PSPMCalc.UnitConvert convert = new UnitConvert(systemUnit.ToString(), UnitSystemWidthNexuiz.UnitSystemWidthNexuizSI.ToString());
-                        double heatCTmp = convert.DoConvert(Common.StrToZReal(densityTextBox.Text));
+                        double heatCTmp = convert.Stress(Common.StrToZReal(densityTextBox.Text));
                         // The result is shown as returned, with no conversion back to display
                         // units.
-                        double calTmp = PSPMCalc.MainTherm.CalVaporResistance(heatCTmp);
-                        specificHeatCapacityTextBox.Text = BuddyForm.GetLimitString(calTmp);
+                        double calTmp = Analyze.Beta1(heatCTmp);
+                        specificHeatCapacityTextBox.Text = BuddyForm.RoundNumberStr(calTmp);
                     }
                     specificHeatCapacityTextBox.Enabled = false;
                 }

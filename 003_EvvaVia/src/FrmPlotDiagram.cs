@@ -37,9 +37,9 @@ namespace EvvaVia
             // shows the full exception text and keeps the dialog open.
             try
             {
-                double num = UI.CheckDouble(this.txtStart.Text.Trim());
-                double num2 = UI.CheckDouble(this.txtU22.Text.Trim());
-                int num3 = UI.CheckInt(this.txt_U23.Text.Trim());
+                double num = double.Parse(this.txtStart.Text.Trim());
+                double num2 = double.Parse(this.txtU22.Text.Trim());
+                int num3 = int.Parse(this.txt_U23.Text.Trim());
                 if (num < 0.0)
                 {
                     MessageBox.Show(GlobUtils.GetTextByID("ID_Calc_NegativeValue_M_Start"), GlobUtils.GetTextByID("ID_PLVD_Common_FormWarningCaption"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);

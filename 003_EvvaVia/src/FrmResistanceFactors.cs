@@ -155,16 +155,16 @@ namespace EvvaVia
                     double y = KettleGate.Invoke(s);
                     // FormatNumber's output is later read back with double.Parse, so the two must
                     // agree on number format.
-                    txtResistanceFactorBearing.Text = BuddyForm.FormatNumber(r);
-                    txtResistanceFactorSkinFriction.Text = BuddyForm.FormatNumber(x);
-                    txtResistanceFactorUplift.Text = BuddyForm.FormatNumber(y);
+                    txtResistanceFactorBearing.Text = BuddyForm.RoundNumberStr(r);
+                    txtResistanceFactorSkinFriction.Text = BuddyForm.RoundNumberStr(x);
+                    txtResistanceFactorUplift.Text = BuddyForm.RoundNumberStr(y);
                 }
                 else
                 {
                     //--- Otherwise use the input factors.
-                    txtResistanceFactorBearing.Text = BuddyForm.FormatNumber(myInputResistanceFactors.BearingFactor);
-                    txtResistanceFactorSkinFriction.Text = BuddyForm.FormatNumber(myInputResistanceFactors.SkinFrictionFactor);
-                    txtResistanceFactorUplift.Text = BuddyForm.FormatNumber(myInputResistanceFactors.UpliftFactor);
+                    txtResistanceFactorBearing.Text = BuddyForm.RoundNumberStr(myInputResistanceFactors.BearingFactor);
+                    txtResistanceFactorSkinFriction.Text = BuddyForm.RoundNumberStr(myInputResistanceFactors.SkinFrictionFactor);
+                    txtResistanceFactorUplift.Text = BuddyForm.RoundNumberStr(myInputResistanceFactors.UpliftFactor);
                 }
 
                 //--- Stores the loaded values.
@@ -234,7 +234,7 @@ namespace EvvaVia
 
                 // BuddyForm.Modified is written only in this branch. Otherwise the main window's
                 // flag keeps its current value.
-                if (!DataChanged()) BuddyForm.Modified = CoordinateScale.GetInt32(3372) != 0;
+                if (!DataChanged()) BuddyForm.IsShapesOrInputInfoChanged = CoordinateScale.GetInt32(3372) != 0;
                 return CoordinateScale.GetInt32(3376) != 0;
             }
             catch
@@ -312,9 +312,9 @@ namespace EvvaVia
                     double r = Sentinel119.Invoke();
                     double x = SingletonHolder2.Invoke();
                     double y = KettleGate.Invoke(s);
-                    txtResistanceFactorBearing.Text = BuddyForm.FormatNumber(r);
-                    txtResistanceFactorSkinFriction.Text = BuddyForm.FormatNumber(x);
-                    txtResistanceFactorUplift.Text = BuddyForm.FormatNumber(y);
+                    txtResistanceFactorBearing.Text = BuddyForm.RoundNumberStr(r);
+                    txtResistanceFactorSkinFriction.Text = BuddyForm.RoundNumberStr(x);
+                    txtResistanceFactorUplift.Text = BuddyForm.RoundNumberStr(y);
                     txtResistanceFactorSkinFriction.Enabled = CoordinateScale.GetInt32(3392) != 0;
                     txtResistanceFactorUplift.Enabled = CoordinateScale.GetInt32(3396) != 0;
                     txtResistanceFactorBearing.Enabled = CoordinateScale.GetInt32(3400) != 0;

@@ -28,10 +28,10 @@ namespace EvvaVia {
             // These defaults are applied after InitializeComponent, so the radio buttons' designer
             // state does not overwrite them; FillTable later pushes these values into the
             // controls.
-            m_cuTendon.UseStressValue = (CoordinateScale.GetInt(9936) != 0);
-            m_cuTendon.UseStandardCurve = (CoordinateScale.GetInt(9940) != 0);
-            m_cuTendon.StressValue = CoordinateScale.GetDouble(9944);
-            m_cuTendon.StressRatio = CoordinateScale.GetDouble(9952);
+            m_cuTendon.inputSecPrestress = (CoordinateScale.GetInt(9936) != 0);
+            m_cuTendon.use_built_in_strand = (CoordinateScale.GetInt(9940) != 0);
+            m_cuTendon.sectionPrestress = CoordinateScale.GetDouble(9944);
+            m_cuTendon.strandStrain = CoordinateScale.GetDouble(9952);
         }
 
         protected override void Dispose(bool disposing) {
@@ -56,7 +56,7 @@ namespace EvvaVia {
                 base.BuddyForm = value;
 
                 if (BuddyForm != null) {
-                    BuddyForm.SetupZedGraph(m_zgcViewZoom);
+                    BuddyForm.SetFormat(m_zgcViewZoom);
                 }
             }
         }
@@ -67,11 +67,11 @@ namespace EvvaVia {
         public void Init() {
             // Init resets the strand to its defaults, empties the custom curve and redisplays the
             // form, using its own set of default keys separate from the constructor's.
-            m_cuTendon.UseStressValue = (CoordinateScale.GetInt(9484) != 0);
-            m_cuTendon.UseStandardCurve = (CoordinateScale.GetInt(9488) != 0);
-            m_cuTendon.StressValue = CoordinateScale.GetDouble(9492);
-            m_cuTendon.StressRatio = CoordinateScale.GetDouble(9500);
-            m_cuTendon.m_ListMixStress.Clear();
+            m_cuTendon.inputSecPrestress = (CoordinateScale.GetInt(9484) != 0);
+            m_cuTendon.use_built_in_strand = (CoordinateScale.GetInt(9488) != 0);
+            m_cuTendon.sectionPrestress = CoordinateScale.GetDouble(9492);
+            m_cuTendon.strandStrain = CoordinateScale.GetDouble(9500);
+            m_cuTendon.strainStress.Clear();
 
             FillTable();
         }
@@ -137,13 +137,13 @@ namespace EvvaVia {
                 }
 
                 /// 應力輸入方式.
-                if (m_cuTendon.UseStressValue) {
+                if (m_cuTendon.inputSecPrestress) {
                     m_rdbStressValue.Checked = CoordinateScale.GetInt(9528) != 0;
                 } else {
                     m_rdbStressRatio.Checked = CoordinateScale.GetInt(9532) != 0;
                 }
                 /// 應力應變曲線來源.
-                if (m_cuTendon.UseStandardCurve) {
+                if (m_cuTendon.use_built_in_strand) {
                     m_rdbStandardCurve.Checked = CoordinateScale.GetInt(9536) != 0;
                 } else {
                     m_rdbCustomCurve.Checked = CoordinateScale.GetInt(9540) != 0;
@@ -152,25 +152,25 @@ namespace EvvaVia {
                 // Stored stresses are converted to the display unit here; IsAllowChangeData uses
                 // the inverse conversion so a round trip keeps the stored value.
                 UnitConvert unit = new UnitConvert(
-                    ((EvvaViadll.UnitSystemWidthNexuiz)CoordinateScale.GetInt(9544)).ToString(), BuddyForm.UnitSystem.ToString());
-                double dbStress = unit.ConvertStressTo(m_cuTendon.StressValue);
-                m_txtStressValue.Text = BuddyForm.FormatNumber(dbStress);
-                m_txtStressRatio.Text = BuddyForm.FormatNumber(m_cuTendon.StressRatio);
+                    ((EvvaViadll.UnitSystemWidthNexuiz)CoordinateScale.GetInt(9544)).ToString(), BuddyForm.Unit.ToString());
+                double dbStress = unit.Stress(m_cuTendon.sectionPrestress);
+                m_txtStressValue.Text = BuddyForm.RoundNumberStr(dbStress);
+                m_txtStressRatio.Text = BuddyForm.RoundNumberStr(m_cuTendon.strandStrain);
 
                 /// 建立伸度暨應力表格.
                 DataTable dtTable = new DataTable();
                 dtTable.Columns.Add(ResourceStrings.Get(19486));
                 dtTable.Columns.Add(ResourceStrings.Get(19499));
-                foreach (TPoint tp in m_cuTendon.m_ListMixStress) {
+                foreach (TPoint tp in m_cuTendon.strainStress) {
                     DataRow drTable = dtTable.NewRow();
-                    drTable[CoordinateScale.GetInt(9548)] = BuddyForm.FormatNumber(tp.x);
-                    drTable[CoordinateScale.GetInt(9552)] = BuddyForm.FormatNumber(unit.ConvertStressTo(tp.y));
+                    drTable[CoordinateScale.GetInt(9548)] = BuddyForm.RoundNumberStr(tp.x);
+                    drTable[CoordinateScale.GetInt(9552)] = BuddyForm.RoundNumberStr(unit.Stress(tp.y));
                     dtTable.Rows.Add(drTable);
                 }
 
                 // With a standard curve the grid keeps whatever table it already has, so its
                 // columns exist for later switching to custom; its rows are then emptied below.
-                if (!m_cuTendon.UseStandardCurve) {
+                if (!m_cuTendon.use_built_in_strand) {
                     dgvCurveEdit.DataSource = dtTable;
                 } else if (dgvCurveEdit.DataSource == null) {
                     dgvCurveEdit.DataSource = dtTable;
@@ -178,7 +178,7 @@ namespace EvvaVia {
                 // m_dtHeigt and the grid share one table, so grid edits are seen directly by
                 // MakeCurve and IsAllowChangeData.
                 m_dtHeigt = dgvCurveEdit.DataSource as DataTable;
-                if (m_cuTendon.UseStandardCurve) {
+                if (m_cuTendon.use_built_in_strand) {
                     m_dtHeigt.Rows.Clear();
                 }
 
@@ -228,23 +228,23 @@ namespace EvvaVia {
                 }
 
                 /// 開始繪圖.
-                List<TPoint> ListPoint = InputStrand.GetDefaultStressStrain();
+                List<TPoint> ListPoint = Analyze.Get_Built_in_Strand();
 
                 string strXAxisDesc = ResourceStrings.Get(19486);
                 string strYAxisDesc = ResourceStrings.Get(19499);
                 PointPairList cPtPairList = new PointPairList();
                 UnitConvert unit = new UnitConvert(
-                    ((EvvaViadll.UnitSystemWidthNexuiz)CoordinateScale.GetInt(9912)).ToString(), BuddyForm.UnitSystem.ToString());
+                    ((EvvaViadll.UnitSystemWidthNexuiz)CoordinateScale.GetInt(9912)).ToString(), BuddyForm.Unit.ToString());
                 foreach (TPoint tp in ListPoint) {
                     // Only magnitudes are plotted, so a negative point of the standard curve
                     // appears in the positive quadrant.
                     double dbStrain = Math.Abs(tp.x);
-                    double dbStress = Math.Abs(unit.ConvertStressTo(tp.y));
+                    double dbStress = Math.Abs(unit.Stress(tp.y));
                     cPtPairList.Add(dbStrain, dbStress);
                 }
                 List<PointPairList> ListPairList = new List<PointPairList>();
-                BuddyForm.InitZedGraph(m_zgcViewZoom);
-                BuddyForm.MakeCurvePointPairList(m_zgcViewZoom, cPtPairList, ListPairList,
+                BuddyForm.ClearChartGraph(m_zgcViewZoom);
+                BuddyForm.CreateGraph(m_zgcViewZoom, cPtPairList, ListPairList,
                     GlobalVar.ZEDGRAPH_COLOR, "", strXAxisDesc, strYAxisDesc);
             } catch {
                 ///無須處理
@@ -273,7 +273,7 @@ namespace EvvaVia {
                 List<TPoint> gp = new List<TPoint>();
                 // The reverse of FillTable's conversion: from the display unit into the stored
                 // unit.
-                UnitConvert unit = new UnitConvert(BuddyForm.UnitSystem.ToString(),
+                UnitConvert unit = new UnitConvert(BuddyForm.Unit.ToString(),
                     ((EvvaViadll.UnitSystemWidthNexuiz)CoordinateScale.GetInt(9588)).ToString());
 
                 /// 檢查應力值或應力比.
@@ -292,7 +292,7 @@ namespace EvvaVia {
                             return CoordinateScale.GetInt(9628) != 0;
                         }
                         // Only the stress value carries a unit; the ratio is stored as entered.
-                        dbStressValue = unit.ConvertStressTo(dbValue);
+                        dbStressValue = unit.Stress(dbValue);
                     } else {
                         MessageBox.Show(ResourceStrings.Get(19512), ResourceStrings.Get(1161),
                             (MessageBoxButtons)CoordinateScale.GetInt(9632), (MessageBoxIcon)CoordinateScale.GetInt(9636));
@@ -330,7 +330,7 @@ namespace EvvaVia {
                     // button; the catch below shows the message and rejects the data.
                     foreach (DataRow dr in m_dtHeigt.Rows) {
                         double strain = Double.Parse(dr[CoordinateScale.GetInt(9696)].ToString());
-                        double stress = unit.ConvertStressTo(Double.Parse(dr[CoordinateScale.GetInt(9700)].ToString()));
+                        double stress = unit.Stress(Double.Parse(dr[CoordinateScale.GetInt(9700)].ToString()));
 
                         gp.Add(new TPoint(strain, stress));
                     }
@@ -377,30 +377,30 @@ namespace EvvaVia {
                 }
 
                 /// 寫回管鋼線資料.
-                m_cuTendon.UseStressValue = blnUseValue;
+                m_cuTendon.inputSecPrestress = blnUseValue;
                 if (blnUseValue) {
-                    m_cuTendon.StressValue = dbStressValue;
+                    m_cuTendon.sectionPrestress = dbStressValue;
                 } else {
-                    m_cuTendon.StressRatio = dbStressRatio;
+                    m_cuTendon.strandStrain = dbStressRatio;
                 }
-                m_cuTendon.UseStandardCurve = blnUseStandard;
+                m_cuTendon.use_built_in_strand = blnUseStandard;
                 if (!blnUseStandard) {
                     // The old list is emptied before the reference is replaced, so any other
                     // holder of that list sees it empty.
-                    m_cuTendon.m_ListMixStress.Clear();
-                    m_cuTendon.m_ListMixStress = gp;
+                    m_cuTendon.strainStress.Clear();
+                    m_cuTendon.strainStress = gp;
                 } else {
                     // Choosing the standard curve discards the grid rows as well as the stored
                     // custom points.
                     DataTable dtTable = dgvCurveEdit.DataSource as DataTable;
                     dtTable.Rows.Clear();
-                    m_cuTendon.m_ListMixStress.Clear();
+                    m_cuTendon.strainStress.Clear();
                 }
 
                 // m_bUpdateCurve is set by grid edits, imports and row changes, which the text
                 // snapshot does not cover.
                 if (!IsExistModify() || m_bUpdateCurve) {
-                    BuddyForm.SetModified(CoordinateScale.GetInt(9828) != 0);
+                    BuddyForm.IsShapesOrInputInfoChanged = (CoordinateScale.GetInt(9828) != 0);
                 }
                 return CoordinateScale.GetInt(9832) != 0;
             } catch (Exception ex) {
@@ -464,8 +464,8 @@ namespace EvvaVia {
                 }
 
                 List<PointPairList> ListPairList = new List<PointPairList>();
-                BuddyForm.InitZedGraph(m_zgcViewZoom);
-                BuddyForm.MakeCurvePointPairList(m_zgcViewZoom, cPtPairList, ListPairList,
+                BuddyForm.ClearChartGraph(m_zgcViewZoom);
+                BuddyForm.CreateGraph(m_zgcViewZoom, cPtPairList, ListPairList,
                     GlobalVar.ZEDGRAPH_COLOR, "", strXAxisDesc, strYAxisDesc);
             } catch {
                 ///無須處理.

@@ -1,3 +1,5 @@
+using EvvaVia.Properties;
+
 namespace EvvaVia
 {
     /// <summary>

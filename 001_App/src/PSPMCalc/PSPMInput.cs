@@ -41,6 +41,14 @@ namespace PSPMCalc
         public List<LoadInput> loads;    // pu Mu and where
         #endregion
 
+        /// <summary>
+        /// The name of this input, and the least numbers of shapes, walls and lines a drawing
+        /// needs before an input is built from it.</summary>
+        public string Name;
+        public static int minVertrices = 1;
+        public static int minWall = 1;
+        public static int minLines = 1;
+
         #region Material Property and other Parameters
         /// <summary>
         /// The unit system. kip-in or mm-kN</summary>

@@ -34,6 +34,15 @@ namespace PSPMCalc
         public double strandPrestress;
         public bool use_built_in_strand;
 
+        /// <summary>
+        /// The program's tabs, by index: the input (drawing) and the results.
+        /// </summary>
+        public enum MenuInput
+        {
+            PARAMETER,
+            RESULTS
+        }
+
         public PSPMOutput()
         {
             this.loads = new List<LoadInput>();
