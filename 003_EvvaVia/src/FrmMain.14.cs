@@ -242,11 +242,11 @@ namespace EvvaVia
 				ClearAddedChartData();
 				EDB.resetAll(cadControl2);
 				pspmInput=BuildPspmInput();
-				return false;
+				return true;
 			}
 			catch (Exception ex)
 			{
-				// Returns false on success; on an exception the result comes from isWrong.
+				// Returns true on success; on an exception the result comes from ShowErrorAndConfirm.
 				return ShowErrorAndConfirm(ex);
 			}
 		}
@@ -287,7 +287,9 @@ namespace EvvaVia
 				var screen = cadControl2.MapToScreen(center);
 				cadControl2.Center(Point.Round(screen));
 				cadControl2.RefreshCad(true);
-				return false;
+				// The results now match the input, so showing the results tab raises no warning.
+				IsShapesOrInputInfoChanged = false;
+				return true;
 			}
 			catch(Exception ex)
 			{

@@ -66,6 +66,7 @@ namespace EvvaVia
                 // Cleared before the worker starts so a failed or null calculation leaves it false
                 // and the results refresh below is skipped.
                 calculationEnabled = false;
+                tipsDialog = new FrmTips();
                 BackgroundWorker worker = new BackgroundWorker();
                 worker.WorkerReportsProgress = false;
                 worker.WorkerSupportsCancellation = false;
@@ -75,11 +76,9 @@ namespace EvvaVia
                 // RunWorkerAsync always runs.
                 if (!worker.IsBusy)
                     worker.RunWorkerAsync();
-                // The dialog is created after the worker starts. OnCalculationCompleted checks
-                // tipsDialog for null and visibility because the worker may finish before this
-                // assignment or before the dialog is shown. If it finishes first, nothing closes
-                // the dialog.
-                tipsDialog = new FrmTips();
+                // OnCalculationCompleted closes the dialog once it is visible; if the worker ends
+                // before the dialog is shown, the dialog closes itself as soon as it appears.
+                tipsDialog.Shown += (s, e) => { if (!worker.IsBusy) tipsDialog.Close(); };
                 DialogResult dres = tipsDialog.ShowDialog();
                 // Reached only after the dialog has closed. calculationEnabled was set on the
                 // worker thread and is true only when CalculateBuilding returned a non-null result

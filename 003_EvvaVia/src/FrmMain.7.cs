@@ -22,7 +22,7 @@ namespace EvvaVia
                 DataTable loadsTable = new DataTable();
 
                 DataColumn colPu = loadsTable.Columns.Add("Axial Force(Pu)");
-                DataColumn colMux = loadsTable.Columns.Add("X Direction Bending (Mu_x)");
+                DataColumn colMux = loadsTable.Columns.Add("Bending Moment (Mu)");
                 DataColumn colMuy = loadsTable.Columns.Add("Y Direction Bending (Mu_y)");
                 DataColumn colCD = loadsTable.Columns.Add("C/D Ratio");
                 DataColumn colBasedOn = loadsTable.Columns.Add("Based On");
@@ -37,14 +37,14 @@ namespace EvvaVia
                     {
                         DataRow dr = loadsTable.NewRow();
                         dr["Axial Force(Pu)"] = RoundNumberStr(Output.loads[i].Pu);
-                        dr["X Direction Bending (Mu_x)"] = RoundNumberStr(Output.loads[i].Mu_x);
+                        dr["Bending Moment (Mu)"] = RoundNumberStr(Output.loads[i].Mu);
                         dr["Y Direction Bending (Mu_y)"] = RoundNumberStr(Output.loads[i].Mu_y);
                         // Column names are written again as string keys below, so a renamed header
                         // must be changed in both places or the row assignment throws.
                         dr["C/D Ratio"] = RoundNumberStr(EvvaViadll.UIAccess.RoundValue(Output.loadResults[i].cdRatio));
-                        dr["Based On"] = RoundNumberStr(EvvaViadll.UIAccess.RoundValue(Output.loadResults[i].cdRatio * 100));
+                        dr["Based On"] = RoundNumberStr(EvvaViadll.UIAccess.RoundValue(Output.loadResults[i].result.moment.mx));
                         dr["Equation"] = RoundNumberStr(Output.loadResults[i].cdRatio * 100);
-                        dr["Pass"] = RoundNumberStr(Output.loadResults[i].cdRatio);
+                        dr["Pass"] = Output.loadResults[i].status.ToString();
 
                         loadsTable.Rows.Add(dr);
                     }

@@ -290,8 +290,16 @@ namespace EvvaVia
                 }
 
                 // Converts the existing analysis result from fromUnit to toUnit without
-                // recalculating.
-                Output = analyzer.UnitConvert_PSPMOutput(fromUnit, toUnit, Mo_Internal);
+                // recalculating. When the units can't be converted, the result is shown in the
+                // units it was computed in.
+                try
+                {
+                    Output = analyzer.UnitConvert_PSPMOutput(fromUnit, toUnit, Mo_Internal);
+                }
+                catch (Exception)
+                {
+                    Output = Mo_Internal;
+                }
                 RefreshGrids();
             }
             catch

@@ -277,55 +277,6 @@ namespace EvvaVia
 
             return settingTable;
         }
-
-        /// <summary>
-        /// CADコントロールの設定
-        /// </summary>
-        private void ApplyControlSettings()
-        {
-            // This sets a flag on the second control's property grid before any settings are
-            // loaded.
-            Sentinel43.Invoke(this.cadControl2.PropertyGridControl, CoordinateScale.Get(4836) != 0);
-            // Both CAD controls read the same settings path, built from the IrisGate base path
-            // plus a fixed resource name.
-            string settingPath = IrisGate.Invoke(this) + ResourceStrings.Get(7284);
-            SingletonHolder55.Invoke(this.cadControl1, settingPath);
-            SingletonHolder88.Invoke(this.cadControl2, settingPath);
-            // The starting tool is applied only to the second control.
-            Sentinel126.Invoke(this.cadControl2, (CurrentTool)CoordinateScale.Get(4840));
-            SingletonHolder682.Invoke(DuneHolder.Invoke(this.cadControl2));
-            // This runs last because ApplyStoredPaths removes the file at settingPath. Calling it
-            // earlier would delete the settings before the controls read them.
-            ApplyStoredPaths();
-        }
-
-        /// <summary>
-        /// 保存されているパスの後処理
-        /// </summary>
-        private void ApplyStoredPaths()
-        {
-            // strFirstPath is the same path that ApplyControlSettings passes to both controls.
-            string strFirstPath = IrisGate.Invoke(this) + ResourceStrings.Get(7284);
-            string strSecondPath = IrisGate.Invoke(this) + ResourceStrings.Get(7303);
-            string strFolderPath = IrisGate.Invoke(this) + ResourceStrings.Get(7322);
-
-            // Each removal is guarded by an existence check, so a missing folder or file is
-            // skipped rather than acted on.
-            if (SingletonHolder118.Invoke(strFolderPath))
-            {
-                // The folder is handled before the two files. The second argument is a flag taken
-                // from CoordinateScale.
-                SingletonHolder140.Invoke(strFolderPath, CoordinateScale.Get(4844) != 0);
-            }
-            if (SingletonHolder071.Invoke(strFirstPath))
-            {
-                PapyrusHolder.Invoke(strFirstPath);
-            }
-            if (SingletonHolder071.Invoke(strSecondPath))
-            {
-                PapyrusHolder.Invoke(strSecondPath);
-            }
-        }
     }
 
 }

@@ -37,10 +37,27 @@ namespace Singletons
             return 0;
         }
 
+        /// <summary>
+        /// 0, except for the ids whose caller refuses 0, which get the framework's default for
+        /// that property instead: a SplitContainer's SplitterWidth (FrmStrand.Designer.cs:177,
+        /// 292) and a DataGridView's AutoSizeColumnsMode, RowHeadersWidth and row height
+        /// (FrmStrand.Designer.cs:202, 217, 219).
+        /// </summary>
         public static int GetInt(int id)
         {
-            return 0;
+            int value;
+            return FrameworkDefaults.TryGetValue(id, out value) ? value : 0;
         }
+
+        private static readonly System.Collections.Generic.Dictionary<int, int> FrameworkDefaults =
+            new System.Collections.Generic.Dictionary<int, int>
+            {
+                { 9104, new SplitContainer().SplitterWidth },
+                { 9420, new SplitContainer().SplitterWidth },
+                { 9152, (int)new DataGridView().AutoSizeColumnsMode },
+                { 9208, new DataGridView().RowHeadersWidth },
+                { 9216, new DataGridView().RowTemplate.Height },
+            };
 
         public static int Get(int id)
         {

@@ -59,7 +59,7 @@ namespace EvvaViadll.Shape
             get { return new string[0]; }
         }
 
-        /// <summary>This canvas does not rotate shapes.</summary>
+        /// <summary>Always 0: a rotation is applied to the vertices, no angle is kept.</summary>
         public float TotalRotateAngle
         {
             get { return 0f; }
@@ -147,6 +147,17 @@ namespace EvvaViadll.Shape
                 return;
             for (int i = 0; i < Vertices.Count; i++)
                 Vertices[i] = new MapPoint(Vertices[i].X + dx, Vertices[i].Y + dy);
+        }
+
+        /// <summary>
+        /// Maps every vertex. A reflection (mirror true) also reverses the vertex order, so that
+        /// a closed outline keeps its turning direction.
+        /// </summary>
+        internal virtual void Transform(Converter<MapPoint, MapPoint> map, bool mirror)
+        {
+            Vertices = Vertices.ConvertAll(map);
+            if (mirror)
+                Vertices.Reverse();
         }
 
         internal PointF ToScreen(MapPoint p)
@@ -252,6 +263,32 @@ namespace EvvaViadll.Shape
                 double t = start + sign * s * k / steps;
                 result.Add(new MapPoint(cx + r * Math.Cos(t), cy + r * Math.Sin(t)));
             }
+        }
+
+        /// <summary>
+        /// Keeps the arcs on their sides. After a mirror, side i (vertex i to i + 1) becomes side
+        /// n - 2 - i run backwards; the reflection and the reversal each flip the arc's turn, so
+        /// its SweepDirection stays. PtFrom/PtTo are set to the side's new screen points.
+        /// </summary>
+        internal override void Transform(Converter<MapPoint, MapPoint> map, bool mirror)
+        {
+            base.Transform(map, mirror);
+            int n = Vertices.Count;
+            Dictionary<int, ArcWidth2Points> arcs = new Dictionary<int, ArcWidth2Points>();
+            foreach (KeyValuePair<int, ArcWidth2Points> pair in ArcIndexs)
+            {
+                if (pair.Key < 0 || pair.Key >= n)
+                    continue;
+                int side = mirror ? (2 * n - 2 - pair.Key) % n : pair.Key;
+                pair.Value.PtFrom = ToScreen(Vertices[side]);
+                pair.Value.PtTo = ToScreen(Vertices[(side + 1) % n]);
+                arcs.Add(side, pair.Value);
+            }
+            ArcIndexs = arcs;
+            if (mirror && SelectedVetexIndex >= 0 && SelectedVetexIndex < n)
+                SelectedVetexIndex = n - 1 - SelectedVetexIndex;
+            if (mirror && SelectedSideIndex >= 0 && SelectedSideIndex < n)
+                SelectedSideIndex = (2 * n - 2 - SelectedSideIndex) % n;
         }
 
         public override object Clone()

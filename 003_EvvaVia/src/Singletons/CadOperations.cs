@@ -9,7 +9,6 @@ namespace Singletons
     using EvvaViadll;
     using EvvaViadll.UI;
 
-
     /// <summary>new MapPoint(x, y).</summary>
     internal static class MapPointFactory
     {
@@ -127,41 +126,6 @@ namespace Singletons
         }
     }
 
-    /// <summary>cc.LoadSettings(path), for cadControl1.</summary>
-    internal static class SingletonHolder55
-    {
-        public static void Invoke(CadControl cc, string path)
-        {
-            cc.LoadSettings(path);
-        }
-    }
-
-    /// <summary>cc.LoadSettings(path), for cadControl2.</summary>
-    internal static class SingletonHolder88
-    {
-        public static void Invoke(CadControl cc, string path)
-        {
-            cc.LoadSettings(path);
-        }
-    }
-
-    /// <summary>cc.PropertyGridControl, the canvas's property grid.</summary>
-    internal static class DuneHolder
-    {
-        public static Control Invoke(CadControl cc)
-        {
-            return cc.PropertyGridControl;
-        }
-    }
-
-    /// <summary>c.Refresh().</summary>
-    internal static class SingletonHolder682
-    {
-        public static void Invoke(Control c)
-        {
-            c.Refresh();
-        }
-    }
 }
 
 #pragma warning restore 1591
