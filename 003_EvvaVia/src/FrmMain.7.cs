@@ -64,7 +64,7 @@ namespace EvvaVia
 
         void RefreshGrids()
         {
-            DataTable loadsTable = BuildUniaxialResultTable();
+            DataTable loadsTable = BuildLoadTable();
 
             cellGrid.DataSource = loadsTable;
             dgvGenaral.DataSource = MCOutputBridge.MCOutput2DataTable(Output, hasUnsavedChanges);            

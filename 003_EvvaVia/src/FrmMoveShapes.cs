@@ -71,7 +71,7 @@ namespace EvvaVia
 					Singletons.ComponentDisposer.Invoke(components);
 				}
 			}
-			Singletons.SingletonHolder10.Execute(this, disposing);
+			base.Dispose(disposing);
 		}
 
 
@@ -574,13 +574,13 @@ namespace EvvaVia
 
 		protected override void OnLoad(System.EventArgs e)
 		{
-			Singletons.LoadBehavior.Execute(this, e);
+			base.OnLoad(e);
 			// The result is not used; reading it has no effect on the dialog.
 			bool focused = Singletons.FocusedGetter.Invoke(txtDistance1);
 		}
 		protected override void OnMouseEnter(System.EventArgs e)
 		{
-			Singletons.BaseOnMouseEnter.Execute(this, e);
+			base.OnMouseEnter(e);
 			// If the drawing control still holds a pending point, it is cleared and the control
 			// refreshed, so the mouse entering the dialog drops any half-finished pick in the
 			// drawing.
@@ -597,7 +597,7 @@ namespace EvvaVia
 		/// </summary>
 		protected override void OnVisibleChanged(System.EventArgs e)
 		{
-			Singletons.SingletonHolder1083.Execute(this, e);
+			base.OnVisibleChanged(e);
 			Singletons.IndexSetter.Invoke(tabControl, Singletons.CoordinateScale.GetInt32(1124));
 			Singletons.SingletonHolder1192.Invoke(txtAngle, "");
 			Singletons.SingletonHolder1192.Invoke(txtDistance7, "");

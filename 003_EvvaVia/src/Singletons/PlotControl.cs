@@ -28,7 +28,7 @@ namespace Singletons
         
         protected override void OnPaint(PaintEventArgs e)
         {
-            BackgroundPainter.Paint(this, e);
+            base.OnPaint(e);
             DrawingOps.DrawString(PaintGraphics.GetGraphics(e), ResourceStrings.GetString(26922), SingletonHolder32.GetFont(this), SingletonHolder1322.GetBrush(), new System.Drawing.PointF(CoordinateScale.GetValue(20176), CoordinateScale.GetValue(20180)));
         }
     }
