@@ -186,7 +186,14 @@ namespace EvvaVia
                     return;
                 }
                 CloseChildForms();
+                // A new project starts from a new drawing, empty inputs and no loads.
                 this.cadControl1.SetPlotParameter(this, "CheckRes");
+                this.materialForm.InputMaterial = new InputMaterial(0, 0, 0, 0);
+                this.strandForm.InputStrand = new InputStrand();
+                this.resistanceFactorsForm.InputResistanceFactors = new InputResistanceFactors(string.Empty, PSPMCalc.Analyze.phiTensionConcrete(), PSPMCalc.Analyze.phiCompSteel(), PSPMCalc.Analyze.phiCutoff(string.Empty));
+                this.slendernessForm.Input = new InputSlenderness();
+                this.loadsForm.Loads.Clear();
+                this.loadsForm.RefreshByCriteria();
                         // The unit dropdown text updates only when the unit has a mapped menu
                         // entry.
                         if (commandMenuMap.ContainsKey(cadControl1.PlotCtrl.DrawCommand.SystemUnitS))

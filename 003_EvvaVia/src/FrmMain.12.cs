@@ -66,6 +66,9 @@ namespace EvvaVia
         }
         private void OnReportClick2(object sender, EventArgs e)
         {
+            reportDialog.ShowReport(new List<DataTable> { GetDesignerTable(), PrepareReportBarData(), GetDtWithColumnHeader(BuildLoadResultTable()) });
+            reportDialog.Chart.GraphPane.CurveList.Clear();
+            LoadReportChartData(reportDialog.Chart);
             DialogResult result = reportDialog.ShowDialog();
         }
         private DataTable BuildFilteredTable(DataTable calsheet, List<string> Header)
@@ -73,13 +76,12 @@ namespace EvvaVia
 
             DataTable dataSummaryPlus = new DataTable();
 
-            // Each source column takes the label at Header[colIndex] after colIndex grows by 4, so
-            // the first column reads index 5, the next 9, then 13. Header needs at least 4*n+2
-            // entries for n columns, or the lookup throws.
-            int colIndex = 1;
+            // Each source column takes the label at the same index of Header, so Header needs at
+            // least one entry per column.
+            int colIndex = -1;
             foreach (DataColumn column in calsheet.Columns)
             {
-                colIndex += 4;
+                colIndex++;
                 // Every column name is the source name, then FunctionSection.String7795, then the
                 // header label picked for it, so the exported sheet shows the unit next to each
                 // field.
@@ -102,11 +104,11 @@ namespace EvvaVia
             List<DataTable> dtlist = new List<DataTable>();
             DataTable summaryTable = BuildLoadResultTable();
             // A null table, a null Rows collection or zero rows all show the information box and
-            // return true without writing a workbook. A written export returns false.
+            // return false without writing a workbook. A written export returns true.
             if (summaryTable == null || (summaryTable.Rows == null || summaryTable.Rows.Count < 1))
             {
                 DialogResult dgd = MessageBox.Show(FunctionSection.String544, FunctionSection.String540, MessageBoxButtons.OK, MessageBoxIcon.Information);
-                return true;
+                return false;
             }
             DataTable resrtable = null;
             resrtable = CreateSectionTable();
@@ -117,11 +119,11 @@ namespace EvvaVia
             dtlist.Add(sumPlus);
             shNameList.Add(FunctionSection.String545);
 
-            // The section table goes in as the second sheet, but only one sheet name was added to
-            // shNameList, so the two lists differ in length when handed to ExportExcel.
+            // The section table goes in second, under its own name.
             dtlist.Add(resrtable);
+            shNameList.Add("Section");
             excelExportOperation.ExportExcel<string>(dtlist, FunctionSection.String546, shNameList, true);
-            return false;
+            return true;
         }
 
         /// <summary>
@@ -213,8 +215,16 @@ namespace EvvaVia
             DataRow unitRow = dataUnitTable.NewRow();
             // The converter goes from kN-metre to the active system, so UltimateStrength and
             // YieldStrength are taken to be stored in kN-metre. Relaxation and Diameter are
-            // formatted without conversion.
-            UnitConvert converter = new UnitConvert(UnitSystemWidthNexuiz.KiloNewtonMetre.ToString(), Unit.ToString());
+            // formatted without conversion. When the units can't be converted, the stresses are
+            // shown as stored, as the results are in RefreshOutPutDataUnitChanged.
+            Converter<double, double> stress = value => value;
+            try
+            {
+                stress = new UnitConvert(UnitSystemWidthNexuiz.KiloNewtonMetre.ToString(), Unit.ToString()).Stress;
+            }
+            catch (Exception)
+            {
+            }
             // The first cell depends only on which radio button is checked in strandForm. It is
             // one of two fixed labels.
             if (strandForm.InputStrand.inputSecPrestress)
@@ -225,8 +235,8 @@ namespace EvvaVia
             {
                 unitRow[0] = FunctionSection.String8316;
             }
-            unitRow[1] = RoundNumberStr(converter.Stress(materialForm.InputMaterial.Fc));
-            unitRow[2] = RoundNumberStr(converter.Stress(materialForm.InputMaterial.AveStress));
+            unitRow[1] = RoundNumberStr(stress(materialForm.InputMaterial.Fc));
+            unitRow[2] = RoundNumberStr(stress(materialForm.InputMaterial.AveStress));
             unitRow[3] = RoundNumberStr(materialForm.InputMaterial.Beta1);
             unitRow[4] = RoundNumberStr(materialForm.InputMaterial.ConcStrain);
             // DesignCode is written as it stands. The other cells go through FormatValue, so they

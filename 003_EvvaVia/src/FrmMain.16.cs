@@ -1,6 +1,7 @@
 namespace EvvaVia
 {
     using System;
+    using System.Collections.Generic;
     using System.Drawing;
     using System.IO;
     using System.Windows.Forms;
@@ -31,7 +32,12 @@ namespace EvvaVia
 
         private void OpenPlotDiagram(object sender, EventArgs e)
         {
+            plotDiagramDialog.Tag = null;
             DialogResult dialog = plotDiagramDialog.ShowDialog();
+            if (plotDiagramDialog.Tag is List<double> slenders)
+            {
+                ViewChartMultiSteps(slenders);
+            }
         }
 
         private void ResetViewMenu(object sender, EventArgs e)
@@ -41,7 +47,12 @@ namespace EvvaVia
 
         private void OpenPlotDiagramButton(object sender, EventArgs e)
         {
+            plotDiagramDialog.Tag = null;
             plotDiagramDialog.ShowDialog();
+            if (plotDiagramDialog.Tag is List<double> slenders)
+            {
+                ViewChartMultiSteps(slenders);
+            }
         }
 
         private void ResetViewToolbar(object sender, EventArgs e)
@@ -94,7 +105,8 @@ namespace EvvaVia
                 // RowIndex is zero-based; adding one makes the first row read "1".
                 int rowNum = e.RowIndex + 1;
                 string strRowNum = rowNum.ToString();
-                Font f1 = e.InheritedRowStyle.Font;
+                // Mono leaves the inherited row font unset; on .NET it is the grid's font.
+                Font f1 = e.InheritedRowStyle.Font ?? cellGrid.Font;
                 Rectangle b1 = e.RowBounds;
                 Point p1 = b1.Location;
                 // Offsets of 2 and 4 pixels place the number just inside the row's top-left
@@ -115,8 +127,8 @@ namespace EvvaVia
         }
 
         /// <summary>
-        /// Returning true tells ZedGraph the move is handled, so its default pointer handling is
-        /// skipped; the label then shows only the coordinates set here.
+        /// Returning false lets ZedGraph go on with its own handling of the move, so dragging still
+        /// pans and zooms the chart.
         /// </summary>
         private bool OnGraphMouseMove(ZedGraphControl sender, MouseEventArgs e)
         {
@@ -139,7 +151,7 @@ namespace EvvaVia
                 // never remain on screen.
                 this.zoomStatusLabel.Text = string.Empty;
             }
-            return true;
+            return false;
         }
 
         private void OpenUserGuide(object sender, EventArgs e)

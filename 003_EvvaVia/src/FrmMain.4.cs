@@ -23,10 +23,12 @@ namespace EvvaVia
         /// </summary>
         private void RunCalculation()
         {
-            // LoadLinesFromFile returns null when the Settings folder or file can't be read, so
-            // fields[0] then throws; an older file with fewer than 19 lines throws on the first
-            // missing index.
+            // LoadLinesFromFile returns null when the Settings folder or file can't be read: the
+            // inputs then stay as they are. An older file with fewer than 19 lines throws on the
+            // first missing index.
             List<string> fields = LoadLinesFromFile();
+            if (fields == null)
+                return;
             int index = 0;
 
             InputResistanceFactors resistanceFactors = resistanceFactorsForm.InputResistanceFactors;

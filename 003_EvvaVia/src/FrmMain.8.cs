@@ -112,7 +112,7 @@ namespace EvvaVia
                 var plotData = new PointPairList();
                 ClearAddedChartData();
                 chartValuesA = null;
-                isReportMode = true;
+                isReportMode = false;
                 chartValuesA = new List<double>();
                 chartValuesB = new List<double>();
                 chartValuesC = new List<double>();
@@ -158,8 +158,17 @@ namespace EvvaVia
         private List<List<SectionState>> ComputeSlenderResults(string px, string my, List<List<SectionState>> data)
         {
             var result = new List<List<SectionState>>();
-            foreach (var item in data)
-                result.Add(Analyze.UnitConvert_PMList(px, my, item));
+            try
+            {
+                foreach (var item in data)
+                    result.Add(Analyze.UnitConvert_PMList(px, my, item));
+            }
+            catch (Exception)
+            {
+                // As in RefreshOutPutDataUnitChanged: when the units can't be converted, the
+                // groups are shown in the units they were computed in.
+                return data;
+            }
 
             return result;
         }

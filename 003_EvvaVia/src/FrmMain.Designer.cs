@@ -199,12 +199,12 @@ namespace EvvaVia
             this.scaleButton = Button("Polyline", (s, e) => DrawPolygon());
             this.dimensionButton = Button("General Rectangle", (s, e) => DrawRectangle());
             this.textButton = Button("General Circle", (s, e) => DrawCircle());
-            this.moveButton = Button("Move", null);
-            this.rotateButton = Button("Rotate", null);
-            this.mirrorButton = Button("Mirror", null);
+            this.moveButton = Button("Move", (s, e) => { moveShapesDialog.Init(false); moveShapesDialog.ShowDialog(); });
+            this.rotateButton = Button("Rotate", (s, e) => { moveShapesDialog.Init(false); moveShapesDialog.ShowDialog(); });
+            this.mirrorButton = Button("Mirror", (s, e) => { moveShapesDialog.Init(false); moveShapesDialog.ShowDialog(); });
             this.drawToolStrip.Items.AddRange(new ToolStripItem[] { selectButton, new ToolStripSeparator(), drawRectButton,
                 drawCircleButton, drawLineButton, new ToolStripSeparator(), trimButton, extendButton, offsetButton, scaleButton,
-                dimensionButton, textButton });
+                dimensionButton, textButton, new ToolStripSeparator(), moveButton, rotateButton, mirrorButton });
 
             // Status strip
             this.mainStatusLabel = new ToolStripStatusLabel("Ready");

@@ -321,6 +321,7 @@ namespace EvvaVia
         {
             base.OnLoad(e);
             LocalizationPropertyPageHelper.ChangeLanguage(this);
+            LoadD();
         }
 
 		/// <summary>
@@ -348,9 +349,9 @@ namespace EvvaVia
                     // Stored values are in SI. This converter turns them into the user's unit
                     // system for display, and isCheckRangeVal converts them back.
                     systemUnit = BuddyForm.Unit;
-                    UnitConvert convert = new UnitConvert(UnitSystemWidthNexuiz.UnitSystemWidthNexuizSI.ToString(), systemUnit.ToString());
-                    double heatCP = convert.Stress(this.inputMaterialOrg.Fc);
-                    double capacityP = convert.Stress(this.inputMaterialOrg.AveStress);
+                    Converter<double, double> convert = StressConverter(UnitSystemWidthNexuiz.UnitSystemWidthNexuizSI, systemUnit);
+                    double heatCP = convert(this.inputMaterialOrg.Fc);
+                    double capacityP = convert(this.inputMaterialOrg.AveStress);
                     double warmErrorDegree = inputMaterialOrg.Beta1;
                     double warmVaporDegree = inputMaterialOrg.ConcStrain;
                     densityTextBox.Text = BuddyForm.RoundNumberStr(heatCP);
@@ -428,18 +429,18 @@ namespace EvvaVia
                 {
                     mListNowData = setDataList();
                 }
-                PSPMCalc.UnitConvert convertTmp = new UnitConvert(systemUnit.ToString(), UnitSystemWidthNexuiz.UnitSystemWidthNexuizSI.ToString());
+                Converter<double, double> convertTmp = StressConverter(systemUnit, UnitSystemWidthNexuiz.UnitSystemWidthNexuizSI);
                 double val1 = Common.StrToZReal(densityTextBox.Text);
                 double val2 = Common.StrToZReal(heatConductivityTextBox.Text);
                 double val3 = Common.StrToZReal(specificHeatCapacityTextBox.Text);
                 double val4 = Common.StrToZReal(materialNameTextBox.Text);
                 // The limits are kept in SI and converted to display units so they can be compared
                 // with the typed values. Density and the last pair of limits are used unconverted.
-                UnitConvert convert = new UnitConvert(UnitSystemWidthNexuiz.UnitSystemWidthNexuizSI.ToString(), systemUnit.ToString());
-                double valMin1 = convert.Stress(HEAT_CONDUCTIVITY_MIN_DEFAULT);
-                double valMax1 = convert.Stress(HEAT_CONDUCTIVITY_MAX_DEFAULT);
-                double valMin2 = convert.Stress(SPECIFIC_HEAT_CAPACITY_MIN_DEFAULT);
-                double valMax2 = convert.Stress(SPECIFIC_HEAT_CAPACITY_MAX_DEFAULT);
+                Converter<double, double> convert = StressConverter(UnitSystemWidthNexuiz.UnitSystemWidthNexuizSI, systemUnit);
+                double valMin1 = convert(HEAT_CONDUCTIVITY_MIN_DEFAULT);
+                double valMax1 = convert(HEAT_CONDUCTIVITY_MAX_DEFAULT);
+                double valMin2 = convert(SPECIFIC_HEAT_CAPACITY_MIN_DEFAULT);
+                double valMax2 = convert(SPECIFIC_HEAT_CAPACITY_MAX_DEFAULT);
                 double valMin3 = DENSITY_MIN_DEFAULT;
                 double valMax3 = DENSITY_MAX_DEFAULT;
                 double valMin4 = UVALUE_MIN_DEFAULT;
@@ -473,8 +474,8 @@ namespace EvvaVia
                 }
 
                 //Reconversion of unit system.
-                val1 = convertTmp.Stress(val1);
-                val2 = convertTmp.Stress(val2);
+                val1 = convertTmp(val1);
+                val2 = convertTmp(val2);
                 this.inputMaterialOrg.Fc = val1;
                 this.inputMaterialOrg.AveStress = val2;
                 this.inputMaterialOrg.Beta1 = val3;
@@ -562,11 +563,11 @@ namespace EvvaVia
                         // The density text is in display units. It is converted to SI for the
                         // calculation, and the result is converted back to display units before it
                         // is shown.
-                        PSPMCalc.UnitConvert convert = new UnitConvert(systemUnit.ToString(), UnitSystemWidthNexuiz.UnitSystemWidthNexuizSI.ToString());
-                        double heatCTmp = convert.Stress(Common.StrToZReal(densityTextBox.Text));
+                        Converter<double, double> convert = StressConverter(systemUnit, UnitSystemWidthNexuiz.UnitSystemWidthNexuizSI);
+                        double heatCTmp = convert(Common.StrToZReal(densityTextBox.Text));
                         double calTmp = Analyze.aveStress(heatCTmp);
-                        PSPMCalc.UnitConvert convertTmp = new UnitConvert(UnitSystemWidthNexuiz.UnitSystemWidthNexuizSI.ToString(), systemUnit.ToString());
-                        calTmp = convertTmp.Stress(calTmp);
+                        Converter<double, double> convertTmp = StressConverter(UnitSystemWidthNexuiz.UnitSystemWidthNexuizSI, systemUnit);
+                        calTmp = convertTmp(calTmp);
                         heatConductivityTextBox.Text = BuddyForm.RoundNumberStr(calTmp);
                     }
                     heatConductivityTextBox.Enabled = false;
@@ -589,8 +590,8 @@ namespace EvvaVia
                 {
                     if(BuddyForm != null)
                     {
-                        PSPMCalc.UnitConvert convert = new UnitConvert(systemUnit.ToString(), UnitSystemWidthNexuiz.UnitSystemWidthNexuizSI.ToString());
-                        double heatCTmp = convert.Stress(Common.StrToZReal(densityTextBox.Text));
+                        Converter<double, double> convert = StressConverter(systemUnit, UnitSystemWidthNexuiz.UnitSystemWidthNexuizSI);
+                        double heatCTmp = convert(Common.StrToZReal(densityTextBox.Text));
                         // The result is shown as returned, with no conversion back to display
                         // units.
                         double calTmp = Analyze.Beta1(heatCTmp);

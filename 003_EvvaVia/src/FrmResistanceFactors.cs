@@ -481,10 +481,11 @@ namespace EvvaVia
         #region Private Members
             /// <summary>
             /// The field is created up front so LoadD and CalculateMethodChanged have an object
-            /// even if Init is never called.
+            /// even if Init is never called; its factors are the first method's defaults, as
+            /// LoadD shows them.
             /// </summary>
             InputResistanceFactors myInputResistanceFactors
-            = new InputResistanceFactors(ResourceStrings.GetString(4792), CoordinateScale.GetDouble(3752), CoordinateScale.GetDouble(3760), CoordinateScale.GetDouble(3768));
+            = new InputResistanceFactors(ResourceStrings.GetString(4792), Sentinel119.Invoke(), SingletonHolder2.Invoke(), KettleGate.Invoke(ResourceStrings.GetString(4792)));
             /// <summary>
             /// Both lists are filled by ResistanceList and must keep its entry order.
             /// </summary>

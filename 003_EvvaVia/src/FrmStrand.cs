@@ -151,9 +151,9 @@ namespace EvvaVia {
 
                 // Stored stresses are converted to the display unit here; IsAllowChangeData uses
                 // the inverse conversion so a round trip keeps the stored value.
-                UnitConvert unit = new UnitConvert(
-                    ((EvvaViadll.UnitSystemWidthNexuiz)CoordinateScale.GetInt(9544)).ToString(), BuddyForm.Unit.ToString());
-                double dbStress = unit.Stress(m_cuTendon.sectionPrestress);
+                Converter<double, double> unit = StressConverter(
+                    (EvvaViadll.UnitSystemWidthNexuiz)CoordinateScale.GetInt(9544), BuddyForm.Unit);
+                double dbStress = unit(m_cuTendon.sectionPrestress);
                 m_txtStressValue.Text = BuddyForm.RoundNumberStr(dbStress);
                 m_txtStressRatio.Text = BuddyForm.RoundNumberStr(m_cuTendon.strandStrain);
 
@@ -164,7 +164,7 @@ namespace EvvaVia {
                 foreach (TPoint tp in m_cuTendon.strainStress) {
                     DataRow drTable = dtTable.NewRow();
                     drTable[CoordinateScale.GetInt(9548)] = BuddyForm.RoundNumberStr(tp.x);
-                    drTable[CoordinateScale.GetInt(9552)] = BuddyForm.RoundNumberStr(unit.Stress(tp.y));
+                    drTable[CoordinateScale.GetInt(9552)] = BuddyForm.RoundNumberStr(unit(tp.y));
                     dtTable.Rows.Add(drTable);
                 }
 
@@ -233,13 +233,13 @@ namespace EvvaVia {
                 string strXAxisDesc = ResourceStrings.Get(19486);
                 string strYAxisDesc = ResourceStrings.Get(19499);
                 PointPairList cPtPairList = new PointPairList();
-                UnitConvert unit = new UnitConvert(
-                    ((EvvaViadll.UnitSystemWidthNexuiz)CoordinateScale.GetInt(9912)).ToString(), BuddyForm.Unit.ToString());
+                Converter<double, double> unit = StressConverter(
+                    (EvvaViadll.UnitSystemWidthNexuiz)CoordinateScale.GetInt(9912), BuddyForm.Unit);
                 foreach (TPoint tp in ListPoint) {
                     // Only magnitudes are plotted, so a negative point of the standard curve
                     // appears in the positive quadrant.
                     double dbStrain = Math.Abs(tp.x);
-                    double dbStress = Math.Abs(unit.Stress(tp.y));
+                    double dbStress = Math.Abs(unit(tp.y));
                     cPtPairList.Add(dbStrain, dbStress);
                 }
                 List<PointPairList> ListPairList = new List<PointPairList>();
@@ -273,8 +273,8 @@ namespace EvvaVia {
                 List<TPoint> gp = new List<TPoint>();
                 // The reverse of FillTable's conversion: from the display unit into the stored
                 // unit.
-                UnitConvert unit = new UnitConvert(BuddyForm.Unit.ToString(),
-                    ((EvvaViadll.UnitSystemWidthNexuiz)CoordinateScale.GetInt(9588)).ToString());
+                Converter<double, double> unit = StressConverter(BuddyForm.Unit,
+                    (EvvaViadll.UnitSystemWidthNexuiz)CoordinateScale.GetInt(9588));
 
                 /// 檢查應力值或應力比.
                 if (m_rdbStressValue.Checked) {
@@ -292,7 +292,7 @@ namespace EvvaVia {
                             return CoordinateScale.GetInt(9628) != 0;
                         }
                         // Only the stress value carries a unit; the ratio is stored as entered.
-                        dbStressValue = unit.Stress(dbValue);
+                        dbStressValue = unit(dbValue);
                     } else {
                         MessageBox.Show(ResourceStrings.Get(19512), ResourceStrings.Get(1161),
                             (MessageBoxButtons)CoordinateScale.GetInt(9632), (MessageBoxIcon)CoordinateScale.GetInt(9636));
@@ -330,7 +330,7 @@ namespace EvvaVia {
                     // button; the catch below shows the message and rejects the data.
                     foreach (DataRow dr in m_dtHeigt.Rows) {
                         double strain = Double.Parse(dr[CoordinateScale.GetInt(9696)].ToString());
-                        double stress = unit.Stress(Double.Parse(dr[CoordinateScale.GetInt(9700)].ToString()));
+                        double stress = unit(Double.Parse(dr[CoordinateScale.GetInt(9700)].ToString()));
 
                         gp.Add(new TPoint(strain, stress));
                     }
@@ -635,7 +635,8 @@ namespace EvvaVia {
             using (SolidBrush brush = new SolidBrush(dgvCurveEdit.RowHeadersDefaultCellStyle.ForeColor)) {
                 // RowIndex counts from zero; the offset gives the number shown in the header.
                 int nRowNumber = e.RowIndex + CoordinateScale.GetInt(9924);
-                e.Graphics.DrawString(nRowNumber.ToString(), e.InheritedRowStyle.Font, brush,
+                // Mono's row style has no font of its own; the grid's font is the one inherited.
+                e.Graphics.DrawString(nRowNumber.ToString(), e.InheritedRowStyle.Font ?? dgvCurveEdit.Font, brush,
                     e.RowBounds.Location.X + CoordinateScale.GetInt(9928),
                     e.RowBounds.Location.Y + CoordinateScale.GetInt(9932));
             }

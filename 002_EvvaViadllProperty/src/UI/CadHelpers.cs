@@ -103,6 +103,10 @@ namespace EvvaViadll.UI
             }
             foreach (CadBarInput b in input.bars)
                 barTable.Rows.Add(b.barName, b.barArea, b.x, b.y);
+            // Callers keep only the columns captioned "0" or "1" (and the first and last).
+            foreach (DataTable table in new[] { shapeTable, barTable })
+                foreach (DataColumn column in table.Columns)
+                    column.Caption = "1";
             headers.Add(shapeTable.TableName);
             tables.Add(shapeTable);
             headers.Add(barTable.TableName);

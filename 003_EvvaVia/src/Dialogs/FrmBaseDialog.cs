@@ -35,5 +35,20 @@ namespace EvvaVia
             }
             base.OnLoad(e);
         }
+
+        /// <summary>
+        /// Converts stresses from one unit system to another. A system and itself need no
+        /// conversion; any other pair goes through PSPMCalc.UnitConvert, which cannot be built while
+        /// its factors are hidden (README).
+        /// </summary>
+        protected static Converter<double, double> StressConverter(EvvaViadll.UnitSystemWidthNexuiz from,
+            EvvaViadll.UnitSystemWidthNexuiz to)
+        {
+            if (from == to)
+            {
+                return value => value;
+            }
+            return new PSPMCalc.UnitConvert(from.ToString(), to.ToString()).Stress;
+        }
     }
 }

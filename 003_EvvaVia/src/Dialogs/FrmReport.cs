@@ -3,15 +3,19 @@ using System.Data;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
+using ZedGraph;
 
 namespace EvvaVia
 {
     /// <summary>
-    /// Report window: a read-only text of result tables, one after another.
+    /// Report window: a read-only text of result tables, one after another, above the chart.
     /// </summary>
     public class FrmReport : Form
     {
         private TextBox txtReport;
+
+        /// <summary>The report's chart, drawn by FrmMain.LoadReportChartData.</summary>
+        public readonly ZedGraphControl Chart = new ZedGraphControl();
 
         public FrmReport()
         {
@@ -25,6 +29,9 @@ namespace EvvaVia
             txtReport.Font = new Font(FontFamily.GenericMonospace, 9F);
             ClientSize = new Size(640, 480);
             Controls.Add(txtReport);
+            Chart.Dock = DockStyle.Bottom;
+            Chart.Height = 240;
+            Controls.Add(Chart);
             MinimizeBox = false;
             ShowInTaskbar = false;
             StartPosition = FormStartPosition.CenterParent;
@@ -33,8 +40,9 @@ namespace EvvaVia
         }
 
         /// <summary>
-        /// Puts the tables into the report text, each under its name, with its column captions
-        /// and its rows in padded columns. The window itself is opened with ShowDialog.
+        /// Puts the tables into the report text, each under its name, as its rows in padded columns;
+        /// FrmMain's report tables carry their header row as their first row. The window itself is
+        /// opened with ShowDialog.
         /// </summary>
         public void ShowReport(List<DataTable> tables)
         {
@@ -43,17 +51,15 @@ namespace EvvaVia
             {
                 if (table == null) continue;
                 List<string[]> lines = new List<string[]>();
-                string[] header = new string[table.Columns.Count];
-                for (int c = 0; c < header.Length; c++) header[c] = table.Columns[c].Caption;
-                lines.Add(header);
+                int columns = table.Columns.Count;
                 foreach (DataRow row in table.Rows)
                 {
                     if (row.RowState == DataRowState.Deleted) continue;
-                    string[] cells = new string[header.Length];
+                    string[] cells = new string[columns];
                     for (int c = 0; c < cells.Length; c++) cells[c] = row[c].ToString();
                     lines.Add(cells);
                 }
-                int[] widths = new int[header.Length];
+                int[] widths = new int[columns];
                 foreach (string[] line in lines)
                 {
                     for (int c = 0; c < line.Length; c++) widths[c] = System.Math.Max(widths[c], line[c].Length);

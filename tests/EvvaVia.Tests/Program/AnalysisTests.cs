@@ -83,7 +83,7 @@ namespace EvvaVia.Tests.Program
             }
         }
 
-        private static void Drag(FrmMain form, CadControl canvas, MapPoint from, MapPoint to)
+        internal static void Drag(FrmMain form, CadControl canvas, MapPoint from, MapPoint to)
         {
             Invoke(form, "DrawRectangleColumn");
             Mouse(canvas, "OnMouseDown", canvas.MapToScreen(from));

@@ -1,0 +1,144 @@
+using System;
+using System.Reflection;
+using System.Windows.Forms;
+using EvvaVia;
+using EvvaVia.Tests.Program;
+using PSPMCalc;
+using Xunit;
+
+namespace EvvaVia.Tests.Dialogs
+{
+    /// <summary>
+    /// Each input dialog of FrmMain: a value typed into its controls and taken by its OK handler
+    /// is the value BuildPspmInput puts into PSPMInput.
+    /// </summary>
+    public class DialogTests
+    {
+        private const BindingFlags Instance = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+
+        [Fact]
+        public void MaterialOkStoresTheStrengthWithItsAutomaticValues()
+        {
+            using (FrmMain main = new FrmMain())
+            {
+                Form dialog = (Form)Field(main, "materialForm");
+                ((TextBox)Field(dialog, "densityTextBox")).Text = "0.5";
+                ((TextBox)Field(dialog, "materialNameTextBox")).Text = "0.003";
+                Click(dialog, "viewOKButton_Click");
+
+                PSPMInput input = Build(main);
+                Assert.Equal(0.5, input.fc);
+                Assert.Equal(Analyze.aveStress(0.5), input.aveStress, 3);
+                Assert.Equal(Analyze.Beta1(0.5), input.beta1);
+                Assert.Equal(0.003, input.concStrain);
+            }
+        }
+
+        [Fact]
+        public void MaterialOkRefusesAnEmptyField()
+        {
+            using (FrmMain main = new FrmMain())
+            using (ModalAnswer answer = new ModalAnswer(null, null))
+            {
+                Form dialog = (Form)Field(main, "materialForm");
+                ((TextBox)Field(dialog, "densityTextBox")).Text = "0.5";
+                Click(dialog, "viewOKButton_Click");
+
+                Assert.Equal("Please input all values.", answer.Message);
+                Assert.Equal(0, Build(main).fc);
+            }
+        }
+
+        [Fact]
+        public void StrandOkStoresThePrestressValueAndTheStandardCurveChoice()
+        {
+            using (FrmMain main = new FrmMain())
+            {
+                // Opening fills the dialog; the four radio buttons stay unchecked: their states
+                // are hidden.
+                Form dialog = (Form)Field(main, "strandForm");
+                dialog.GetType().GetMethod("FillTable", Instance).Invoke(dialog, null);
+                ((RadioButton)Field(dialog, "m_rdbStressValue")).Checked = true;
+                ((RadioButton)Field(dialog, "m_rdbStandardCurve")).Checked = true;
+                ((TextBox)Field(dialog, "m_txtStressValue")).Text = "150";
+                Click(dialog, "m_btnOk_Click");
+
+                PSPMInput input = Build(main);
+                Assert.True(input.inputSecPrestress);
+                Assert.Equal(150, input.sectionPrestress);
+                Assert.True(input.use_built_in_strand);
+            }
+        }
+
+        /// <summary>
+        /// The factor limits are hidden (0 to 0), so every factor is refused with the dialog's
+        /// (hidden, so blank) message, and PSPMInput keeps PSPMCalc's default factors.
+        /// </summary>
+        [Fact]
+        public void ResistanceFactorsOkRefusesTheFactorsAndKeepsTheDefaults()
+        {
+            using (FrmMain main = new FrmMain())
+            using (ModalAnswer answer = new ModalAnswer(null, null))
+            {
+                Form dialog = (Form)Field(main, "resistanceFactorsForm");
+                ((TextBox)Field(dialog, "txtResistanceFactorBearing")).Text = "0.9";
+                ((TextBox)Field(dialog, "txtResistanceFactorSkinFriction")).Text = "0.7";
+                ((TextBox)Field(dialog, "txtResistanceFactorUplift")).Text = "0.8";
+                Click(dialog, "btnOK_Click");
+
+                Assert.Equal("", answer.Message);
+                PSPMInput input = Build(main);
+                Assert.Equal(Analyze.phiTensionConcrete(), input.phi_Tension);
+                Assert.Equal(Analyze.phiCompSteel(), input.phi_Comp);
+                Assert.Equal(Analyze.phiCutoff(""), input.cutoff);
+            }
+        }
+
+        [Fact]
+        public void SlendernessOkStoresTheLengthFactorAndTheUnsupportedLength()
+        {
+            using (FrmMain main = new FrmMain())
+            {
+                Form dialog = (Form)Field(main, "slendernessForm");
+                ((RadioButton)Field(dialog, "rbFromKL")).Checked = true;
+                ((TextBox)Field(dialog, "txtFactor")).Text = "1.2";
+                ((TextBox)Field(dialog, "txtLength")).Text = "144";
+                Click(dialog, "btnOK_Click");
+
+                PSPMInput input = Build(main);
+                Assert.False(input.input_slenderness_directly);
+                Assert.Equal(1.2, input.effective_length_factor);
+                Assert.Equal(144, input.unsupported_length);
+            }
+        }
+
+        [Fact]
+        public void LoadsOkStoresTheGridRows()
+        {
+            using (FrmMain main = new FrmMain())
+            {
+                FrmLoads dialog = (FrmLoads)Field(main, "loadsForm");
+                dialog.LoadsTable.Rows.Add(300, 500, 10, 20);
+                Click(dialog, "btnOK_Click");
+
+                LoadInput load = Assert.Single(Build(main).loads);
+                Assert.Equal(new[] { 300.0, 500, 10, 20 }, new[] { load.Pu, load.Mu, load.Mu_x, load.Mu_y });
+            }
+        }
+
+        private static object Field(object owner, string name)
+        {
+            return owner.GetType().GetField(name, Instance).GetValue(owner);
+        }
+
+        private static void Click(Form dialog, string handler)
+        {
+            dialog.GetType().GetMethod(handler, Instance).Invoke(dialog, new object[] { dialog, EventArgs.Empty });
+        }
+
+        private static PSPMInput Build(FrmMain main)
+        {
+            return (PSPMInput)typeof(FrmMain).GetMethod("BuildPspmInput", Instance).Invoke(main, null);
+        }
+    }
+}
