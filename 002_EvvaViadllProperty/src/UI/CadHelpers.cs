@@ -137,13 +137,6 @@ namespace EvvaViadll.UI
 
     public static class CadCreateUtil
     {
-        /// <summary>Shows or hides the shape names on the canvas.</summary>
-        public static void SwitchShowTextType(CadControl control, bool showNames)
-        {
-            control.ShowNames = showNames;
-            control.Invalidate();
-        }
-
         /// <summary>The canvas's grid settings, a copy for the grid dialog.</summary>
         public static GridSetting GetCADProjectInfo(CadControl control)
         {
@@ -153,28 +146,6 @@ namespace EvvaViadll.UI
         public static ESnapObject GetDWGSnapData(CadControl control)
         {
             return control.SnapObject;
-        }
-    }
-
-    /// <summary>Canvas commands of FrmMain's CAD menu.</summary>
-    public static class MCommands
-    {
-        /// <summary>Shows the property grid.</summary>
-        public static void REGEOPENCONTROLWINDOW(CadControl control)
-        {
-            control.PropertyGridControl.isShow = true;
-        }
-
-        /// <summary>Redraws the canvas.</summary>
-        public static void REGEOPENFOLDWINDOWPLUS(CadControl control)
-        {
-            control.Redraw();
-        }
-
-        /// <summary>Ends the current operation.</summary>
-        public static void REGEXITPLUS(CadControl control)
-        {
-            control.ClearCurrentState();
         }
     }
 }
