@@ -154,7 +154,7 @@ namespace PSPMCalc {
 
             if (designVal.mat.strain.Count == 0) { 
                 // For example, with stress 1860: 1.358 × 1860 = 2525.9 and 1860 + 69 = 1929, so fu
-                // = 1929.
+                // = -1929, negated as in the curve branch.
                 fu = -Math.Min(1.358 * designVal.stress, designVal.stress + 69.0);
                 strandLimit = -110000 / designVal.E0;
             } else {
@@ -428,7 +428,7 @@ namespace PSPMCalc {
 
                     ++number_of_iterations;
                     // The count includes the first midpoint evaluation. Reaching the limit returns
-                    // MAX_ITER_REACHED with axis 0 rather than the last midpoint.
+                    // MAX_ITERATION_REACHED with axis 0 rather than the last midpoint.
                     if (number_of_iterations > max_iter) {
                         status = new KeyValuePair<Status, double>(Status.MAX_ITERATION_REACHED, 0);
                         return status;
@@ -754,7 +754,7 @@ namespace PSPMCalc {
             }
 
             // For example, with cutoffAxial 2000 and dropPt 1000, the step is 100 and i = 0, 2, …,
-            // 10 gives loads 2000, 1800, …, 1000. When fc == 1, i starts at 1 and gives five
+            // 10 gives loads 2000, 1800, …, 1000. When cutoffFactor == 1, i starts at 1 and gives five
             // loads.
             double interval = (cutoffAxial - dropPt) / 10.0;
             for (int i = intervalStart; i <= 10; i += 2) {
