@@ -47,12 +47,7 @@ namespace EvvaVia
 
         private void OpenPlotDiagramButton(object sender, EventArgs e)
         {
-            plotDiagramDialog.Tag = null;
-            plotDiagramDialog.ShowDialog();
-            if (plotDiagramDialog.Tag is List<double> slenders)
-            {
-                ViewChartMultiSteps(slenders);
-            }
+            OpenPlotDiagram(sender, e);
         }
 
         private void ResetViewToolbar(object sender, EventArgs e)

@@ -3,6 +3,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using EvvaVia;
 using EvvaVia.Tests.Program;
+using static EvvaVia.Tests.Program.AnalysisTests;
 using PSPMCalc;
 using Xunit;
 
@@ -26,7 +27,7 @@ namespace EvvaVia.Tests.Dialogs
                 ((TextBox)Field(dialog, "materialNameTextBox")).Text = "0.003";
                 Click(dialog, "viewOKButton_Click");
 
-                PSPMInput input = Build(main);
+                PSPMInput input = (PSPMInput)Invoke(main, "BuildPspmInput");
                 Assert.Equal(0.5, input.fc);
                 Assert.Equal(Analyze.aveStress(0.5), input.aveStress, 3);
                 Assert.Equal(Analyze.Beta1(0.5), input.beta1);
@@ -45,7 +46,7 @@ namespace EvvaVia.Tests.Dialogs
                 Click(dialog, "viewOKButton_Click");
 
                 Assert.Equal("Please input all values.", answer.Message);
-                Assert.Equal(0, Build(main).fc);
+                Assert.Equal(0, ((PSPMInput)Invoke(main, "BuildPspmInput")).fc);
             }
         }
 
@@ -63,7 +64,7 @@ namespace EvvaVia.Tests.Dialogs
                 ((TextBox)Field(dialog, "m_txtStressValue")).Text = "150";
                 Click(dialog, "m_btnOk_Click");
 
-                PSPMInput input = Build(main);
+                PSPMInput input = (PSPMInput)Invoke(main, "BuildPspmInput");
                 Assert.True(input.inputSecPrestress);
                 Assert.Equal(150, input.sectionPrestress);
                 Assert.True(input.use_built_in_strand);
@@ -87,7 +88,7 @@ namespace EvvaVia.Tests.Dialogs
                 Click(dialog, "btnOK_Click");
 
                 Assert.Equal("", answer.Message);
-                PSPMInput input = Build(main);
+                PSPMInput input = (PSPMInput)Invoke(main, "BuildPspmInput");
                 Assert.Equal(Analyze.phiTensionConcrete(), input.phi_Tension);
                 Assert.Equal(Analyze.phiCompSteel(), input.phi_Comp);
                 Assert.Equal(Analyze.phiCutoff(""), input.cutoff);
@@ -105,7 +106,7 @@ namespace EvvaVia.Tests.Dialogs
                 ((TextBox)Field(dialog, "txtLength")).Text = "144";
                 Click(dialog, "btnOK_Click");
 
-                PSPMInput input = Build(main);
+                PSPMInput input = (PSPMInput)Invoke(main, "BuildPspmInput");
                 Assert.False(input.input_slenderness_directly);
                 Assert.Equal(1.2, input.effective_length_factor);
                 Assert.Equal(144, input.unsupported_length);
@@ -121,24 +122,14 @@ namespace EvvaVia.Tests.Dialogs
                 dialog.LoadsTable.Rows.Add(300, 500, 10, 20);
                 Click(dialog, "btnOK_Click");
 
-                LoadInput load = Assert.Single(Build(main).loads);
+                LoadInput load = Assert.Single(((PSPMInput)Invoke(main, "BuildPspmInput")).loads);
                 Assert.Equal(new[] { 300.0, 500, 10, 20 }, new[] { load.Pu, load.Mu, load.Mu_x, load.Mu_y });
             }
-        }
-
-        private static object Field(object owner, string name)
-        {
-            return owner.GetType().GetField(name, Instance).GetValue(owner);
         }
 
         private static void Click(Form dialog, string handler)
         {
             dialog.GetType().GetMethod(handler, Instance).Invoke(dialog, new object[] { dialog, EventArgs.Empty });
-        }
-
-        private static PSPMInput Build(FrmMain main)
-        {
-            return (PSPMInput)typeof(FrmMain).GetMethod("BuildPspmInput", Instance).Invoke(main, null);
         }
     }
 }
