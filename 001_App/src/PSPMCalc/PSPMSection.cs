@@ -743,7 +743,7 @@ namespace PSPMCalc {
         public List<SectionState> UniAxial(double slenderness) {
             List<SectionState> states = new List<SectionState>();
 
-            double dropPt = 0.85 * designVal.concStr * area;
+            double dropPt = 0.85 * designVal.concStr * area * designVal.phiComp;
             int intervalStart = 0;
 
             if (designVal.cutoffFactor == 1) {
@@ -784,7 +784,7 @@ namespace PSPMCalc {
             double MAX_PHI = designVal.phiComp;
             double MIN_PHI = designVal.phiFlex;
 
-            // This drop point includes MAX_PHI, unlike the one in UniAxial, which does not.
+            // This drop point includes MAX_PHI, as the one in UniAxial does.
             double dropPt = 0.85 * designVal.concStr * area * MAX_PHI;
             double phi;
 

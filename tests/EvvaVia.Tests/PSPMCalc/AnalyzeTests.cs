@@ -47,6 +47,16 @@ namespace EvvaVia.Tests.PSPMCalc
         }
 
         [Fact]
+        public void CurveOfASectionWithoutPrestressHasNoEmptyStateBetweenItsEnds()
+        {
+            PSPMInput input = SectionInput.Create();
+            input.strandStrain = 0;
+            List<SectionState> curve = new Analyze(input).pms.UniAxial(0);
+
+            Assert.DoesNotContain(curve.Skip(1).Take(curve.Count - 2), s => s.axial == 0 && s.moment.mx == 0 && s.Axis == 0);
+        }
+
+        [Fact]
         public void ExportsWriteInputAndResultFiles()
         {
             string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
