@@ -29,7 +29,10 @@ namespace EvvaViadll
             {
                 document.PrintPage += delegate(object sender, PrintPageEventArgs e)
                 {
-                    RectangleF area = e.MarginBounds;
+                    // Laid out in points: Mono places text in points whatever the page unit, and
+                    // MarginBounds is in hundredths of an inch (0.72 point each).
+                    e.Graphics.PageUnit = GraphicsUnit.Point;
+                    RectangleF area = new RectangleF(e.MarginBounds.X * 0.72f, e.MarginBounds.Y * 0.72f, e.MarginBounds.Width * 0.72f, e.MarginBounds.Height * 0.72f);
                     float y = area.Top;
                     foreach (string line in headerLines ?? new List<string>())
                     {

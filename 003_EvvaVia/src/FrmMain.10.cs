@@ -202,6 +202,8 @@ namespace EvvaVia
                         }
                 confirmExit = false;
                 isCalculated = false;
+                // No file is open now, so the next SaveFile asks for a name.
+                this.Text = "Untitled";
                 RefreshState();
             }
             catch

@@ -79,6 +79,35 @@ namespace EvvaVia.Tests.Program
             }
         }
 
+        [Fact]
+        public void NewAfterSaveIsUntitledAndAnAddedShapeMakesNewAsk()
+        {
+            string path = Path.GetTempFileName();
+            try
+            {
+                using (FrmMain form = new FrmMain())
+                {
+                    AnalysisTests.DrawSection(form, false);
+                    form.Text = path;
+                    ((ToolStripMenuItem)AnalysisTests.Field(form, "saveProjectItem")).PerformClick();
+                    ToolStripMenuItem newItem = (ToolStripMenuItem)AnalysisTests.Field(form, "newProjectItem");
+                    newItem.PerformClick();
+                    Assert.Equal("Untitled", form.Text);
+
+                    AnalysisTests.Drag(form, form.cadControl1, new MapPoint(0, 0), new MapPoint(400, 600));
+                    using (ModalAnswer answer = new ModalAnswer(null, null))
+                    {
+                        newItem.PerformClick();
+                        Assert.False(string.IsNullOrEmpty(answer.Message));
+                    }
+                }
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
         private static string[] Analyse(FrmMain form)
         {
             ((ToolStripMenuItem)AnalysisTests.Field(form, "runAnalysisItem")).PerformClick();
