@@ -298,6 +298,33 @@ namespace EvvaVia
             RefreshState();
         }
 
+        private void CopySelection()
+        {
+            copiedShapes = cadControl1.GetSelection().ConvertAll(s => (CadShape)s.Clone());
+        }
+
+        private void CutSelection()
+        {
+            CopySelection();
+            DeleteSelection();
+        }
+
+        /// <summary>Adds clones of the copied shapes one grid step away, as one undoable edit.</summary>
+        private void PasteSelection()
+        {
+            cadControl1.PasteShapes(copiedShapes);
+            RefreshState();
+        }
+
+        /// <summary>Turns snapping to the grid off and on; the View menu's Snap is checked while it is on.</summary>
+        private void ToggleSnap()
+        {
+            GridSetting grid = CadCreateUtil.GetCADProjectInfo(cadControl1);
+            grid.SnapToGrid = !grid.SnapToGrid;
+            cadControl1.SetSnapGridSettings(grid);
+            snapToGridItem.Checked = grid.SnapToGrid;
+        }
+
         #region 工具栏-绘图-线条
         private void DrawLine()
         {

@@ -195,6 +195,21 @@ namespace EvvaVia
             RedoOperation();
         }
 
+        private void OnCutClick(object sender, System.EventArgs e)
+        {
+            CutSelection();
+        }
+
+        private void OnCopyClick(object sender, System.EventArgs e)
+        {
+            CopySelection();
+        }
+
+        private void OnPasteClick(object sender, System.EventArgs e)
+        {
+            PasteSelection();
+        }
+
         private void OnDeleteClick(object sender, System.EventArgs e)
         {
             DeleteSelection();
@@ -218,6 +233,11 @@ namespace EvvaVia
         private void OnPanClick(object sender, System.EventArgs e)
         {
             MoveCanvas();
+        }
+
+        private void OnSnapToggleClick(object sender, System.EventArgs e)
+        {
+            ToggleSnap();
         }
 
         private void OnGridToggleClick(object sender, System.EventArgs e)
@@ -284,6 +304,21 @@ namespace EvvaVia
         private void OnRedoMenuClick(object sender, System.EventArgs e)
         {
             RedoOperation();
+        }
+
+        private void OnCutMenuClick(object sender, System.EventArgs e)
+        {
+            CutSelection();
+        }
+
+        private void OnCopyMenuClick(object sender, System.EventArgs e)
+        {
+            CopySelection();
+        }
+
+        private void OnPasteMenuClick(object sender, System.EventArgs e)
+        {
+            PasteSelection();
         }
 
         private void OnResistanceFactorsMenuClick(object sender, System.EventArgs e)

@@ -5,6 +5,7 @@ using System.IO;
 using System.Windows.Forms;
 using EvvaViadll;
 using EvvaViadll.Shape;
+using EvvaViadll.UI;
 using PSPMCalc;
 namespace EvvaVia
 {
@@ -91,6 +92,7 @@ namespace EvvaVia
         private void SetUnitSilently(UnitSystemWidthNexuiz oldUnit, UnitSystemWidthNexuiz newUnit)
         {
             unitSystem = newUnit;
+            snapToGridItem.Checked = CadCreateUtil.GetCADProjectInfo(cadControl1).SnapToGrid;
         }
 
         private void ChangeUnitSystem(UnitSystemWidthNexuiz oldUnit, UnitSystemWidthNexuiz newUnit)
@@ -188,6 +190,7 @@ namespace EvvaVia
         private void ApplyGridSettings(object sender, EventArgs e)
         {
             cadControl1.SetSnapGridSettings(gridSettingsForm.GridSetting);
+            snapToGridItem.Checked = gridSettingsForm.GridSetting.SnapToGrid;
         }
 
         private void ApplySnapSettings(object sender, EventArgs e)

@@ -64,14 +64,15 @@ namespace EvvaVia
             this.undoItem = Item("&Undo", OnUndoMenuClick);
             this.redoItem = Item("&Redo", OnRedoMenuClick);
             this.editSeparator1 = new ToolStripSeparator();
-            this.cutItem = Item("Cu&t", null);
-            this.copyItem = Item("&Copy", null);
-            this.pasteItem = Item("&Paste", null);
+            this.cutItem = Item("Cu&t", OnCutMenuClick);
+            this.copyItem = Item("&Copy", OnCopyMenuClick);
+            this.pasteItem = Item("&Paste", OnPasteMenuClick);
             this.editSeparator2 = new ToolStripSeparator();
             this.deleteItem = Item("&Delete", OnDeleteClick);
             this.selectAllItem = Item("Select &All", null);
             this.editSeparator3 = new ToolStripSeparator();
-            this.editMenu.DropDownItems.AddRange(new ToolStripItem[] { undoItem, redoItem, editSeparator1, deleteItem });
+            this.editMenu.DropDownItems.AddRange(new ToolStripItem[] { undoItem, redoItem, editSeparator1, cutItem, copyItem, pasteItem,
+                deleteItem });
 
             // View
             this.viewMenu = Menu("&View");
@@ -80,7 +81,8 @@ namespace EvvaVia
             this.arrangeIconsItem = Item("&Redraw", cmdRedraw_Event);
             this.viewSeparator1 = new ToolStripSeparator();
             this.showGridItem = Item("Show &Grid", OnGridToggleClick);
-            this.snapToGridItem = Item("&Snap", null);
+            this.snapToGridItem = Item("&Snap", OnSnapToggleClick);
+            this.snapToGridItem.Checked = true;
             this.viewSeparator2 = new ToolStripSeparator();
             this.closeAllItem = Item("Reset &Chart View", ResetViewMenu);
             this.viewSeparator3 = new ToolStripSeparator();
@@ -92,7 +94,7 @@ namespace EvvaVia
             this.layoutOverviewItem = Item("&Overview", null);
             this.layoutReportItem = Item("&Report", null);
             this.viewMenu.DropDownItems.AddRange(new ToolStripItem[] { cascadeItem, tileItem, arrangeIconsItem, viewSeparator1,
-                showGridItem, viewSeparator2, closeAllItem, layoutMenu });
+                showGridItem, snapToGridItem, viewSeparator2, closeAllItem, layoutMenu });
 
             // Input
             this.toolsMenu = Menu("&Input");
@@ -153,9 +155,9 @@ namespace EvvaVia
             this.toolbarSeparator1 = new ToolStripSeparator();
             this.undoButton = Button("Undo", OnUndoClick);
             this.redoButton = Button("Redo", OnRedoClick);
-            this.cutButton = Button("Cut", null);
-            this.copyButton = Button("Copy", null);
-            this.pasteButton = Button("Paste", null);
+            this.cutButton = Button("Cut", OnCutClick);
+            this.copyButton = Button("Copy", OnCopyClick);
+            this.pasteButton = Button("Paste", OnPasteClick);
             this.toolbarSeparator2 = new ToolStripSeparator();
             this.zoomInButton = Button("Zoom In", cmdZoomIn_Event);
             this.zoomOutButton = Button("Zoom Out", cmdZoomOut_Event);
@@ -184,7 +186,7 @@ namespace EvvaVia
             this.aboutButton = Button("About", ShowAbout);
             this.supportButton = Button("Report File", OpenReportFile);
             this.mainToolStrip.Items.AddRange(new ToolStripItem[] { newButton, openButton, saveButton, saveProjectButton, printButton,
-                toolbarSeparator1, undoButton, redoButton, toolbarSeparator2, zoomInButton,
+                toolbarSeparator1, undoButton, redoButton, cutButton, copyButton, pasteButton, toolbarSeparator2, zoomInButton,
                 zoomOutButton, zoomFitButton, toolbarSeparator3, importButton, tipsButton, exportButton, toolbarSeparator4,
                 toolDropDownButton, toolbarSeparator5, helpButton, supportButton, aboutButton });
 

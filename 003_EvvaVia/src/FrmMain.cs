@@ -44,6 +44,8 @@ namespace EvvaVia
         /// </summary>
         private List<string> recentFiles;
         private List<CadShape> cadShapes;
+        /// <summary>Clones of the shapes and strands last copied or cut; paste adds clones of them.</summary>
+        private List<CadShape> copiedShapes = new List<CadShape>();
         private bool confirmExit;
         public string selectedFile;
         /// <summary>

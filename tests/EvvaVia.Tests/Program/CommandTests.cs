@@ -107,6 +107,29 @@ namespace EvvaVia.Tests.Program
             }
         }
 
+        [Fact]
+        public void EditMenuCopiesPastesCutsAndUndoes()
+        {
+            using (FrmMain form = new FrmMain())
+            {
+                // The selection is the last drawn rectangle, 150..250 x 200..400 (a void); the grid step is 10.
+                DrawSection(form, false);
+                CadControl canvas = form.cadControl1;
+                // The shape count after each item, with * where the item marked the drawing changed.
+                string[] counts = new[] { "copyItem", "pasteItem", "cutItem", "pasteItem", "undoItem" }.Select(item =>
+                {
+                    form.IsShapesOrInputInfoChanged = false;
+                    ((ToolStripMenuItem)Field(form, item)).PerformClick();
+                    return canvas.Shapes.Count + (form.IsShapesOrInputInfoChanged ? "*" : "");
+                }).ToArray();
+
+                Assert.Equal(new[] { "2", "3*", "2*", "3*", "2*" }, counts);
+                // The cut took the original; what is left is the first paste, one grid step away.
+                Assert.Equal(new double[] { 160, 210, 260, 210, 260, 410, 160, 410 }, canvas.Shapes[1].GetMapPoint().SelectMany(p => new[] { p.X, p.Y }));
+                Assert.True(canvas.Shapes[1].IsVoid);
+            }
+        }
+
         /// <summary>Types the texts into the dialog's text boxes, then runs its OK handler.</summary>
         private static void Click(object dialog, string handler, params string[] fieldsAndTexts)
         {
