@@ -103,7 +103,7 @@ namespace EvvaVia
             this.viewMaterialNameLabel.Name = "viewMaterialNameLabel";
             this.viewMaterialNameLabel.Size = new System.Drawing.Size(97, 12);
             this.viewMaterialNameLabel.TabIndex = 0;
-            this.viewMaterialNameLabel.Text = "Material Name";
+            this.viewMaterialNameLabel.Text = "Concrete Strain";
             // 
             // materialNameTextBox
             // 
@@ -120,7 +120,7 @@ namespace EvvaVia
             this.viewHeatConductivityLabel.Name = "viewHeatConductivityLabel";
             this.viewHeatConductivityLabel.Size = new System.Drawing.Size(109, 12);
             this.viewHeatConductivityLabel.TabIndex = 2;
-            this.viewHeatConductivityLabel.Text = "Heat Conductivity";
+            this.viewHeatConductivityLabel.Text = "Average Stress";
             // 
             // heatConductivityTextBox
             // 
@@ -137,7 +137,7 @@ namespace EvvaVia
             this.viewSpficHeatCapacityLabel.Name = "viewSpficHeatCapacityLabel";
             this.viewSpficHeatCapacityLabel.Size = new System.Drawing.Size(119, 12);
             this.viewSpficHeatCapacityLabel.TabIndex = 4;
-            this.viewSpficHeatCapacityLabel.Text = "Specific Heat Capacity";
+            this.viewSpficHeatCapacityLabel.Text = "Beta1";
             // 
             // specificHeatCapacityTextBox
             // 
@@ -154,7 +154,7 @@ namespace EvvaVia
             this.viewDensityLabel.Name = "viewDensityLabel";
             this.viewDensityLabel.Size = new System.Drawing.Size(48, 12);
             this.viewDensityLabel.TabIndex = 6;
-            this.viewDensityLabel.Text = "Density";
+            this.viewDensityLabel.Text = "f'c";
             // 
             // densityTextBox
             // 
@@ -365,9 +365,6 @@ namespace EvvaVia
                     // This is the baseline for isSameData. It is taken after the text boxes and
                     // radio buttons reach their loaded state.
                     mListOriginData = setDataList();
-                    // Writes the loaded values back into the material. If a stored value is
-                    // outside its range, a warning can appear while the dialog is loading.
-                    isCheckRangeVal();
                 }
             }
             catch
@@ -435,41 +432,42 @@ namespace EvvaVia
                 double val3 = Common.StrToZReal(specificHeatCapacityTextBox.Text);
                 double val4 = Common.StrToZReal(materialNameTextBox.Text);
                 // The limits are kept in SI and converted to display units so they can be compared
-                // with the typed values. Density and the last pair of limits are used unconverted.
+                // with the typed values. Beta1 and the concrete strain have no unit: their limits
+                // are used unconverted.
                 Converter<double, double> convert = StressConverter(UnitSystemWidthNexuiz.UnitSystemWidthNexuizSI, systemUnit);
-                double valMin1 = convert(HEAT_CONDUCTIVITY_MIN_DEFAULT);
-                double valMax1 = convert(HEAT_CONDUCTIVITY_MAX_DEFAULT);
+                double valMin1 = convert(DENSITY_MIN_DEFAULT);
+                double valMax1 = convert(DENSITY_MAX_DEFAULT);
                 double valMin2 = convert(SPECIFIC_HEAT_CAPACITY_MIN_DEFAULT);
                 double valMax2 = convert(SPECIFIC_HEAT_CAPACITY_MAX_DEFAULT);
-                double valMin3 = DENSITY_MIN_DEFAULT;
-                double valMax3 = DENSITY_MAX_DEFAULT;
-                double valMin4 = UVALUE_MIN_DEFAULT;
-                double valMax4 = UVALUE_MAX_DEFAULT;
+                double valMin3 = UVALUE_MIN_DEFAULT;
+                double valMax3 = UVALUE_MAX_DEFAULT;
+                double valMin4 = HEAT_CONDUCTIVITY_MIN_DEFAULT;
+                double valMax4 = HEAT_CONDUCTIVITY_MAX_DEFAULT;
 
                 // The lower bound is exclusive and the upper bound is inclusive. A value equal to
                 // the minimum, such as 0, is rejected. A value equal to the maximum is accepted.
                 if(val1 <= valMin1 || val1 > valMax1)
                 {
                     DialogResult result;
-                    result = MessageBox.Show(string.Format("Please input the heat conductivity in the range {0} - {1}.", strValueInRange(valMin1), strValueInRange(valMax1)), "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    result = MessageBox.Show(string.Format("Please input f'c in the range {0} - {1}.", strValueInRange(valMin1), strValueInRange(valMax1)), "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return false;
                 }
                 if(val2 <= valMin2 || val2 > valMax2)
                 {
                     DialogResult result;
-                    result = MessageBox.Show(string.Format("Please input the specific heat capacity in the range {0} - {1}.", strValueInRange(valMin2), strValueInRange(valMax2)), "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    result = MessageBox.Show(string.Format("Please input the average stress in the range {0} - {1}.", strValueInRange(valMin2), strValueInRange(valMax2)), "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return false;
                 }
                 if(val3 <= valMin3 || val3 > valMax3)
                 {
                     DialogResult result;
-                    result = MessageBox.Show(string.Format("Please input the density in the range {0} - {1}.", strValueInRange(valMin3), strValueInRange(valMax3)), "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    result = MessageBox.Show(string.Format("Please input beta1 in the range {0} - {1}.", strValueInRange(valMin3), strValueInRange(valMax3)), "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return false;
                 }
                 if(val4 <= valMin4 || val4 > valMax4)
                 {
                     DialogResult result;
-                    result = MessageBox.Show(string.Format("Please input the vapor resistance in the range {0} - {1}.", strValueInRange(valMin4), strValueInRange(valMax4)), "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    result = MessageBox.Show(string.Format("Please input the concrete strain in the range {0} - {1}.", strValueInRange(valMin4), strValueInRange(valMax4)), "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return false;
                 }
 

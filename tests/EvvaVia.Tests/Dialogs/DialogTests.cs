@@ -23,14 +23,14 @@ namespace EvvaVia.Tests.Dialogs
             using (FrmMain main = new FrmMain())
             {
                 Form dialog = (Form)Field(main, "materialForm");
-                ((TextBox)Field(dialog, "densityTextBox")).Text = "0.5";
+                ((TextBox)Field(dialog, "densityTextBox")).Text = "40";
                 ((TextBox)Field(dialog, "materialNameTextBox")).Text = "0.003";
                 Click(dialog, "viewOKButton_Click");
 
                 PSPMInput input = (PSPMInput)Invoke(main, "BuildPspmInput");
-                Assert.Equal(0.5, input.fc);
-                Assert.Equal(Analyze.aveStress(0.5), input.aveStress, 3);
-                Assert.Equal(Analyze.Beta1(0.5), input.beta1);
+                Assert.Equal(40, input.fc);
+                Assert.Equal(34, input.aveStress, 3);
+                Assert.Equal(Analyze.Beta1(40), input.beta1);
                 Assert.Equal(0.003, input.concStrain);
             }
         }
@@ -46,6 +46,13 @@ namespace EvvaVia.Tests.Dialogs
                 Click(dialog, "viewOKButton_Click");
 
                 Assert.Equal("Please input all values.", answer.Message);
+                Assert.Equal(0, ((PSPMInput)Invoke(main, "BuildPspmInput")).fc);
+
+                ((TextBox)Field(dialog, "densityTextBox")).Text = "200";
+                ((TextBox)Field(dialog, "materialNameTextBox")).Text = "0.003";
+                Click(dialog, "viewOKButton_Click");
+
+                Assert.Equal("Please input f'c in the range 0.00000 - 100.", answer.Message);
                 Assert.Equal(0, ((PSPMInput)Invoke(main, "BuildPspmInput")).fc);
             }
         }
