@@ -73,12 +73,36 @@ namespace EvvaVia
         }
 
         /// <summary>
-        /// Opening shows Loads; closing without OK drops the edits.
+        /// Opening shows Loads and a blank row to type the next load in; closing without OK drops
+        /// the edits.
         /// </summary>
         protected override void OnVisibleChanged(EventArgs e)
         {
             base.OnVisibleChanged(e);
             RefreshByCriteria();
+            if (Visible) loadsTable.Rows.Add();
+        }
+
+        /// <summary>
+        /// Return ends the row: the first cell of the next row becomes current.
+        /// </summary>
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            if (keyData == Keys.Return && grid.ContainsFocus && grid.CurrentCell != null)
+            {
+                int row = grid.CurrentCell.RowIndex + 1;
+                if (grid.EndEdit() && row < grid.Rows.Count) grid.CurrentCell = grid[0, row];
+                return true;
+            }
+            return base.ProcessCmdKey(ref msg, keyData);
+        }
+
+        /// <summary>
+        /// A value typed into the blank last row adds the next blank row.
+        /// </summary>
+        private void grid_CellValueChanged(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex == loadsTable.Rows.Count - 1) loadsTable.Rows.Add();
         }
 
         /// <summary>
@@ -122,7 +146,10 @@ namespace EvvaVia
             grid.Location = new Point(12, 12);
             grid.Size = new Size(460, 300);
             grid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
+            // Mono's new row of a bound grid loses and misplaces rows; a blank last row stands in.
+            grid.AllowUserToAddRows = false;
             grid.DataError += grid_DataError;
+            grid.CellValueChanged += grid_CellValueChanged;
             btnOK.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
             btnOK.Text = "OK";
             btnOK.Location = new Point(316, 324);

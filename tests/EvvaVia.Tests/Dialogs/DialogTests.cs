@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using EvvaVia;
@@ -117,14 +118,67 @@ namespace EvvaVia.Tests.Dialogs
         public void LoadsOkStoresTheGridRows()
         {
             using (FrmMain main = new FrmMain())
+            using (ModalAnswer answer = new ModalAnswer(null, null))
             {
                 FrmLoads dialog = (FrmLoads)Field(main, "loadsForm");
-                dialog.LoadsTable.Rows.Add(300, 500, 10, 20);
+                DataGridView grid = (DataGridView)Field(dialog, "grid");
+                dialog.Show();
+                grid.CurrentCell = grid[0, 0];
+                TypeRow(grid, "300", "500", "10", "20");
+                TypeRow(grid, "400", "600", "30", "40");
+                TypeRow(grid, "700", "800", "50", "60");
+                Click(dialog, "btnOK_Click");
+                dialog.Hide();
+
+                Assert.Null(answer.Message);
+                Assert.Equal(new[] { "300 500 10 20", "400 600 30 40", "700 800 50 60" },
+                    ((PSPMInput)Invoke(main, "BuildPspmInput")).loads.Select(l => l.Pu + " " + l.Mu + " " + l.Mu_x + " " + l.Mu_y));
+                dialog.Show();
+                Assert.Equal(new[] { "300 500 10 20", "400 600 30 40", "700 800 50 60", "   " }, GridRows(grid));
+                dialog.Hide();
+            }
+        }
+
+        [Fact]
+        public void LoadsGridRefusesANonNumberAndKeepsTheRows()
+        {
+            using (FrmMain main = new FrmMain())
+            using (ModalAnswer answer = new ModalAnswer(null, null))
+            {
+                FrmLoads dialog = (FrmLoads)Field(main, "loadsForm");
+                dialog.Loads.Add(new LoadInput(300, 500, 10, 20));
+                DataGridView grid = (DataGridView)Field(dialog, "grid");
+                dialog.Show();
+                grid.CurrentCell = grid[1, 1];
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = "abc";
                 Click(dialog, "btnOK_Click");
 
-                LoadInput load = Assert.Single(((PSPMInput)Invoke(main, "BuildPspmInput")).loads);
-                Assert.Equal(new[] { 300.0, 500, 10, 20 }, new[] { load.Pu, load.Mu, load.Mu_x, load.Mu_y });
+                Assert.Equal("Enter a number.", answer.Message);
+                Assert.True(grid.IsCurrentCellInEditMode);
+                Assert.Equal(new[] { "300 500 10 20", "   " }, GridRows(grid));
+                Assert.Equal(300, Assert.Single(dialog.Loads).Pu);
+                dialog.Hide();
             }
+        }
+
+        /// <summary>
+        /// Types a row as a user does: a value in each cell, Tab between cells, Return at the end.
+        /// </summary>
+        private static void TypeRow(DataGridView grid, params string[] values)
+        {
+            for (int i = 0; i < values.Length; i++)
+            {
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = values[i];
+                Message key = Message.Create(grid.EditingControl.Handle, 0x100, (IntPtr)(i < values.Length - 1 ? Keys.Tab : Keys.Return), IntPtr.Zero);
+                Assert.True(grid.EditingControl.PreProcessMessage(ref key));
+            }
+        }
+
+        private static string[] GridRows(DataGridView grid)
+        {
+            return grid.Rows.Cast<DataGridViewRow>().Select(r => string.Join(" ", r.Cells.Cast<DataGridViewCell>().Select(c => c.Value))).ToArray();
         }
 
         private static void Click(Form dialog, string handler)
