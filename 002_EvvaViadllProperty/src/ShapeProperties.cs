@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using EvvaViadll.UI;
 using System.Drawing;
 using System.ComponentModel;
+using System.Globalization;
 using EvvaViadll.Shape;
 
 namespace EvvaViadll.Property
@@ -121,9 +122,9 @@ namespace EvvaViadll.Property
                 vertices = ((CadIrregularPolygon)BindingShape).GetMapPointWidthArc();
             foreach (MapPoint mp in vertices)
             {
-                // Coordinates are written flat as x1,y1,x2,y2,... and formatted with the current
-                // culture.
-                sit += string.Format("{0},{1},", mp.X, mp.Y);
+                // Coordinates are written flat as x1,y1,x2,y2,... and formatted with the invariant
+                // culture, so no decimal comma mixes with the separators.
+                sit += string.Format(CultureInfo.InvariantCulture, "{0},{1},", mp.X, mp.Y);
             }
             sit = sit.TrimEnd(',');
             AttributeList.Add("Vertices", sit);

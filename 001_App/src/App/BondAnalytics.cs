@@ -68,7 +68,7 @@ namespace App
             {
                 if (m.IsHole == false)
                 {
-                    tW = m.Inertia + m.Area * Math.Pow(Anchor.GetY() - m.CentroidY, ConstantTable.GetDouble(3560));
+                    tW += m.Inertia + m.Area * Math.Pow(Anchor.GetY() - m.CentroidY, ConstantTable.GetDouble(3560));
                 }
                 if (m.IsHole)
                 {
@@ -140,7 +140,7 @@ namespace App
             double strain = PointShifter.Interpolate(Maturity, Frequency.UltimateStrain, neutralAxis, ConstantTable.GetDouble(3924), LatestPayment.Y);
             axialLoad *= GetPhi(axialLoad);
             PolarVector moment = GetMoment(neutralAxis);
-            moment.Scale(GetPhi(strain));
+            moment.Scale(GetPhi(axialLoad));
             Sample node = new Sample(axialLoad, moment, neutralAxis, strain, offset, Maturity - neutralAxis);
             return node;
         }
@@ -184,7 +184,7 @@ namespace App
                 momentY += force * (l.X - Anchor.GetX());
             }
             PolarVector moment = new PolarVector(new Point(momentX, momentY));
-            moment.Scale(GetPhi(strain));
+            moment.Scale(GetPhi(axialLoad));
             Sample node = new Sample(axialLoad, moment, neutralAxis, strain, offset, Maturity - neutralAxis);
             return node;
         }
@@ -501,13 +501,13 @@ namespace App
 
         /// <summary>
         /// Returns the factored section force minus the target load. Its root is the neutral axis
-        /// that carries axialLoad. The strain passed to GetPhi is interpolated from the top fibre
-        /// to the lowest tendon.
+        /// that carries axialLoad. GetPhi is taken at the target load, not at the strain
+        /// interpolated from the top fibre to the lowest tendon.
         /// </summary>
         public double GetResidual(double neutralAxis, double axialLoad)
         {
             double strain = PointShifter.Interpolate(Maturity, Frequency.UltimateStrain, neutralAxis, ConstantTable.GetDouble(4200), LatestPayment.Y);
-            return GetPhi(strain) * GetAxialForce(neutralAxis) - axialLoad;
+            return GetPhi(axialLoad) * GetAxialForce(neutralAxis) - axialLoad;
         }
 
         /// <summary>
@@ -729,7 +729,7 @@ namespace App
             }
             if (capacity >= moment)
             {
-                return new ResultRecord(PSPMCalc.CheckStatus.Passed, new Sample(), ConstantTable.GetDouble(4636));
+                return new ResultRecord(PSPMCalc.CheckStatus.Passed, point, capacity / moment);
             }
             return new ResultRecord(PSPMCalc.CheckStatus.Failed, point, capacity / moment);
         }
@@ -741,7 +741,7 @@ namespace App
         public List<Sample> GetInteractionDiagram(double effectiveLength)
         {
             List<Sample> samples = new List<Sample>();
-            double transitionLoad = ConstantTable.GetDouble(4648) * Frequency.ConcreteStrength * Annuity;
+            double transitionLoad = ConstantTable.GetDouble(4648) * Frequency.ConcreteStrength * Annuity * Frequency.PhiCompression;
             int start = ConstantTable.GetInt(4656);
             // When MaxAxialFactor equals this value, the curve starts at the true pure-compression
             // node. Otherwise it starts at a flat cap at MaxYield.
@@ -766,10 +766,11 @@ namespace App
                 double load = transitionLoad - cnt * step;
                 samples.Add(GetLcrY(load, effectiveLength));
             }
-            // This scales the stored LastNode in place, so every call applies the slenderness
-            // factor to the node's moment again.
-            LastNode.GetM().Scale(GetYfromY(LastNode.GetPx(), LastNode.GetM().GetMx(), LastNode.GetX(), effectiveLength));
-            samples.Add(LastNode);
+            // The slenderness factor goes on a freshly built last node, so the stored LastNode that
+            // CheckCapacity reads stays unfactored across calls.
+            Sample lastNode = GetLastNode();
+            lastNode.GetM().Scale(GetYfromY(lastNode.GetPx(), lastNode.GetM().GetMx(), lastNode.GetX(), effectiveLength));
+            samples.Add(lastNode);
             samples.Add(LowerBoundNode);
             return samples;
         }

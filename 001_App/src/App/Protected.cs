@@ -62,13 +62,13 @@ namespace App {
 			if (left.high != right.high) {
 				return left.high > right.high;
 			}
-			return left.low > right.low;
+			return (ulong)left.low > (ulong)right.low;
 		}
 		public static bool operator <(FixedPoint left, FixedPoint right) {
 			if (left.high != right.high) {
 				return left.high < right.high;
 			}
-			return left.low < right.low;
+			return (ulong)left.low < (ulong)right.low;
 		}
 		public static FixedPoint operator +(FixedPoint left, FixedPoint right) {
 			unchecked {
@@ -158,7 +158,7 @@ namespace App {
 			// Negate the divisor once so each step can subtract by adding.
 			negatedDivisor = -negatedDivisor;
 			FixedPoint remainder = new FixedPoint(0L);
-			for (int i = 0; i < 64; i++) {
+			for (int i = 0; i < 128; i++) {
 				remainder.high = remainder.high << 1;
 				if (remainder.low < 0L) {
 					remainder.high = remainder.high + 1L;
@@ -172,8 +172,9 @@ namespace App {
 					quotient.high = quotient.high + 1L;
 				}
 				quotient.low = quotient.low << 1;
-				if (remainder.high >= 0L) {
-					remainder = remainder + negatedDivisor;
+				FixedPoint difference = remainder + negatedDivisor;
+				if (difference.high >= 0L) {
+					remainder = difference;
 					quotient.low = quotient.low + 1L;
 				}
 			}
@@ -187,12 +188,12 @@ namespace App {
 				FixedPoint positive = new FixedPoint(this);
 				positive = -positive;
 				if (positive.low < 0L) {
-					return (double)positive.low - Math.Pow(2.0, 64.0) - (double)positive.high * Math.Pow(2.0, 64.0);
+					return (0.0 - (double)positive.low) - Math.Pow(2.0, 64.0) - (double)positive.high * Math.Pow(2.0, 64.0);
 				}
 				return (0.0 - (double)positive.low) - (double)positive.high * Math.Pow(2.0, 64.0);
 			}
 			if (low < 0L) {
-				return (0.0 - (double)low) + Math.Pow(2.0, 64.0) + (double)high * Math.Pow(2.0, 64.0);
+				return (double)low + Math.Pow(2.0, 64.0) + (double)high * Math.Pow(2.0, 64.0);
 			}
 			return (double)low + (double)high * Math.Pow(2.0, 64.0);
 		}

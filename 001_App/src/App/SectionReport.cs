@@ -139,10 +139,14 @@ namespace App
       int count = this.Layers.Count;
       // The header names five columns, but each row writes seven values.
       writer.WriteLine("Time, Stress in tendon, Effective stress, concrete force, concrete");
-      for (int index = 0; index < count; index += 1) {
-        writer.WriteLine("{0} {1} {2} {3} {4} {5} {6}", this.Rebars[index].Left, this.Rebars[index].Top, this.Layers[index].Sample.Stress, this.Layers[index].Sample.Forces.Mx, this.Layers[index].Sample.Strain, this.Layers[index].Score, this.Layers[index].Status.ToString());
+      try {
+        for (int index = 0; index < count; index += 1) {
+          writer.WriteLine("{0} {1} {2} {3} {4} {5} {6}", this.Rebars[index].Left, this.Rebars[index].Top, this.Layers[index].Sample.Stress, this.Layers[index].Sample.Forces.Mx, this.Layers[index].Sample.Strain, this.Layers[index].Score, this.Layers[index].Status.ToString());
+        }
       }
-      writer.Close();
+      finally {
+        writer.Close();
+      }
     }
   }
 }

@@ -24,12 +24,12 @@ namespace App
         /// <summary>
         /// 当前单位与指定单位的换算量纲
         /// </summary>
-        private double fromFactor = 1;
+        private double fromFactor = 0;
 
         /// <summary>
         /// 目标单位与基本换算单位的换算量纲
         /// </summary>
-        private double toFactor = 1;
+        private double toFactor = 0;
 
         /// <summary>
         /// 换算表
@@ -43,7 +43,7 @@ namespace App
 
         /// <summary>
         /// targetUnits and sourceUnits each take the form "first,second". Construction throws
-        /// TokenFormatException when a matched factor is 0.
+        /// TokenFormatException when a part matches no row or a matched factor is 0.
         /// </summary>
         public UnitConverter(string targetUnits, string sourceUnits)
         {
@@ -125,20 +125,20 @@ namespace App
             unitFactors.Add(1.0 / DensityHelper.BarToPa * DensityHelper.AtmToPa);
             unitFactors.Add(1.0 / DensityHelper.BarToPa * DensityHelper.BarToMmHg);
 
-            unitFactors.Add(DensityHelper.BarToPa);
             unitFactors.Add(1);
+            unitFactors.Add(DensityHelper.BarToPa);
             unitFactors.Add(DensityHelper.AtmToPa);
             unitFactors.Add(DensityHelper.BarToMmHg);
 
-            unitFactors.Add(DensityHelper.PaToAtm / DensityHelper.BarToPa);
-            unitFactors.Add(1.0 / DensityHelper.AtmToPa);
             unitFactors.Add(1);
+            unitFactors.Add(1.0 / DensityHelper.AtmToPa);
+            unitFactors.Add(DensityHelper.PaToAtm / DensityHelper.BarToPa);
             unitFactors.Add(1.0 / DensityHelper.BarToPa * DensityHelper.BarToMmHg);
 
-            unitFactors.Add(DensityHelper.PaToMmHg / DensityHelper.BarToPa);
+            unitFactors.Add(1);
             unitFactors.Add(DensityHelper.PaToMmHg);
             unitFactors.Add(DensityHelper.PaToMmHg * DensityHelper.AtmToPa);
-            unitFactors.Add(1);
+            unitFactors.Add(DensityHelper.PaToMmHg / DensityHelper.BarToPa);
 
 
             // Each unit string must hold at least two comma-separated parts, or f1[1] / f2[1]

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.IO;
+using System.Globalization;
 
 namespace PSPMCalc
 {
@@ -213,9 +214,9 @@ namespace PSPMCalc
                 tw.WriteLine("*SPOINTS PERSONAL");
                 foreach (TPoint pt in si.vertices)
                 {
-                    // Doubles are formatted with the current culture, so the decimal separator
-                    // follows the machine's regional settings.
-                    tw.WriteLine("{0}, {1}", pt.x_Expose, pt.y_Expose);
+                    // Doubles are formatted with the invariant culture, so the decimal point never
+                    // mixes with the comma that separates the values.
+                    tw.WriteLine(string.Format(CultureInfo.InvariantCulture, "{0}, {1}", pt.x_Expose, pt.y_Expose));
                 }
                 tw.WriteLine("*END, PERSONAL");
             }
@@ -243,7 +244,7 @@ namespace PSPMCalc
             foreach (BarInput bi in bars)
             {
                 // One line per bar, in the order name, x, y, area.
-                tw.WriteLine("{0}, {1}, {2}, {3}", bi.barName, bi.x, bi.y, bi.barArea);
+                tw.WriteLine(string.Format(CultureInfo.InvariantCulture, "{0}, {1}, {2}, {3}", bi.barName, bi.x, bi.y, bi.barArea));
             }
 
             tw.Flush();
@@ -271,7 +272,7 @@ namespace PSPMCalc
             {
                 // Only Pu and Mu are written; Mu_x and Mu_y are not in the file. Pu is positive in
                 // tension.
-                tw.WriteLine("{0}, {1}", li.Pu, li.Mu);
+                tw.WriteLine(string.Format(CultureInfo.InvariantCulture, "{0}, {1}", li.Pu, li.Mu));
             }
 
             tw.Flush();
@@ -360,7 +361,7 @@ namespace PSPMCalc
             tw.WriteLine("*SPOINTS SS");
             foreach (TPoint pt in stresses)
             {
-                tw.WriteLine("{0}, {1}", pt.x_Expose, pt.y_Expose);
+                tw.WriteLine(string.Format(CultureInfo.InvariantCulture, "{0}, {1}", pt.x_Expose, pt.y_Expose));
             }
             tw.WriteLine("*END, PERSONAL");
 

@@ -142,16 +142,22 @@ namespace PSPMCalc
             // loads and loadResults are paired by index, so loads needs at least as many entries
             // as loadResults or indexing throws. Any extra loads are not written.
             var count = this.loadResults.Count;
-            iwrite.WriteLine(StringTable.Get(1486));
-            for (var i = 0;
-                (i < count); i = (i + 1))
+            try
             {
-                // The fourth column is the resultant of Mx and My; for example, Mx = 3 and My = 4
-                // gives 5.
-                var result = this.loadResults[i].result;
-                iwrite.WriteLine("{0} {1} {2} {3} {4} {5} {6}", this.loads[i].Pu, this.loads[i].Mu, result.moment.mx, Math.Sqrt(result.moment.mx * result.moment.mx + result.moment.my * result.moment.my), result.moment.my, this.loadResults[i].cdRatio, this.loadResults[i].status);
+                iwrite.WriteLine(StringTable.Get(1486));
+                for (var i = 0;
+                    (i < count); i = (i + 1))
+                {
+                    // The fourth column is the resultant of Mx and My; for example, Mx = 3 and My = 4
+                    // gives 5.
+                    var result = this.loadResults[i].result;
+                    iwrite.WriteLine("{0} {1} {2} {3} {4} {5} {6}", this.loads[i].Pu, this.loads[i].Mu, result.moment.mx, Math.Sqrt(result.moment.mx * result.moment.mx + result.moment.my * result.moment.my), result.moment.my, this.loadResults[i].cdRatio, this.loadResults[i].status);
+                }
             }
-            iwrite.Close();
+            finally
+            {
+                iwrite.Close();
+            }
         }
     }
 }

@@ -78,7 +78,7 @@ namespace PSPMCalc {
             double moi = 0;
             foreach (UPolygon sec in sections) {
                 if(!sec.isVoid) {
-                    moi = sec.MomentOfInertia + sec.Area * Math.Pow(centroid.Y - sec.CentroidY, 2);
+                    moi += sec.MomentOfInertia + sec.Area * Math.Pow(centroid.Y - sec.CentroidY, 2);
                 }
                 if(sec.isVoid) {
                     double a = sec.MomentOfInertia + sec.Area * Math.Pow(centroid.Y - sec.CentroidY, 2);
@@ -215,13 +215,15 @@ namespace PSPMCalc {
                 } else { // calculate from the stress-strain curve
                     int count = designVal.mat.strain.Count;
                     int i = 5;
-                    // Only every fifth curve point is tested. The strain is interpolated between
-                    // points i - 5 and i, so the curve needs more than five points.
+                    // Only every fifth curve point is tested, then the last point, which the check
+                    // above knows to exceed the target. The strain is interpolated between points
+                    // i - 5 and i, so the curve needs more than five points.
                     for (i = 5 ; i < count ; i += 5) {
                         if(designVal.mat.stress[i] > -strandPrestress) {
                             break;
                         }
                     }
+                    i = Math.Min(i, count - 1);
 
                     this.strand_pre_strain = -Calc.inter(designVal.mat.stress[i], designVal.mat.strain[i], 
                         designVal.mat.stress[i - 5], designVal.mat.strain[i - 5], -strandPrestress);                    
@@ -732,7 +734,7 @@ namespace PSPMCalc {
                 if (ratio2 >= moment) {
                     return new CheckResult(
                         CheckStatus.OK, 
-                        new SectionState(), -1.0);
+                        reducedResult, ratio2/moment);
                 }
                 return new CheckResult(
                     CheckStatus.NG, reducedResult, ratio2/moment);             

@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using EvvaVia;
 using EvvaViadll;
@@ -42,6 +44,19 @@ namespace EvvaVia.Tests.Canvas
                 Assert.Equal(Color.White, cad.Shapes[1].FillColor);
                 Assert.Equal(new[] { "50,50", "350,50", "50,550", "350,550" }, input.bars.Select(b => b.x + "," + b.y));
                 Assert.All(input.bars, b => Assert.Equal(140, b.barArea, 6));
+
+                // The property view's vertex list keeps a decimal point under a decimal-comma culture.
+                CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+                try
+                {
+                    Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+                    cad.Shapes[1].SetCenterPointUnit(new MapPoint(200.5, 300));
+                    Assert.StartsWith("150.5,200,250.5,200,", new ShapeProperties { BindingShape = cad.Shapes[1] }.OutputData()["Vertices"]);
+                }
+                finally
+                {
+                    Thread.CurrentThread.CurrentCulture = culture;
+                }
             }
         }
 

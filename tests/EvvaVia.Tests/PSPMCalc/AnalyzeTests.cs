@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using PSPMCalc;
 using Xunit;
 
@@ -64,8 +66,11 @@ namespace EvvaVia.Tests.PSPMCalc
             input.unitSystem = "kip-in";
             input.use_built_in_strand = true;
             PSPMOutput output = new Analyze(input).Run();
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
             try
             {
+                // The comma-separated lines keep a decimal point under a decimal-comma culture.
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
                 input.Export_PSPMInput(folder);
                 output.Export_PSPMOutput(folder);
 
@@ -82,6 +87,7 @@ namespace EvvaVia.Tests.PSPMCalc
             }
             finally
             {
+                Thread.CurrentThread.CurrentCulture = culture;
                 Directory.Delete(folder, true);
             }
         }

@@ -40,6 +40,33 @@ namespace EvvaVia.Tests.PSPMCalc
         }
 
         [Fact]
+        public void VoidListedBeforeTheOutlineStillReducesTheMomentOfInertia()
+        {
+            PSPMInput input = SectionInput.Create();
+            input.shapes.Reverse();
+            double moi = 16 * Math.Pow(24, 3) / 12 - 4 * Math.Pow(8, 3) / 12;
+
+            Assert.Equal(moi, new Analyze(input).pms.MomentOfInertia, 6);
+        }
+
+        [Fact]
+        public void SectionPrestressAboveTheLastFifthCurvePointTakesTheCurveEnd()
+        {
+            // Twelve points, stress 20 × i at strain 0.003 × i: points 5 and 10 lie below the
+            // strand stress 210, the last one (220) above it.
+            PSPMInput input = SectionInput.Create();
+            input.strainStress.Clear();
+            for (int i = 0; i < 12; i++)
+            {
+                input.strainStress.Add(new TPoint(0.003 * i, 20 * i));
+            }
+            input.inputSecPrestress = true;
+            input.sectionPrestress = 210 * SectionInput.BarArea / SectionInput.Area;
+
+            Assert.Equal(-0.0315, new Analyze(input).pms.strand_pre_strain, 9);
+        }
+
+        [Fact]
         public void TopOfTheSectionIsItsLargestY()
         {
             PSPMSection section = new Analyze(SectionInput.Create()).pms;
