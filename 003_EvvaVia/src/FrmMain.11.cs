@@ -175,11 +175,11 @@ namespace EvvaVia
                     this.printer.PrintCanvas(cadControl2, loadNames);
                 }
             }
-            catch
+            catch (Exception ex)
             {
-                // Any print failure is swallowed without a message; EndPrint is still called so
-                // the canvas leaves print mode.
+                // EndPrint is still called so the canvas leaves print mode.
                 cadControl1.EndPrint();
+                DialogResult dResult = MessageBox.Show(ex.Message, StringTable.GetString("PIDX1"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
         #endregion

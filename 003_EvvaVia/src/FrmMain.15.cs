@@ -126,6 +126,7 @@ namespace EvvaVia
                 // as it was.
                 if (!cadControl1.ValidateInput())
                 {
+                    this.Cursor = Cursors.Arrow;
                     tipsDialog.Close();
                     return;
                 }
@@ -154,10 +155,12 @@ namespace EvvaVia
                 int rounded2 = NameTranslator.MilliSecondsRounded(ref elapsedSpan2);
                 string elapsedTime2 = NameTranslator.TextWithMilliseconds(ref rounded2);
 
+                this.Cursor = Cursors.Arrow;
                 tipsDialog.Close();
             }
             catch (Exception err)
             {
+                this.Cursor = Cursors.Arrow;
                 tipsDialog.Close();
                 DialogResult dres = MessageBox.Show(err.Message, NameTranslator.OBInfo[1161],
                   MessageBoxButtons.OK,

@@ -195,6 +195,7 @@ namespace EvvaVia
             // A new About form is built on each call rather than reused like the other dialogs.
             FrmAbout dialog = new FrmAbout();
             DialogResult about = dialog.ShowDialog();
+            dialog.Dispose();
         }
 
         protected override void Dispose(bool disposing)

@@ -59,7 +59,8 @@ namespace EvvaVia
                 input.directSlenderness = slendernessForm.Input.directSlenderness;
                 input.effective_length_factor = slendernessForm.Input.effective_length_factor;
                 input.unsupported_length = slendernessForm.Input.unsupported_length;
-                // The unsaved-changes flag ends up equal to the direct-slenderness choice.
+                // The flag tells the General table to leave out the effective length factor and
+                // unsupported length rows when the slenderness is entered directly.
                 hasUnsavedChanges = input.input_slenderness_directly;
 
                 // The loads list is not created here, so it must already exist on a new PSPMInput.

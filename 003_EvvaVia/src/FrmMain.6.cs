@@ -17,7 +17,7 @@ namespace EvvaVia
             // The mouse position is in cadControl2's client space, so it is converted through
             // Mm2Unit and then into cadControl2's unit system before display.
             MapPoint mp = CADapp.UnitTrans(cadControl2, CADapp.Mm2Unit(e.Location));
-            statusLabel.Text = String.Format("{0:#,###.##}", RoundNumber(mp.X), RoundNumber(mp.Y));
+            statusLabel.Text = String.Format("( {0:#,###.##} , {1:#,###.##} )", RoundNumber(mp.X), RoundNumber(mp.Y));
         }
 
         private void OnIdleEvent(object sender, EventArgs e)
@@ -110,9 +110,9 @@ namespace EvvaVia
         }
 
         /// <summary>
-        /// Returns false only when the user picks Cancel. Yes saves and then returns true. No
-        /// returns true without saving. When confirmExit is false, no prompt is shown and the
-        /// method returns true.
+        /// Returns false when the user picks Cancel, or Yes and the save is cancelled or fails.
+        /// Yes returns true once saved. No returns true without saving. When confirmExit is false,
+        /// no prompt is shown and the method returns true.
         /// </summary>
         private bool ConfirmExit()
         {
@@ -128,6 +128,8 @@ namespace EvvaVia
                 {
                     //保存操作
                     SaveFile();
+                    // A cancelled or failed save leaves confirmExit set.
+                    return !confirmExit;
                 }
             }
             return true;

@@ -278,9 +278,9 @@ namespace EvvaVia
                 PlotSlenderCurves();
                 isReportMode = true;
             }
-            catch
+            catch (Exception ex)
             {
-                // ignored
+                MessageBox.Show(ex.Message, rl.GetString("CADAddin"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
         }
 

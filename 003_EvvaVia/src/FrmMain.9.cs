@@ -19,9 +19,8 @@ namespace EvvaVia
             // The dialog is shown after ResetState, so the form is already reset while the message
             // is on screen.
             DialogResult result = MessageBox.Show(ex.Message, ResourceStrings.Get(5657), (MessageBoxButtons)CoordinateScale.Get(4796), (MessageBoxIcon)CoordinateScale.Get(4800));
-            // The return value comes from a CoordinateScale lookup, not from the button the user
-            // pressed in the dialog.
-            return CoordinateScale.Get(4804) != 0;
+            // True when the user pressed the button that goes on (a CoordinateScale lookup).
+            return result == (DialogResult)CoordinateScale.Get(4804);
         }
 
         /// <summary>

@@ -20,8 +20,8 @@ namespace EvvaVia
         private EvvaViadll.ExcelOperation excelOperation;
         private FrmTips tipsDialog;
         /// <summary>
-        /// Bool fields start false. A new form therefore begins with no unsaved changes, and only
-        /// an explicit assignment marks the project dirty.
+        /// Whether the slenderness is entered directly (set by BuildPspmInput); the General table
+        /// then leaves out the effective length factor and unsupported length rows.
         /// </summary>
         private bool hasUnsavedChanges;
         private UnitSystemWidthNexuiz unitSystem;

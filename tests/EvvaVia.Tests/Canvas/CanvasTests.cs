@@ -111,6 +111,9 @@ namespace EvvaVia.Tests.Canvas
 
                 Mouse(cad, "OnMouseMove", MouseButtons.None, new MapPoint(250, 400));
                 Assert.Equal("( 250 , 400 )", ((ToolStripItem)typeof(FrmMain).GetField("statusLabel", Instance).GetValue(form)).Text);
+                // The result view shows both coordinates too (unsnapped, to two decimals).
+                Mouse(form.cadControl2, "OnMouseMove", MouseButtons.None, new MapPoint(250, 400));
+                Assert.Matches(@"^\( 250[.\d]* , 400[.\d]* \)$", ((ToolStripItem)typeof(FrmMain).GetField("statusLabel", Instance).GetValue(form)).Text);
             }
         }
 

@@ -114,11 +114,11 @@ namespace EvvaVia.Tests.Program
                 PointF corner = form.cadControl1.MapToScreen(new MapPoint(400, 600));
                 ((ToolStripMenuItem)AnalysisTests.Field(form, "printItem")).PerformClick();
 
-                Assert.Null(answer.Message);
+                // Without a printer the print system refuses the page, and PrintDrawing shows its message.
+                Assert.Equal(PrinterSettings.InstalledPrinters.Count == 0, answer.Message != null);
                 Assert.Equal(corner, form.cadControl1.MapToScreen(new MapPoint(400, 600)));
                 List<string> header = (List<string>)AnalysisTests.Field(form, "loadNames");
                 Assert.Equal(new[] { "Floor plan", "Drawing: Untitled" }, new[] { header[0], header[3] });
-                // Without a printer the print system refuses the page, and PrintDrawing passes it by silently.
                 if (PrinterSettings.InstalledPrinters.Count == 0)
                     Assert.Throws<InvalidPrinterException>(() => ((Printer)AnalysisTests.Field(form, "printer")).PrintCanvas(form.cadControl1, header));
             }

@@ -100,6 +100,22 @@ namespace EvvaVia.Tests.Program
                         newItem.PerformClick();
                         Assert.False(string.IsNullOrEmpty(answer.Message));
                     }
+                    // Yes, then Cancel in the save dialog: nothing was saved, so the drawing stays.
+                    using (Timer answer = new Timer { Interval = 200 })
+                    {
+                        answer.Tick += (s, e) =>
+                        {
+                            Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => !(f is FrmMain));
+                            Button yes = top == null ? null : top.Controls.OfType<Button>().FirstOrDefault(b => b.Text == "Yes");
+                            if (yes != null)
+                                yes.PerformClick();
+                            else if (top != null)
+                                top.Close();
+                        };
+                        answer.Start();
+                        newItem.PerformClick();
+                    }
+                    Assert.Single(form.cadControl1.Shapes);
                 }
             }
             finally
