@@ -140,8 +140,9 @@ namespace EvvaVia
             {
                 this.mainStatusLabel.Visible = false;
                 this.statusLabel.Visible = false;
-                // Assumes PropertyGridControl is set when tab 1 is shown.
-                this.cadControl2.PropertyGridControl.Visible = false;
+                // The tab 0 check above sends the user here when PropertyGridControl is null.
+                if (this.cadControl2.PropertyGridControl != null)
+                    this.cadControl2.PropertyGridControl.Visible = false;
                 ShowPspmWarning();
             }
         }
@@ -206,9 +207,9 @@ namespace EvvaVia
                 this.Text = "Untitled";
                 RefreshState();
             }
-            catch
+            catch (Exception ex)
             {
-
+                DialogResult dResult = MessageBox.Show(ex.Message, StringTable.GetString("PIDX1"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
     }

@@ -200,8 +200,8 @@ namespace EvvaVia
 			try
 			{
 				// The three checks are nested, so only a tool value below Mover counts as an
-				// unfinished drawing. In that case the state is reset whether or not the user
-				// agrees, and the tab and tool are left unchanged.
+				// unfinished drawing. In that case the state is reset only when the user agrees to
+				// abandon it, and the tab and tool are left unchanged.
 				if (cadControl1.CurrentTool<CurrentTool.CompleteLine)
 				{
 					if (cadControl1.CurrentTool < CurrentTool.CompleteStair)
@@ -210,7 +210,8 @@ namespace EvvaVia
 						{
 							var dr = MessageBox.Show("绘图尚未完成，是否要放弃该图", "PIUI",
 								MessageBoxButtons.YesNo, MessageBoxIcon.Hand);
-							ResetState();
+							if (dr == DialogResult.Yes)
+								ResetState();
 							return dr == DialogResult.Yes;
 						}
 					}

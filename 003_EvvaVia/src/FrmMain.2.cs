@@ -179,8 +179,8 @@ namespace EvvaVia
         /// </summary>
         public void ExportChartData()
         {
-            // Every exception is caught so that the wait cursor is always put back. The user gets
-            // no message when the export fails.
+            // Every exception is caught so that the wait cursor is always put back; the user is
+            // shown the error.
             try
             {
                 Cursor = System.Windows.Forms.Cursors.WaitCursor;
@@ -195,7 +195,7 @@ namespace EvvaVia
 
                     // Only the D series is checked for null. The loop then indexes E, A, B and C
                     // by D's count, so all five lists must be non-null and at least as long as D,
-                    // or the indexing throws and the export stops silently in the catch below.
+                    // or the indexing throws and the catch below shows the error.
                     if (chartValuesD != null)
                     {
                         var training = new DataTable();
@@ -236,9 +236,10 @@ namespace EvvaVia
 
                 Cursor = System.Windows.Forms.Cursors.Default;
             }
-            catch
+            catch (Exception ex)
             {
                 Cursor = System.Windows.Forms.Cursors.Default;
+                MessageBox.Show(ex.Message, NameTranslator.OBInfo[1161], MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 

@@ -91,7 +91,7 @@ namespace EvvaVia
 
         /// <summary>
         /// Writes one entry per line to Settings\settings.ini beside the executable, creating the
-        /// folder first. Any I/O error is swallowed, so a failed save is silent.
+        /// folder first. An I/O error is shown to the user.
         /// </summary>
         private void SaveLinesToFile(List<string> ListString)
         {
@@ -105,12 +105,15 @@ namespace EvvaVia
                 string file = Path.Combine(Path.GetDirectoryName(this.GetType().Assembly.Location), "Settings\\settings.ini");
                 StatNotice.DataTableListToFile(ListString.ToArray(), file);
             }
-            catch { }
+            catch (Exception ex)
+            {
+                DialogResult dResult = MessageBox.Show(ex.Message, StringTable.GetString("PIDX1"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
         }
 
         /// <summary>
         /// Same folder as the settings; the load table goes to Settings\Loadings.ini. Errors are
-        /// swallowed.
+        /// shown to the user.
         /// </summary>
         private void SaveTableToFile(System.Data.DataTable dt)
         {
@@ -124,7 +127,10 @@ namespace EvvaVia
                 string file = Path.Combine(Path.GetDirectoryName(this.GetType().Assembly.Location), "Settings\\Loadings.ini");
                 StatNotice.DataTableToFile(dt, file);
             }
-            catch { }
+            catch (Exception ex)
+            {
+                DialogResult dResult = MessageBox.Show(ex.Message, StringTable.GetString("PIDX1"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
         }
 
         /// <summary>

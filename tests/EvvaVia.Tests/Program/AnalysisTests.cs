@@ -44,6 +44,12 @@ namespace EvvaVia.Tests.Program
                 System.Windows.Forms.Label label = (System.Windows.Forms.Label)Field(form, "resultsLabel");
                 Assert.Equal(Color.Red, label.ForeColor);
                 Assert.StartsWith("2", label.Text);
+
+                // Declining to abandon an unfinished drawing keeps the results.
+                Invoke(form, "DrawRectangleColumn");
+                using (new ModalAnswer(null, null))
+                    ((ToolStripMenuItem)Field(form, "runAnalysisItem")).PerformClick();
+                Assert.Same(table, ((DataGridView)Field(form, "cellGrid")).DataSource);
             }
         }
 

@@ -46,6 +46,8 @@ namespace EvvaVia.Tests.Program
                 Assert.Equal(curve.Count, sheet.LastRowNum);
                 Assert.Equal(curve.Select(p => p.X.ToString()), Enumerable.Range(1, curve.Count).Select(r => Row(sheet, r)[0]));
                 Assert.Equal(curve.Select(p => p.Y.ToString()), Enumerable.Range(1, curve.Count).Select(r => Row(sheet, r)[1]));
+                // A file that cannot be written shows the error.
+                Assert.Contains("missing", Export(form, "exportCsvItem", Path.Combine(folder, "missing", "chart.xlsx")));
             }
         }
 
