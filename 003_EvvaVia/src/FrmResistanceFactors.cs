@@ -234,7 +234,7 @@ namespace EvvaVia
 
                 // BuddyForm.Modified is written only in this branch. Otherwise the main window's
                 // flag keeps its current value.
-                if (!DataChanged()) BuddyForm.IsShapesOrInputInfoChanged = CoordinateScale.GetInt32(3372) != 0;
+                if (DataChanged()) BuddyForm.IsShapesOrInputInfoChanged = CoordinateScale.GetInt32(3372) != 0;
                 return CoordinateScale.GetInt32(3376) != 0;
             }
             catch

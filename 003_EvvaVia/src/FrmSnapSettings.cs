@@ -35,8 +35,8 @@ namespace EvvaVia
 		}
 
 		/// <summary>
-		/// Only OK updates this value. After Cancel, or if the form closes any other way, it keeps
-		/// its earlier value, which is the field default unless OK was pressed before.
+		/// Init sets this value and OK updates it. After Cancel, or if the form closes any other way,
+		/// it keeps the value given to Init.
 		/// </summary>
 		public ESnapObject SnapSettings
 		{
@@ -51,6 +51,7 @@ namespace EvvaVia
 		/// </summary>
 		public void Init(ESnapObject snapSettings)
 		{
+			_snapSettings = snapSettings;
 			switch (snapSettings)
 			{
 				case ESnapObject.GR_SNAP_TO_LINE:
@@ -101,8 +102,8 @@ namespace EvvaVia
 			{
 			}
 
-			// The dialog closes whether or not any assignment above ran, so a caller can't tell OK
-			// from Cancel by the close alone.
+			// The dialog closes whether or not any assignment above ran, and reports OK to the caller.
+			DialogResult = DialogResult.OK;
 			Close();
 		}
 

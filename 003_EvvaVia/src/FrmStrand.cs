@@ -399,7 +399,7 @@ namespace EvvaVia {
 
                 // m_bUpdateCurve is set by grid edits, imports and row changes, which the text
                 // snapshot does not cover.
-                if (!IsExistModify() || m_bUpdateCurve) {
+                if (IsExistModify() || m_bUpdateCurve) {
                     BuddyForm.IsShapesOrInputInfoChanged = (CoordinateScale.GetInt(9828) != 0);
                 }
                 return CoordinateScale.GetInt(9832) != 0;

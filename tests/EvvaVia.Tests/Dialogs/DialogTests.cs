@@ -80,6 +80,27 @@ namespace EvvaVia.Tests.Dialogs
         }
 
         /// <summary>
+        /// OK on unchanged data leaves the main window's changed flag alone. The value a change
+        /// writes is hidden (false here), so a write shows as the flag cleared.
+        /// </summary>
+        [Fact]
+        public void StrandOkWithoutAChangeLeavesTheChangedFlag()
+        {
+            using (FrmMain main = new FrmMain())
+            {
+                Form dialog = (Form)Field(main, "strandForm");
+                ((RadioButton)Field(dialog, "m_rdbStressValue")).Checked = true;
+                ((RadioButton)Field(dialog, "m_rdbStandardCurve")).Checked = true;
+                dialog.GetType().GetMethod("FillTable", Instance).Invoke(dialog, null);
+                main.IsShapesOrInputInfoChanged = true;
+                Click(dialog, "m_btnOk_Click");
+
+                Assert.True(main.IsShapesOrInputInfoChanged);
+                Assert.True(((PSPMInput)Invoke(main, "BuildPspmInput")).use_built_in_strand);
+            }
+        }
+
+        /// <summary>
         /// The factor limits are hidden (0 to 0), so every factor is refused with the dialog's
         /// (hidden, so blank) message, and PSPMInput keeps PSPMCalc's default factors.
         /// </summary>

@@ -102,6 +102,7 @@ namespace EvvaVia.Tests.Program
                 ((ToolStripMenuItem)Field(form, "snapSettingsItem")).PerformClick();
                 Drag(form, canvas, near, new MapPoint(800, 900));
 
+                Assert.Equal(DialogResult.OK, dialog.DialogResult);
                 Assert.NotEqual(400, before.X);
                 Assert.Equal(new[] { 400.0, 600.0 }, new[] { canvas.Shapes[2].GetMapPoint()[0].X, canvas.Shapes[2].GetMapPoint()[0].Y });
             }
