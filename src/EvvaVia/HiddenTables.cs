@@ -143,7 +143,7 @@ namespace EvvaVia
 
     /// <summary>
     /// OBInfo: stand-in for a hidden string table read by id (empty text for every id). The two
-    /// methods are plain helpers for the timing of FrmMain.15.
+    /// methods are plain helpers for the timing in FrmMain.RefreshCadView.
     /// </summary>
     internal static class NameTranslator
     {
