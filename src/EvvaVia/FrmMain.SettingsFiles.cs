@@ -103,7 +103,7 @@ namespace EvvaVia
                     Directory.CreateDirectory(path);
                 }
                 string file = Path.Combine(Path.GetDirectoryName(this.GetType().Assembly.Location), "Settings\\settings.ini");
-                StatNotice.DataTableListToFile(ListString.ToArray(), file);
+                SettingsFileWriter.WriteLines(ListString.ToArray(), file);
             }
             catch (Exception ex)
             {
@@ -125,7 +125,7 @@ namespace EvvaVia
                     Directory.CreateDirectory(path);
                 }
                 string file = Path.Combine(Path.GetDirectoryName(this.GetType().Assembly.Location), "Settings\\Loadings.ini");
-                StatNotice.DataTableToFile(dt, file);
+                SettingsFileWriter.WriteTable(dt, file);
             }
             catch (Exception ex)
             {
@@ -147,7 +147,7 @@ namespace EvvaVia
                     return null;
                 }
                 string file = Path.Combine(Path.GetDirectoryName(this.GetType().Assembly.Location), "Settings\\settings.ini");
-                string[] ListString = StatSavik.ReadFileList(file);
+                string[] ListString = SettingsFileReader.ReadLines(file);
                 List<string> dt = new List<string>();
                 if (ListString != null && ListString.Length > 0)
                     dt.AddRange(ListString);
@@ -172,7 +172,7 @@ namespace EvvaVia
                     return null;
                 }
                 string file = Path.Combine(Path.GetDirectoryName(this.GetType().Assembly.Location), "Settings\\Loadings.ini");
-                System.Data.DataTable dt = StatSavik.ReadFileDataTable(file);
+                System.Data.DataTable dt = SettingsFileReader.ReadTable(file);
                 return dt;
             }
             catch

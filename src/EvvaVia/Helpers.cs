@@ -74,14 +74,14 @@ namespace EvvaVia
     /// Writes the settings file (one value a line) and the loads file (a header line of column
     /// names, then one tab-separated row a line, numbers in the invariant culture).
     /// </summary>
-    public static class StatNotice
+    public static class SettingsFileWriter
     {
-        public static void DataTableListToFile(string[] lines, string file)
+        public static void WriteLines(string[] lines, string file)
         {
             File.WriteAllLines(file, lines);
         }
 
-        public static void DataTableToFile(DataTable table, string file)
+        public static void WriteTable(DataTable table, string file)
         {
             List<string> lines = new List<string>();
             List<string> names = new List<string>();
@@ -99,16 +99,16 @@ namespace EvvaVia
     }
 
     /// <summary>
-    /// Reads what StatNotice writes.
+    /// Reads what SettingsFileWriter writes.
     /// </summary>
-    public static class StatSavik
+    public static class SettingsFileReader
     {
-        public static string[] ReadFileList(string file)
+        public static string[] ReadLines(string file)
         {
             return File.ReadAllLines(file);
         }
 
-        public static DataTable ReadFileDataTable(string file)
+        public static DataTable ReadTable(string file)
         {
             string[] lines = File.ReadAllLines(file);
             DataTable table = new DataTable();
