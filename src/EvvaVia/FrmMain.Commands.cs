@@ -102,7 +102,7 @@ namespace EvvaVia
                 {
                     // Input rows are rebuilt before writing, so the saved file carries the current
                     // state.
-                    BuildInputRows();
+                    SaveInputs();
                     cadControl1.SaveFile(cFName);
                     this.Text = cFName;
                     // These flags are set only after SaveFile returns. An exception skips them and
@@ -124,7 +124,7 @@ namespace EvvaVia
                 if (exportDialog.ShowDialog() == DialogResult.OK)
                 {
                     string cFName = exportDialog.FileName;
-                    BuildInputRows();
+                    SaveInputs();
                     cadControl1.SaveFile(cFName);
                     this.Text = cFName;
                     confirmExit = false;

@@ -271,12 +271,12 @@ namespace EvvaVia
         }
 
         /// <summary>
-        /// After a file is opened, the calculation runs before the view state is refreshed, so the
-        /// refresh uses the newly computed results.
+        /// After a file is opened, the inputs and loads are read back from the settings files
+        /// before the view state is refreshed.
         /// </summary>
         private void OnOpenFile()
         {
-            RunCalculation();
+            LoadInputs();
             RefreshState();
         }
     }

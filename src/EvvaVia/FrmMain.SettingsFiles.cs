@@ -21,7 +21,7 @@ namespace EvvaVia
         /// material, 5 strand, 4 slenderness, 19 in all. Reordering any assignment below shifts
         /// every later field.
         /// </summary>
-        private void RunCalculation()
+        private void LoadInputs()
         {
             // LoadLinesFromFile returns null when the Settings folder or file can't be read: the
             // inputs then stay as they are. An older file with fewer than 19 lines throws on the

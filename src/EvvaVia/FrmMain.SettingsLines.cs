@@ -61,7 +61,7 @@ namespace EvvaVia
 		/// The row order is the saved file layout; adding, removing or reordering rows changes what
 		/// each line means.
 		/// </summary>
-		private void BuildInputRows()
+		private void SaveInputs()
 		{
 			DataTable loadsTable = this.loadsForm.LoadsTable;
 			if (loadsTable != null)
