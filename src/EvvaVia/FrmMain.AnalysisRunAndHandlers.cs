@@ -357,7 +357,7 @@ namespace EvvaVia
             return erroredRows;
         }
 
-        private void OnSaveAsClick(object sender, System.EventArgs e)
+        private void OnExportResultsClick(object sender, System.EventArgs e)
         {
             try
             {
@@ -366,9 +366,9 @@ namespace EvvaVia
                 {
                     string file = exportDialog.FileName;
                     this.Cursor = Cursors.WaitCursor;
-                    // A false return means the import did not finish. The success message is shown
+                    // A false return means the export did not finish. The success message is shown
                     // only on true, and the cursor is reset on every path.
-                    if (ImportExcelWorkbook(file))
+                    if (ExportResultsWorkbook(file))
                     {
                         Cursor = Cursors.Arrow;
                         DialogResult dres = MessageBox.Show(NameTranslator.OBInfo[5608], NameTranslator.OBInfo[5657],
@@ -390,7 +390,7 @@ namespace EvvaVia
             }
         }
 
-        private void OnOpenFileClick(object sender, System.EventArgs e)
+        private void OnExportDrawingTablesClick(object sender, System.EventArgs e)
         {
             try
             {
@@ -399,9 +399,9 @@ namespace EvvaVia
                 {
                     string file = exportDialog.FileName;
                     this.Cursor = Cursors.WaitCursor;
-                    // Unlike the import path, there is no success flag. Any return counts as
+                    // Unlike the results export, there is no success flag. Any return counts as
                     // success, and only an exception shows the error box.
-                    ExportToExcel(file);
+                    ExportDrawingTables(file);
                     Cursor = Cursors.Arrow;
                     DialogResult dres = MessageBox.Show(NameTranslator.OBInfo[5608], NameTranslator.OBInfo[5657],
                       MessageBoxButtons.OK,

@@ -118,8 +118,8 @@ namespace EvvaVia
 
             // Data
             this.dataMenu = Menu("&Data");
-            this.dataExportItem = Item("Export &Results Workbook...", OnSaveAsClick);
-            this.exportPdfItem = Item("Export &Drawing Tables...", OnOpenFileClick);
+            this.dataExportItem = Item("Export &Results Workbook...", OnExportResultsClick);
+            this.exportPdfItem = Item("Export &Drawing Tables...", OnExportDrawingTablesClick);
             this.exportCsvItem = Item("Export &Chart Data...", ExportData);
             this.exportSeparator = new ToolStripSeparator();
             this.dataImportItem = Item("&Import", null);

@@ -42,7 +42,7 @@ namespace EvvaVia
 			return this.ConvertToDesignerTable(this.BuildUnitConversionTable());
 		}
 
-		private void ExportToExcel(string fileName)
+		private void ExportDrawingTables(string fileName)
 		{
 			List<string> headerList = new List<string>();
 			List<DataTable> dataSource = new List<DataTable>();

@@ -97,7 +97,7 @@ namespace EvvaVia
 
             return dataSummaryPlus;
         }
-        private bool ImportExcelWorkbook(string directory)
+        private bool ExportResultsWorkbook(string directory)
         {
             ExcelOperation excelExportOperation = new ExcelOperation(directory);
             List<string> shNameList = new List<string>();

@@ -25,7 +25,7 @@ namespace EvvaVia.Tests.Program
                 Assert.Equal("OpenSlenderness", ClickHandler(form, "optionsItem"));
                 Assert.Equal("OnAnalyzeClick", ClickHandler(form, "runAnalysisItem"));
                 Assert.Equal("OpenPlotDiagram", ClickHandler(form, "viewResultsItem"));
-                Assert.Equal("OnSaveAsClick", ClickHandler(form, "dataExportItem"));
+                Assert.Equal("OnExportResultsClick", ClickHandler(form, "dataExportItem"));
                 Assert.Equal("cmdPrint_Event", ClickHandler(form, "printItem"));
                 Assert.True(form.cadControl1.Enable);
                 Assert.False(form.cadControl2.Enable);
