@@ -86,7 +86,7 @@ namespace EvvaVia
                 if (!calculationEnabled)
                     return;
                 ok = RefreshResults();
-                SetTabsEnabled(ok);
+                ShowResultsTab(ok);
             }
             catch (Exception err)
             {
@@ -170,7 +170,7 @@ namespace EvvaVia
 
         private void OnNewDrawingClick(object sender, System.EventArgs e)
         {
-            LoadMainState();
+            NewProject();
         }
 
         private void OnOpenDrawingClick(object sender, System.EventArgs e)
@@ -276,12 +276,12 @@ namespace EvvaVia
 
         private void OnReportClick(object sender, System.EventArgs e)
         {
-            OnReportClick2(sender, e);
+            OnReportMenuClick(sender, e);
         }
 
         private void OnNewDrawingMenuClick(object sender, System.EventArgs e)
         {
-            LoadMainState();
+            NewProject();
         }
 
         private void OnOpenDrawingMenuClick(object sender, System.EventArgs e)

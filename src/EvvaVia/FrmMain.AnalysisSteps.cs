@@ -301,7 +301,7 @@ namespace EvvaVia
 		/// Tab 1 is selected when t is true and tab 0 when it is false; tabs are not enabled or
 		/// disabled here.
 		/// </summary>
-		void SetTabsEnabled(bool t)
+		void ShowResultsTab(bool t)
 		{
 			try
 			{

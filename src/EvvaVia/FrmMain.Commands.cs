@@ -397,7 +397,7 @@ namespace EvvaVia
 
         private void FrmMain_Load(object sender, EventArgs e)
         {
-            LoadMainState();
+            NewProject();
         }
 
         // 此方法句柄为工具栏和菜单共用；

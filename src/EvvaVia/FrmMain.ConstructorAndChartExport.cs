@@ -65,7 +65,7 @@ namespace EvvaVia
             // do not exist until it has run.
             cadControl1.MouseMove += OnCadMouseMove;
             cadControl1.SnapeOn += ShowCoordinates;
-            cadControl1.MouseLeave += OnIdleEvent;
+            cadControl1.MouseLeave += OnCadMouseLeave;
             cadControl1.MoveOrCopyShapesClick += RefreshView;
             cadControl1.UnitChange += SetUnitSilently;
 

@@ -48,7 +48,7 @@ namespace EvvaVia
             this.saveProjectItem = Item("&Save", cmdSaveFile_Event);
             this.saveAsItem = Item("Save &As...", cmdSaveAs_Event);
             this.fileSeparator1 = new ToolStripSeparator();
-            this.exportMenu = Item("Save Drawing as &Image...", SaveDrawing);
+            this.exportMenu = Item("Save Drawing as &Image...", SaveDrawingImage);
             this.fileSeparator2 = new ToolStripSeparator();
             this.printMenu = Menu("&Print");
             this.printItem = Item("&Print Drawing...", cmdPrint_Event);
@@ -113,7 +113,7 @@ namespace EvvaVia
             this.analysisMenu = Menu("&Analysis");
             this.runAnalysisItem = Item("&Run Analysis", OnAnalyzeClick);
             this.viewResultsItem = Item("&Plot Diagram for Several Slenderness Values...", OpenPlotDiagram);
-            this.reportItem = Item("R&eport...", OnReportClick2);
+            this.reportItem = Item("R&eport...", OnReportMenuClick);
             this.analysisMenu.DropDownItems.AddRange(new ToolStripItem[] { runAnalysisItem, viewResultsItem, reportItem });
 
             // Data

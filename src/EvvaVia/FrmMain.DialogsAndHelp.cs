@@ -65,7 +65,7 @@ namespace EvvaVia
             slendernessForm.ShowDialog();
         }
 
-        private void SaveDrawing(object sender, EventArgs e)
+        private void SaveDrawingImage(object sender, EventArgs e)
         {
             try
             {

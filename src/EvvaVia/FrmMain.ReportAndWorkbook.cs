@@ -64,7 +64,7 @@ namespace EvvaVia
             loadsForm.RefreshByCriteria();
             resistanceFactorsForm.LoadD();
         }
-        private void OnReportClick2(object sender, EventArgs e)
+        private void OnReportMenuClick(object sender, EventArgs e)
         {
             reportDialog.ShowReport(new List<DataTable> { GetDesignerTable(), PrepareReportBarData(), GetDtWithColumnHeader(BuildLoadResultTable()) });
             reportDialog.Chart.GraphPane.CurveList.Clear();

@@ -173,7 +173,7 @@ namespace EvvaVia
             ResetState();
         }
 
-        void LoadMainState()
+        void NewProject()
         {
             try
             {

@@ -20,7 +20,7 @@ namespace EvvaVia
             statusLabel.Text = String.Format("( {0:#,###.##} , {1:#,###.##} )", RoundNumber(mp.X), RoundNumber(mp.Y));
         }
 
-        private void OnIdleEvent(object sender, EventArgs e)
+        private void OnCadMouseLeave(object sender, EventArgs e)
         {
         }
 

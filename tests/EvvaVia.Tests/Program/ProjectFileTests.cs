@@ -27,7 +27,7 @@ namespace EvvaVia.Tests.Program
 
                     form.Text = path;
                     AnalysisTests.Invoke(form, "SaveFile");
-                    AnalysisTests.Invoke(form, "LoadMainState");
+                    AnalysisTests.Invoke(form, "NewProject");
                     Assert.Empty(form.cadControl1.Shapes);
                     Assert.Empty(loads.Loads);
                     using (new ModalAnswer((FileDialog)AnalysisTests.Field(form, "openProjectDialog"), path))
