@@ -67,7 +67,7 @@ namespace EvvaVia
             DataTable loadsTable = BuildLoadTable();
 
             cellGrid.DataSource = loadsTable;
-            dgvGenaral.DataSource = MCOutputBridge.MCOutput2DataTable(Output, hasUnsavedChanges);            
+            dgvGenaral.DataSource = MCOutputBridge.MCOutput2DataTable(Output, slendernessEnteredDirectly);            
         }
 
         #endregion

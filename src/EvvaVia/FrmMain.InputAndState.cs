@@ -61,7 +61,7 @@ namespace EvvaVia
                 input.unsupported_length = slendernessForm.Input.unsupported_length;
                 // The flag tells the General table to leave out the effective length factor and
                 // unsupported length rows when the slenderness is entered directly.
-                hasUnsavedChanges = input.input_slenderness_directly;
+                slendernessEnteredDirectly = input.input_slenderness_directly;
 
                 // The loads list is not created here, so it must already exist on a new PSPMInput.
                 input.loads.Clear();

@@ -23,7 +23,7 @@ namespace EvvaVia
         /// Whether the slenderness is entered directly (set by BuildPspmInput); the General table
         /// then leaves out the effective length factor and unsupported length rows.
         /// </summary>
-        private bool hasUnsavedChanges;
+        private bool slendernessEnteredDirectly;
         private UnitSystemWidthNexuiz unitSystem;
         /// <summary>
         /// These public material-type strings start as string.Empty rather than null, so other
