@@ -81,7 +81,7 @@ namespace EvvaVia
                 tipsDialog.Shown += (s, e) => { if (!worker.IsBusy) tipsDialog.Close(); };
                 DialogResult dres = tipsDialog.ShowDialog();
                 // Reached only after the dialog has closed. calculationEnabled was set on the
-                // worker thread and is true only when CalculateBuilding returned a non-null result
+                // worker thread and is true only when the analysis returned a non-null result
                 // without throwing.
                 if (!calculationEnabled)
                     return;
