@@ -65,7 +65,7 @@ namespace EvvaVia
             // do not exist until it has run.
             cadControl1.MouseMove += OnCadMouseMove;
             cadControl1.SnapeOn += ShowCoordinates;
-            cadControl1.MouseLeave += OnIdleEvent;
+            cadControl1.MouseLeave += OnCadMouseLeave;
             cadControl1.MoveOrCopyShapesClick += RefreshView;
             cadControl1.UnitChange += SetUnitSilently;
 
@@ -271,12 +271,12 @@ namespace EvvaVia
         }
 
         /// <summary>
-        /// After a file is opened, the calculation runs before the view state is refreshed, so the
-        /// refresh uses the newly computed results.
+        /// After a file is opened, the inputs and loads are read back from the settings files
+        /// before the view state is refreshed.
         /// </summary>
         private void OnOpenFile()
         {
-            RunCalculation();
+            LoadInputs();
             RefreshState();
         }
     }
