@@ -45,9 +45,9 @@ namespace EvvaVia
                     cadControl1.OpenFile(cFName);
                     // The unit label changes only when the loaded unit system has an entry in the
                     // lookup. Otherwise the previous label text stays.
-                    if (commandMenuMap.ContainsKey(cadControl1.UnitSystemWidthNexuiz))
+                    if (commandMenuMap.ContainsKey(cadControl1.UnitSystem))
                     {
-                        toolDropDownButton.Text = commandMenuMap[cadControl1.UnitSystemWidthNexuiz];
+                        toolDropDownButton.Text = commandMenuMap[cadControl1.UnitSystem];
                     }
                     isDrawingEnabled = true;
                     confirmExit = false;

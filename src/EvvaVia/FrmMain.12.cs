@@ -151,35 +151,35 @@ namespace EvvaVia
             // the kN-metre labels.
             switch (Unit)
             {
-                case UnitSystemWidthNexuiz.NewtonMillimetre:
+                case UnitSystem.NewtonMillimetre:
                     forceUnit = FunctionSection.String6384;
                     lengthUnit = FunctionSection.String3465;
                     break;
-                case UnitSystemWidthNexuiz.KiloNewtonMetre:
+                case UnitSystem.KiloNewtonMetre:
                     forceUnit = FunctionSection.String6441;
                     lengthUnit = FunctionSection.String3527;
                     break;
-                case UnitSystemWidthNexuiz.KipInch:
+                case UnitSystem.KipInch:
                     forceUnit = FunctionSection.String6498;
                     lengthUnit = FunctionSection.String3583;
                     break;
-                case UnitSystemWidthNexuiz.KilogramForceCentimetre:
+                case UnitSystem.KilogramForceCentimetre:
                     forceUnit = FunctionSection.String6545;
                     lengthUnit = FunctionSection.String3645;
                     break;
-                case UnitSystemWidthNexuiz.NewtonMetre:
+                case UnitSystem.NewtonMetre:
                     forceUnit = FunctionSection.String6384;
                     lengthUnit = FunctionSection.String3660;
                     break;
-                case UnitSystemWidthNexuiz.KiloNewtonMillimetre:
+                case UnitSystem.KiloNewtonMillimetre:
                     forceUnit = FunctionSection.String6441;
                     lengthUnit = FunctionSection.String3675;
                     break;
-                case UnitSystemWidthNexuiz.KipFoot:
+                case UnitSystem.KipFoot:
                     forceUnit = FunctionSection.String6498;
                     lengthUnit = FunctionSection.String3690;
                     break;
-                case UnitSystemWidthNexuiz.KilogramForceMetre:
+                case UnitSystem.KilogramForceMetre:
                     forceUnit = FunctionSection.String6545;
                     lengthUnit = FunctionSection.String3703;
                     break;
@@ -220,7 +220,7 @@ namespace EvvaVia
             Converter<double, double> stress = value => value;
             try
             {
-                stress = new UnitConvert(UnitSystemWidthNexuiz.KiloNewtonMetre.ToString(), Unit.ToString()).Stress;
+                stress = new UnitConvert(UnitSystem.KiloNewtonMetre.ToString(), Unit.ToString()).Stress;
             }
             catch (Exception)
             {

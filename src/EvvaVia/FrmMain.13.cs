@@ -90,56 +90,56 @@ namespace EvvaVia
 			string table_Title = "";
 			switch (this.Unit)
 			{
-			case UnitSystemWidthNexuiz.EnglishWidth:
+			case UnitSystem.EnglishWidth:
 				expect_Name = UIText.MenuExport;
 				expect_Text = UIText.MenuExportEnglishWidthText;
 				print_Name = UIText.MenuPrintWidth;
 				print_Text = UIText.MenuExportEnglishWidthText;
 				table_Title = UIText.MenuPrintTableTitleWidth;
 				break;
-			case UnitSystemWidthNexuiz.English:
+			case UnitSystem.English:
 				expect_Name = UIText.MenuExport;
 				expect_Text = UIText.MenuExportText;
 				print_Name = UIText.MenuPrint;
 				print_Text = UIText.MenuExportText;
 				table_Title = UIText.MenuPrintTableTitle;
 				break;
-			case UnitSystemWidthNexuiz.MetricWidth:
+			case UnitSystem.MetricWidth:
 				expect_Name = UIText.MenuExportMetric;
 				expect_Text = UIText.MenuExportMetricWidthText;
 				print_Name = UIText.MenuPrintMetricWidth;
 				print_Text = UIText.MenuExportMetricWidthText;
 				table_Title = UIText.MenuPrintTableTitleMetricWidth;
 				break;
-			case UnitSystemWidthNexuiz.Metric:
+			case UnitSystem.Metric:
 				expect_Name = UIText.MenuExportMetric;
 				expect_Text = UIText.MenuExportMetricText;
 				print_Name = UIText.MenuPrintMetric;
 				print_Text = UIText.MenuExportMetricText;
 				table_Title = UIText.MenuPrintTableTitleMetric;
 				break;
-			case UnitSystemWidthNexuiz.EnglishWidthNexuiz:
+			case UnitSystem.EnglishWidthNexuiz:
 				expect_Name = UIText.MenuExportNexuiz;
 				expect_Text = UIText.MenuExportEnglishWidthNexuizText;
 				print_Name = UIText.MenuPrintWidth;
 				print_Text = UIText.MenuExportEnglishWidthNexuizText;
 				table_Title = UIText.MenuPrintTableTitleWidth;
 				break;
-			case UnitSystemWidthNexuiz.EnglishNexuiz:
+			case UnitSystem.EnglishNexuiz:
 				expect_Name = UIText.MenuExportNexuiz;
 				expect_Text = UIText.MenuExportEnglishNexuizText;
 				print_Name = UIText.MenuPrint;
 				print_Text = UIText.MenuExportEnglishNexuizText;
 				table_Title = UIText.MenuPrintTableTitle;
 				break;
-			case UnitSystemWidthNexuiz.MetricWidthNexuiz:
+			case UnitSystem.MetricWidthNexuiz:
 				expect_Name = UIText.MenuExportMetricNexuiz;
 				expect_Text = UIText.MenuExportMetricWidthNexuizText;
 				print_Name = UIText.MenuPrintMetricWidth;
 				print_Text = UIText.MenuExportMetricWidthNexuizText;
 				table_Title = UIText.MenuPrintTableTitleMetricWidth;
 				break;
-			case UnitSystemWidthNexuiz.MetricNexuiz:
+			case UnitSystem.MetricNexuiz:
 				expect_Name = UIText.MenuExportMetricNexuiz;
 				expect_Text = UIText.MenuExportMetricNexuizText;
 				print_Name = UIText.MenuPrintMetric;
@@ -176,56 +176,56 @@ namespace EvvaVia
 			string table_Title = "";
 			switch (this.Unit)
 			{
-			case UnitSystemWidthNexuiz.EnglishWidth:
+			case UnitSystem.EnglishWidth:
 				expect_Name = UIText.MenuExport;
 				expect_Text = UIText.MenuExportEnglishWidthText;
 				print_Name = UIText.MenuPrintWidth;
 				print_Text = UIText.MenuExportEnglishWidthText;
 				table_Title = UIText.MenuPrintTableTitleWidth;
 				break;
-			case UnitSystemWidthNexuiz.English:
+			case UnitSystem.English:
 				expect_Name = UIText.MenuExport;
 				expect_Text = UIText.MenuExportText;
 				print_Name = UIText.MenuPrint;
 				print_Text = UIText.MenuExportText;
 				table_Title = UIText.MenuPrintTableTitle;
 				break;
-			case UnitSystemWidthNexuiz.MetricWidth:
+			case UnitSystem.MetricWidth:
 				expect_Name = UIText.MenuExportMetric;
 				expect_Text = UIText.MenuExportMetricWidthText;
 				print_Name = UIText.MenuPrintMetricWidth;
 				print_Text = UIText.MenuExportMetricWidthText;
 				table_Title = UIText.MenuPrintTableTitleMetricWidth;
 				break;
-			case UnitSystemWidthNexuiz.Metric:
+			case UnitSystem.Metric:
 				expect_Name = UIText.MenuExportMetric;
 				expect_Text = UIText.MenuExportMetricText;
 				print_Name = UIText.MenuPrintMetric;
 				print_Text = UIText.MenuExportMetricText;
 				table_Title = UIText.MenuPrintTableTitleMetric;
 				break;
-			case UnitSystemWidthNexuiz.EnglishWidthNexuiz:
+			case UnitSystem.EnglishWidthNexuiz:
 				expect_Name = UIText.MenuExportNexuiz;
 				expect_Text = UIText.MenuExportEnglishWidthNexuizText;
 				print_Name = UIText.MenuPrintWidth;
 				print_Text = UIText.MenuExportEnglishWidthNexuizText;
 				table_Title = UIText.MenuPrintTableTitleWidth;
 				break;
-			case UnitSystemWidthNexuiz.EnglishNexuiz:
+			case UnitSystem.EnglishNexuiz:
 				expect_Name = UIText.MenuExportNexuiz;
 				expect_Text = UIText.MenuExportEnglishNexuizText;
 				print_Name = UIText.MenuPrint;
 				print_Text = UIText.MenuExportEnglishNexuizText;
 				table_Title = UIText.MenuPrintTableTitle;
 				break;
-			case UnitSystemWidthNexuiz.MetricWidthNexuiz:
+			case UnitSystem.MetricWidthNexuiz:
 				expect_Name = UIText.MenuExportMetricNexuiz;
 				expect_Text = UIText.MenuExportMetricWidthNexuizText;
 				print_Name = UIText.MenuPrintMetricWidth;
 				print_Text = UIText.MenuExportMetricWidthNexuizText;
 				table_Title = UIText.MenuPrintTableTitleMetricWidth;
 				break;
-			case UnitSystemWidthNexuiz.MetricNexuiz:
+			case UnitSystem.MetricNexuiz:
 				expect_Name = UIText.MenuExportMetricNexuiz;
 				expect_Text = UIText.MenuExportMetricNexuizText;
 				print_Name = UIText.MenuPrintMetric;

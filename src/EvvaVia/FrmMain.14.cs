@@ -32,56 +32,56 @@ namespace EvvaVia
 			// unit system falls to the default, which uses the millimetre wording.
 			switch (Unit)
 			{
-				case UnitSystemWidthNexuiz.m:
+				case UnitSystem.m:
 					hz="完整性-杆件长度";
 					hz2="完整性-运算";
 					hz3="完整性-梁柱连接";
 					hz4="完整性-单元长度";
 					hz5="完整性-其他";
 					break;
-				case UnitSystemWidthNexuiz.mm:
+				case UnitSystem.mm:
 					hz = "完整性-杆件长度";
 					hz2 = "完整性-运算";
 					hz3 = "完整性-梁柱连接";
 					hz4 = "完整性-单位长度";
 					hz5 = "完整性-其他";
 					break;
-				case UnitSystemWidthNexuiz.kN_m:
+				case UnitSystem.kN_m:
 					hz = "完整性-杆件长度";
 					hz2 = "完整性-运算";
 					hz3 = "完整性-梁柱连接";
 					hz4 = "完整性-单元长度";
 					hz5 = "完整性-其他";
 					break;
-				case UnitSystemWidthNexuiz.kN_mm:
+				case UnitSystem.kN_mm:
 					hz = "完整性-杆件长度";
 					hz2 = "完整性-运算";
 					hz3 = "完整性-梁柱连接";
 					hz4 = "完整性-单位长度";
 					hz5 = "完整性-其他";
 					break;
-				case UnitSystemWidthNexuiz.N_m:
+				case UnitSystem.N_m:
 					hz = "完整性-杆件长度";
 					hz2 = "完整性-运算";
 					hz3 = "完整性-梁柱连接";
 					hz4 = "完整性-单元长度";
 					hz5 = "完整性-其他";
 					break;
-				case UnitSystemWidthNexuiz.N_mm:
+				case UnitSystem.N_mm:
 					hz = "完整性-杆件长度";
 					hz2 = "完整性-运算";
 					hz3 = "完整性-梁柱连接";
 					hz4 = "完整性-单位长度";
 					hz5 = "完整性-其他";
 					break;
-				case UnitSystemWidthNexuiz.kgf_m:
+				case UnitSystem.kgf_m:
 					hz = "完整性-杆件长度";
 					hz2 = "完整性-运算";
 					hz3 = "完整性-梁柱连接";
 					hz4 = "完整性-单元长度";
 					hz5 = "完整性-其他";
 					break;
-				case UnitSystemWidthNexuiz.kgf_mm:
+				case UnitSystem.kgf_mm:
 					hz = "完整性-杆件长度";
 					hz2 = "完整性-运算";
 					hz3 = "完整性-梁柱连接";
@@ -259,7 +259,7 @@ namespace EvvaVia
 				Mo_Internal = lastOutput;
 				// The results are painted first and then converted from mm to the current unit
 				// system, which assumes lastOutput holds values in millimetres.
-				RefreshOutPutDataUnitChanged(UnitSystemWidthNexuiz.mm.ToString(), Unit.ToString());
+				RefreshOutPutDataUnitChanged(UnitSystem.mm.ToString(), Unit.ToString());
 				BuildChartData();
 				// The label turns green only when both counts are zero. Otherwise it turns red and
 				// lists only the counts that are non-zero.

@@ -43,7 +43,7 @@ namespace EvvaVia
             snapSettingsForm = new FrmSnapSettings();
             isDrawingEnabled = true;
             filePath = "";
-            commandMenuMap = new Dictionary<UnitSystemWidthNexuiz, string>();
+            commandMenuMap = new Dictionary<UnitSystem, string>();
             defaultUnitName = "";
             reportTitle = "";
             inputPath = "";

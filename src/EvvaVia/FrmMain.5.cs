@@ -21,7 +21,7 @@ namespace EvvaVia
                 MCShapesInput mcInput = cadControl2.GetMCShapesInput();
                 // The unit system is always set to this fixed member, never read from the current
                 // Unit property.
-                input.unitSystem = UnitSystemWidthNexuiz.TenSecondPunchDistanceMethodOne.ToString();
+                input.unitSystem = UnitSystem.TenSecondPunchDistanceMethodOne.ToString();
 
                 input.bars = new List<BarInput>();
                 input.bars.Clear();
@@ -78,7 +78,7 @@ namespace EvvaVia
         }
         #endregion
 
-        public UnitSystemWidthNexuiz Unit
+        public UnitSystem Unit
         {
             get
             {
@@ -90,20 +90,20 @@ namespace EvvaVia
             }
         }
 
-        private void SetUnitSilently(UnitSystemWidthNexuiz oldUnit, UnitSystemWidthNexuiz newUnit)
+        private void SetUnitSilently(UnitSystem oldUnit, UnitSystem newUnit)
         {
             unitSystem = newUnit;
             snapToGridItem.Checked = CadCreateUtil.GetCADProjectInfo(cadControl1).SnapToGrid;
         }
 
-        private void ChangeUnitSystem(UnitSystemWidthNexuiz oldUnit, UnitSystemWidthNexuiz newUnit)
+        private void ChangeUnitSystem(UnitSystem oldUnit, UnitSystem newUnit)
         {
             unitSystem = newUnit;
             if (chartControl != null)
             {
                 // The old-unit argument passed on is always the fixed member, not the oldUnit
                 // parameter.
-                RefreshOutPutDataUnitChanged(Convert.ToString(Convert.ToInt32(UnitSystemWidthNexuiz.TenSecondPunchDistanceMethodOne)), Convert.ToString(Convert.ToInt32(newUnit)));
+                RefreshOutPutDataUnitChanged(Convert.ToString(Convert.ToInt32(UnitSystem.TenSecondPunchDistanceMethodOne)), Convert.ToString(Convert.ToInt32(newUnit)));
                 // In report mode only the slenderness curves are replotted and the chart data is
                 // not rebuilt.
                 if (isReportMode)

@@ -29,73 +29,73 @@ namespace EvvaVia
             // The map is cleared first so that calling this method again rebuilds the entries
             // instead of adding them a second time.
             this.commandMenuMap.Clear();
-            this.commandMenuMap.Add(UnitSystemWidthNexuiz.MM_KN, this.textToolItem.Text);
-            this.commandMenuMap.Add(UnitSystemWidthNexuiz.M_KN, this.dimensionToolItem.Text);
-            this.commandMenuMap.Add(UnitSystemWidthNexuiz.M_N, this.polylineToolItem.Text);
-            this.commandMenuMap.Add(UnitSystemWidthNexuiz.M_LbF, this.rectangleToolItem.Text);
-            this.commandMenuMap.Add(UnitSystemWidthNexuiz.Ft_LbF, this.lineToolItem.Text);
-            this.commandMenuMap.Add(UnitSystemWidthNexuiz.Ft_kip, this.arcToolItem.Text);
-            this.commandMenuMap.Add(UnitSystemWidthNexuiz.In_LbF, this.selectToolItem.Text);
-            this.commandMenuMap.Add(UnitSystemWidthNexuiz.In_N, this.moveToolItem.Text);
+            this.commandMenuMap.Add(UnitSystem.MM_KN, this.textToolItem.Text);
+            this.commandMenuMap.Add(UnitSystem.M_KN, this.dimensionToolItem.Text);
+            this.commandMenuMap.Add(UnitSystem.M_N, this.polylineToolItem.Text);
+            this.commandMenuMap.Add(UnitSystem.M_LbF, this.rectangleToolItem.Text);
+            this.commandMenuMap.Add(UnitSystem.Ft_LbF, this.lineToolItem.Text);
+            this.commandMenuMap.Add(UnitSystem.Ft_kip, this.arcToolItem.Text);
+            this.commandMenuMap.Add(UnitSystem.In_LbF, this.selectToolItem.Text);
+            this.commandMenuMap.Add(UnitSystem.In_N, this.moveToolItem.Text);
             // None is mapped to a fixed label because it has no menu item.
-            this.commandMenuMap.Add(UnitSystemWidthNexuiz.None, "None");
+            this.commandMenuMap.Add(UnitSystem.None, "None");
         }
 
         private void SelectToolClick(object sender, EventArgs e)
         {
             // Both drawing views are switched together so that they always share one unit system,
             // and the drop-down caption shows the current choice.
-            CADapp.SetUnitSys(cadControl1, UnitSystemWidthNexuiz.In_LbF);
-            CADapp.SetUnitSys(cadControl2, UnitSystemWidthNexuiz.In_LbF);
+            CADapp.SetUnitSys(cadControl1, UnitSystem.In_LbF);
+            CADapp.SetUnitSys(cadControl2, UnitSystem.In_LbF);
             toolDropDownButton.Text = selectToolItem.Text;
         }
 
         private void MoveToolClick(object sender, EventArgs e)
         {
-            CADapp.SetUnitSys(cadControl1, UnitSystemWidthNexuiz.In_N);
-            CADapp.SetUnitSys(cadControl2, UnitSystemWidthNexuiz.In_N);
+            CADapp.SetUnitSys(cadControl1, UnitSystem.In_N);
+            CADapp.SetUnitSys(cadControl2, UnitSystem.In_N);
             toolDropDownButton.Text = moveToolItem.Text;
         }
 
         private void LineToolClick(object sender, EventArgs e)
         {
-            CADapp.SetUnitSys(cadControl1, UnitSystemWidthNexuiz.Ft_LbF);
-            CADapp.SetUnitSys(cadControl2, UnitSystemWidthNexuiz.Ft_LbF);
+            CADapp.SetUnitSys(cadControl1, UnitSystem.Ft_LbF);
+            CADapp.SetUnitSys(cadControl2, UnitSystem.Ft_LbF);
             toolDropDownButton.Text = lineToolItem.Text;
         }
 
         private void ArcToolClick(object sender, EventArgs e)
         {
-            CADapp.SetUnitSys(cadControl1, UnitSystemWidthNexuiz.Ft_kip);
-            CADapp.SetUnitSys(cadControl2, UnitSystemWidthNexuiz.Ft_kip);
+            CADapp.SetUnitSys(cadControl1, UnitSystem.Ft_kip);
+            CADapp.SetUnitSys(cadControl2, UnitSystem.Ft_kip);
             toolDropDownButton.Text = arcToolItem.Text;
         }
 
         private void PolylineToolClick(object sender, EventArgs e)
         {
-            CADapp.SetUnitSys(cadControl1, UnitSystemWidthNexuiz.M_N);
-            CADapp.SetUnitSys(cadControl2, UnitSystemWidthNexuiz.M_N);
+            CADapp.SetUnitSys(cadControl1, UnitSystem.M_N);
+            CADapp.SetUnitSys(cadControl2, UnitSystem.M_N);
             toolDropDownButton.Text = polylineToolItem.Text;
         }
 
         private void RectangleToolClick(object sender, EventArgs e)
         {
-            CADapp.SetUnitSys(cadControl1, UnitSystemWidthNexuiz.M_LbF);
-            CADapp.SetUnitSys(cadControl2, UnitSystemWidthNexuiz.M_LbF);
+            CADapp.SetUnitSys(cadControl1, UnitSystem.M_LbF);
+            CADapp.SetUnitSys(cadControl2, UnitSystem.M_LbF);
             toolDropDownButton.Text = rectangleToolItem.Text;
         }
 
         private void TextToolClick(object sender, EventArgs e)
         {
-            CADapp.SetUnitSys(cadControl1, UnitSystemWidthNexuiz.MM_KN);
-            CADapp.SetUnitSys(cadControl2, UnitSystemWidthNexuiz.MM_KN);
+            CADapp.SetUnitSys(cadControl1, UnitSystem.MM_KN);
+            CADapp.SetUnitSys(cadControl2, UnitSystem.MM_KN);
             toolDropDownButton.Text = textToolItem.Text;
         }
 
         private void DimensionToolClick(object sender, EventArgs e)
         {
-            CADapp.SetUnitSys(cadControl1, UnitSystemWidthNexuiz.M_KN);
-            CADapp.SetUnitSys(cadControl2, UnitSystemWidthNexuiz.M_KN);
+            CADapp.SetUnitSys(cadControl1, UnitSystem.M_KN);
+            CADapp.SetUnitSys(cadControl2, UnitSystem.M_KN);
             toolDropDownButton.Text = dimensionToolItem.Text;
         }
 

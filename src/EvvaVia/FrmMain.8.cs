@@ -63,7 +63,7 @@ namespace EvvaVia
                 // must run before BuildChartData and the pass/fail check, which read the converted
                 // Output.
                 RefreshOutPutDataUnitChanged(
-                    EvvaViadll.UnitSystemWidthNexuiz.Metric.ToString(),
+                    EvvaViadll.UnitSystem.Metric.ToString(),
                     Unit.ToString());
                 BuildChartData();
 
@@ -183,7 +183,7 @@ namespace EvvaVia
             try
             {
                 var outData = ComputeSlenderResults(
-                    EvvaViadll.UnitSystemWidthNexuiz.Metric.ToString(),
+                    EvvaViadll.UnitSystem.Metric.ToString(),
                     unitSystem.ToString(), pmGroups);
                 var plotDatas = new List<PointPairList>();
                 ClearAddedChartData();

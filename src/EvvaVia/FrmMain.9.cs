@@ -40,49 +40,49 @@ namespace EvvaVia
             // different pile cut strings.
             switch (AmberSlot.Invoke(this))
             {
-                case UnitSystemWidthNexuiz.UnitW100:
+                case UnitSystem.UnitW100:
                     strBoringLengthUnit = ResourceStrings.Get(6384);
                     strBasicSectionLengthUnit = ResourceStrings.Get(3424);
                     strNumberingUnit = ResourceStrings.Get(6403);
                     strPileCutLengthUnit = ResourceStrings.Get(6420);
                     break;
-                case UnitSystemWidthNexuiz.UnitW70:
+                case UnitSystem.UnitW70:
                     strBoringLengthUnit = ResourceStrings.Get(6441);
                     strBasicSectionLengthUnit = ResourceStrings.Get(3497);
                     strNumberingUnit = ResourceStrings.Get(6460);
                     strPileCutLengthUnit = ResourceStrings.Get(6477);
                     break;
-                case UnitSystemWidthNexuiz.UnitW135:
+                case UnitSystem.UnitW135:
                     strBoringLengthUnit = ResourceStrings.Get(6498);
                     strBasicSectionLengthUnit = ResourceStrings.Get(3557);
                     strNumberingUnit = ResourceStrings.Get(6513);
                     strPileCutLengthUnit = ResourceStrings.Get(6528);
                     break;
-                case UnitSystemWidthNexuiz.UnitW118:
+                case UnitSystem.UnitW118:
                     strBoringLengthUnit = ResourceStrings.Get(6545);
                     strBasicSectionLengthUnit = ResourceStrings.Get(3615);
                     strNumberingUnit = ResourceStrings.Get(6564);
                     strPileCutLengthUnit = ResourceStrings.Get(6581);
                     break;
-                case UnitSystemWidthNexuiz.UnitW155:
+                case UnitSystem.UnitW155:
                     strBoringLengthUnit = ResourceStrings.Get(6384);
                     strBasicSectionLengthUnit = ResourceStrings.Get(3424);
                     strNumberingUnit = ResourceStrings.Get(6403);
                     strPileCutLengthUnit = ResourceStrings.Get(6600);
                     break;
-                case UnitSystemWidthNexuiz.UnitW145:
+                case UnitSystem.UnitW145:
                     strBoringLengthUnit = ResourceStrings.Get(6441);
                     strBasicSectionLengthUnit = ResourceStrings.Get(3497);
                     strNumberingUnit = ResourceStrings.Get(6460);
                     strPileCutLengthUnit = ResourceStrings.Get(6619);
                     break;
-                case UnitSystemWidthNexuiz.UnitW175:
+                case UnitSystem.UnitW175:
                     strBoringLengthUnit = ResourceStrings.Get(6498);
                     strBasicSectionLengthUnit = ResourceStrings.Get(3557);
                     strNumberingUnit = ResourceStrings.Get(6513);
                     strPileCutLengthUnit = ResourceStrings.Get(6638);
                     break;
-                case UnitSystemWidthNexuiz.UnitW165:
+                case UnitSystem.UnitW165:
                     strBoringLengthUnit = ResourceStrings.Get(6545);
                     strBasicSectionLengthUnit = ResourceStrings.Get(3615);
                     strNumberingUnit = ResourceStrings.Get(6564);
@@ -123,35 +123,35 @@ namespace EvvaVia
             // chosen separately, and UnitW135 and UnitW175 share the same force string.
             switch (AmberSlot.Invoke(this))
             {
-                case UnitSystemWidthNexuiz.UnitW100:
+                case UnitSystem.UnitW100:
                     strLengthUnit = ResourceStrings.Get(6384);
                     strForceUnit = ResourceStrings.Get(3465);
                     break;
-                case UnitSystemWidthNexuiz.UnitW70:
+                case UnitSystem.UnitW70:
                     strLengthUnit = ResourceStrings.Get(6441);
                     strForceUnit = ResourceStrings.Get(3527);
                     break;
-                case UnitSystemWidthNexuiz.UnitW135:
+                case UnitSystem.UnitW135:
                     strLengthUnit = ResourceStrings.Get(6498);
                     strForceUnit = ResourceStrings.Get(3690);
                     break;
-                case UnitSystemWidthNexuiz.UnitW118:
+                case UnitSystem.UnitW118:
                     strLengthUnit = ResourceStrings.Get(6545);
                     strForceUnit = ResourceStrings.Get(3645);
                     break;
-                case UnitSystemWidthNexuiz.UnitW155:
+                case UnitSystem.UnitW155:
                     strLengthUnit = ResourceStrings.Get(6384);
                     strForceUnit = ResourceStrings.Get(3660);
                     break;
-                case UnitSystemWidthNexuiz.UnitW145:
+                case UnitSystem.UnitW145:
                     strLengthUnit = ResourceStrings.Get(6441);
                     strForceUnit = ResourceStrings.Get(3675);
                     break;
-                case UnitSystemWidthNexuiz.UnitW175:
+                case UnitSystem.UnitW175:
                     strLengthUnit = ResourceStrings.Get(6498);
                     strForceUnit = ResourceStrings.Get(3690);
                     break;
-                case UnitSystemWidthNexuiz.UnitW165:
+                case UnitSystem.UnitW165:
                     strLengthUnit = ResourceStrings.Get(6545);
                     strForceUnit = ResourceStrings.Get(3703);
                     break;
@@ -186,35 +186,35 @@ namespace EvvaVia
             // the same units for a given unit system.
             switch (AmberSlot.Invoke(this))
             {
-                case UnitSystemWidthNexuiz.UnitW100:
+                case UnitSystem.UnitW100:
                     strLengthUnit = ResourceStrings.Get(6384);
                     strForceUnit = ResourceStrings.Get(3465);
                     break;
-                case UnitSystemWidthNexuiz.UnitW70:
+                case UnitSystem.UnitW70:
                     strLengthUnit = ResourceStrings.Get(6441);
                     strForceUnit = ResourceStrings.Get(3527);
                     break;
-                case UnitSystemWidthNexuiz.UnitW135:
+                case UnitSystem.UnitW135:
                     strLengthUnit = ResourceStrings.Get(6498);
                     strForceUnit = ResourceStrings.Get(3690);
                     break;
-                case UnitSystemWidthNexuiz.UnitW118:
+                case UnitSystem.UnitW118:
                     strLengthUnit = ResourceStrings.Get(6545);
                     strForceUnit = ResourceStrings.Get(3645);
                     break;
-                case UnitSystemWidthNexuiz.UnitW155:
+                case UnitSystem.UnitW155:
                     strLengthUnit = ResourceStrings.Get(6384);
                     strForceUnit = ResourceStrings.Get(3660);
                     break;
-                case UnitSystemWidthNexuiz.UnitW145:
+                case UnitSystem.UnitW145:
                     strLengthUnit = ResourceStrings.Get(6441);
                     strForceUnit = ResourceStrings.Get(3675);
                     break;
-                case UnitSystemWidthNexuiz.UnitW175:
+                case UnitSystem.UnitW175:
                     strLengthUnit = ResourceStrings.Get(6498);
                     strForceUnit = ResourceStrings.Get(3690);
                     break;
-                case UnitSystemWidthNexuiz.UnitW165:
+                case UnitSystem.UnitW165:
                     strLengthUnit = ResourceStrings.Get(6545);
                     strForceUnit = ResourceStrings.Get(3703);
                     break;

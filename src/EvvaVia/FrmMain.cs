@@ -24,7 +24,7 @@ namespace EvvaVia
         /// then leaves out the effective length factor and unsupported length rows.
         /// </summary>
         private bool hasUnsavedChanges;
-        private UnitSystemWidthNexuiz unitSystem;
+        private UnitSystem unitSystem;
         /// <summary>
         /// These public material-type strings start as string.Empty rather than null, so other
         /// forms can read or compare them before any material is chosen. Keep the initialisers if
@@ -74,7 +74,7 @@ namespace EvvaVia
         /// ArgumentException on a duplicate key, so fill this map with the indexer, or add each key
         /// once.
         /// </summary>
-        private Dictionary<UnitSystemWidthNexuiz, string> commandMenuMap;
+        private Dictionary<UnitSystem, string> commandMenuMap;
         private string defaultUnitName;
         private string reportTitle;
         private PointPairList curvePoints;

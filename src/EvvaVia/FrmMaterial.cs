@@ -33,7 +33,7 @@ namespace EvvaVia
         private System.Windows.Forms.Panel viewVaporRPanel;
         private System.Windows.Forms.RadioButton viewVaporRRadioButton;
         private System.Windows.Forms.RadioButton viewVaporResisRadioButton;
-        private UnitSystemWidthNexuiz systemUnit = default(UnitSystemWidthNexuiz);
+        private UnitSystem systemUnit = default(UnitSystem);
         readonly double HEAT_CONDUCTIVITY_MIN_DEFAULT = 0;
         readonly double HEAT_CONDUCTIVITY_MAX_DEFAULT = 0.646;
         readonly double SPECIFIC_HEAT_CAPACITY_MIN_DEFAULT = 0;
@@ -349,7 +349,7 @@ namespace EvvaVia
                     // Stored values are in SI. This converter turns them into the user's unit
                     // system for display, and isCheckRangeVal converts them back.
                     systemUnit = BuddyForm.Unit;
-                    Converter<double, double> convert = StressConverter(UnitSystemWidthNexuiz.UnitSystemWidthNexuizSI, systemUnit);
+                    Converter<double, double> convert = StressConverter(UnitSystem.SI, systemUnit);
                     double heatCP = convert(this.inputMaterialOrg.Fc);
                     double capacityP = convert(this.inputMaterialOrg.AveStress);
                     double warmErrorDegree = inputMaterialOrg.Beta1;
@@ -426,7 +426,7 @@ namespace EvvaVia
                 {
                     mListNowData = setDataList();
                 }
-                Converter<double, double> convertTmp = StressConverter(systemUnit, UnitSystemWidthNexuiz.UnitSystemWidthNexuizSI);
+                Converter<double, double> convertTmp = StressConverter(systemUnit, UnitSystem.SI);
                 double val1 = Common.StrToZReal(densityTextBox.Text);
                 double val2 = Common.StrToZReal(heatConductivityTextBox.Text);
                 double val3 = Common.StrToZReal(specificHeatCapacityTextBox.Text);
@@ -434,7 +434,7 @@ namespace EvvaVia
                 // The limits are kept in SI and converted to display units so they can be compared
                 // with the typed values. Beta1 and the concrete strain have no unit: their limits
                 // are used unconverted.
-                Converter<double, double> convert = StressConverter(UnitSystemWidthNexuiz.UnitSystemWidthNexuizSI, systemUnit);
+                Converter<double, double> convert = StressConverter(UnitSystem.SI, systemUnit);
                 double valMin1 = convert(DENSITY_MIN_DEFAULT);
                 double valMax1 = convert(DENSITY_MAX_DEFAULT);
                 double valMin2 = convert(SPECIFIC_HEAT_CAPACITY_MIN_DEFAULT);
@@ -561,10 +561,10 @@ namespace EvvaVia
                         // The density text is in display units. It is converted to SI for the
                         // calculation, and the result is converted back to display units before it
                         // is shown.
-                        Converter<double, double> convert = StressConverter(systemUnit, UnitSystemWidthNexuiz.UnitSystemWidthNexuizSI);
+                        Converter<double, double> convert = StressConverter(systemUnit, UnitSystem.SI);
                         double heatCTmp = convert(Common.StrToZReal(densityTextBox.Text));
                         double calTmp = Analyze.aveStress(heatCTmp);
-                        Converter<double, double> convertTmp = StressConverter(UnitSystemWidthNexuiz.UnitSystemWidthNexuizSI, systemUnit);
+                        Converter<double, double> convertTmp = StressConverter(UnitSystem.SI, systemUnit);
                         calTmp = convertTmp(calTmp);
                         heatConductivityTextBox.Text = BuddyForm.RoundNumberStr(calTmp);
                     }
@@ -588,7 +588,7 @@ namespace EvvaVia
                 {
                     if(BuddyForm != null)
                     {
-                        Converter<double, double> convert = StressConverter(systemUnit, UnitSystemWidthNexuiz.UnitSystemWidthNexuizSI);
+                        Converter<double, double> convert = StressConverter(systemUnit, UnitSystem.SI);
                         double heatCTmp = convert(Common.StrToZReal(densityTextBox.Text));
                         // The result is shown as returned, with no conversion back to display
                         // units.

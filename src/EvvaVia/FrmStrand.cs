@@ -152,7 +152,7 @@ namespace EvvaVia {
                 // Stored stresses are converted to the display unit here; IsAllowChangeData uses
                 // the inverse conversion so a round trip keeps the stored value.
                 Converter<double, double> unit = StressConverter(
-                    (EvvaViadll.UnitSystemWidthNexuiz)CoordinateScale.GetInt(9544), BuddyForm.Unit);
+                    (EvvaViadll.UnitSystem)CoordinateScale.GetInt(9544), BuddyForm.Unit);
                 double dbStress = unit(m_cuTendon.sectionPrestress);
                 m_txtStressValue.Text = BuddyForm.RoundNumberStr(dbStress);
                 m_txtStressRatio.Text = BuddyForm.RoundNumberStr(m_cuTendon.strandStrain);
@@ -234,7 +234,7 @@ namespace EvvaVia {
                 string strYAxisDesc = ResourceStrings.Get(19499);
                 PointPairList cPtPairList = new PointPairList();
                 Converter<double, double> unit = StressConverter(
-                    (EvvaViadll.UnitSystemWidthNexuiz)CoordinateScale.GetInt(9912), BuddyForm.Unit);
+                    (EvvaViadll.UnitSystem)CoordinateScale.GetInt(9912), BuddyForm.Unit);
                 foreach (TPoint tp in ListPoint) {
                     // Only magnitudes are plotted, so a negative point of the standard curve
                     // appears in the positive quadrant.
@@ -274,7 +274,7 @@ namespace EvvaVia {
                 // The reverse of FillTable's conversion: from the display unit into the stored
                 // unit.
                 Converter<double, double> unit = StressConverter(BuddyForm.Unit,
-                    (EvvaViadll.UnitSystemWidthNexuiz)CoordinateScale.GetInt(9588));
+                    (EvvaViadll.UnitSystem)CoordinateScale.GetInt(9588));
 
                 /// 檢查應力值或應力比.
                 if (m_rdbStressValue.Checked) {

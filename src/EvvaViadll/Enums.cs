@@ -5,7 +5,7 @@ namespace EvvaViadll
     /// name is an alias of the UnitW values, so each system has one value whatever it is called.
     /// Enum.ToString() of a system returns one of its names, not a chosen one.
     /// </summary>
-    public enum UnitSystemWidthNexuiz
+    public enum UnitSystem
     {
         None = -1,
         UnitW100 = 0,
@@ -59,7 +59,7 @@ namespace EvvaViadll
         M_LbF = KilogramForceMetre,
 
         /// <summary>The SI system in which FrmMaterial stores its values (N, mm: MPa).</summary>
-        UnitSystemWidthNexuizSI = NewtonMillimetre,
+        SI = NewtonMillimetre,
         /// <summary>The fixed system of the analysis input (kip, in).</summary>
         TenSecondPunchDistanceMethodOne = KipInch,
     }

@@ -41,8 +41,8 @@ namespace EvvaVia
         /// conversion; any other pair goes through PSPMCalc.UnitConvert, which cannot be built while
         /// its factors are hidden (README).
         /// </summary>
-        protected static Converter<double, double> StressConverter(EvvaViadll.UnitSystemWidthNexuiz from,
-            EvvaViadll.UnitSystemWidthNexuiz to)
+        protected static Converter<double, double> StressConverter(EvvaViadll.UnitSystem from,
+            EvvaViadll.UnitSystem to)
         {
             if (from == to)
             {

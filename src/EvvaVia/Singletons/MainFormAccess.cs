@@ -10,7 +10,7 @@ namespace Singletons
     /// <summary>The main form's current unit system: frm.Unit.</summary>
     internal static class AmberSlot
     {
-        public static UnitSystemWidthNexuiz Invoke(EvvaVia.FrmMain frm)
+        public static UnitSystem Invoke(EvvaVia.FrmMain frm)
         {
             return frm.Unit;
         }

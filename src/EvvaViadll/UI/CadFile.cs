@@ -16,7 +16,7 @@ namespace EvvaViadll.UI
     {
         private const string Root = "EvvaViadllDrawing";
 
-        public static void Save(string path, List<CadShape> shapes, UnitSystemWidthNexuiz unit)
+        public static void Save(string path, List<CadShape> shapes, UnitSystem unit)
         {
             XElement root = new XElement(Root, new XAttribute("version", 1), new XAttribute("unit", (int)unit));
             foreach (CadShape s in shapes)
@@ -46,15 +46,15 @@ namespace EvvaViadll.UI
             new XDocument(root).Save(path);
         }
 
-        public static List<CadShape> Load(string path, out UnitSystemWidthNexuiz unit)
+        public static List<CadShape> Load(string path, out UnitSystem unit)
         {
             try
             {
                 XElement root = XDocument.Load(path).Root;
                 if (root == null || root.Name != Root)
                     throw new InvalidDataException("its root element is not " + Root);
-                unit = (UnitSystemWidthNexuiz)(int)root.Attribute("unit");
-                if (!Enum.IsDefined(typeof(UnitSystemWidthNexuiz), unit))
+                unit = (UnitSystem)(int)root.Attribute("unit");
+                if (!Enum.IsDefined(typeof(UnitSystem), unit))
                     throw new InvalidDataException("unknown unit system " + (int)unit);
                 List<CadShape> shapes = new List<CadShape>();
                 foreach (XElement e in root.Elements())

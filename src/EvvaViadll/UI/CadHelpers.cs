@@ -47,9 +47,9 @@ namespace EvvaViadll.UI
             get { return control.SingleBar; }
         }
 
-        public UnitSystemWidthNexuiz SystemUnitS
+        public UnitSystem SystemUnitS
         {
-            get { return control.UnitSystemWidthNexuiz; }
+            get { return control.UnitSystem; }
         }
     }
 
@@ -117,7 +117,7 @@ namespace EvvaViadll.UI
     public static class CADapp
     {
         /// <summary>Sets the canvas's unit system; a change raises its UnitChange(old, new).</summary>
-        public static void SetUnitSys(CadControl control, UnitSystemWidthNexuiz unit)
+        public static void SetUnitSys(CadControl control, UnitSystem unit)
         {
             control.SetUnit(unit);
         }

@@ -25,8 +25,8 @@ namespace EvvaVia.Tests.Program
                 ToolStripMenuItem item = (ToolStripMenuItem)Field(form, "dimensionToolItem");
                 item.PerformClick();
 
-                Assert.Equal(UnitSystemWidthNexuiz.M_KN, form.cadControl1.UnitSystemWidthNexuiz);
-                Assert.Equal(UnitSystemWidthNexuiz.M_KN, form.cadControl2.UnitSystemWidthNexuiz);
+                Assert.Equal(UnitSystem.M_KN, form.cadControl1.UnitSystem);
+                Assert.Equal(UnitSystem.M_KN, form.cadControl2.UnitSystem);
                 Assert.Equal(item.Text, ((ToolStripDropDownButton)Field(form, "toolDropDownButton")).Text);
                 Assert.Equal(1 + 3, ((ZedGraphControl)Field(form, "chartControl")).GraphPane.CurveList.Count);
             }
