@@ -36,59 +36,59 @@ namespace EvvaVia
             string strNumberingUnit = "";
             string strPileCutLengthUnit = "";
             // The eight unit systems share four sets of length units and differ mainly in the pile
-            // cut unit. For example, UnitW100 and UnitW155 use the same first three strings but
+            // cut unit. For example, NewtonMillimetre and NewtonMetre use the same first three strings but
             // different pile cut strings.
             switch (AmberSlot.Invoke(this))
             {
-                case UnitSystem.UnitW100:
+                case UnitSystem.NewtonMillimetre:
                     strBoringLengthUnit = ResourceStrings.Get(6384);
                     strBasicSectionLengthUnit = ResourceStrings.Get(3424);
                     strNumberingUnit = ResourceStrings.Get(6403);
                     strPileCutLengthUnit = ResourceStrings.Get(6420);
                     break;
-                case UnitSystem.UnitW70:
+                case UnitSystem.KiloNewtonMetre:
                     strBoringLengthUnit = ResourceStrings.Get(6441);
                     strBasicSectionLengthUnit = ResourceStrings.Get(3497);
                     strNumberingUnit = ResourceStrings.Get(6460);
                     strPileCutLengthUnit = ResourceStrings.Get(6477);
                     break;
-                case UnitSystem.UnitW135:
+                case UnitSystem.KipInch:
                     strBoringLengthUnit = ResourceStrings.Get(6498);
                     strBasicSectionLengthUnit = ResourceStrings.Get(3557);
                     strNumberingUnit = ResourceStrings.Get(6513);
                     strPileCutLengthUnit = ResourceStrings.Get(6528);
                     break;
-                case UnitSystem.UnitW118:
+                case UnitSystem.KilogramForceCentimetre:
                     strBoringLengthUnit = ResourceStrings.Get(6545);
                     strBasicSectionLengthUnit = ResourceStrings.Get(3615);
                     strNumberingUnit = ResourceStrings.Get(6564);
                     strPileCutLengthUnit = ResourceStrings.Get(6581);
                     break;
-                case UnitSystem.UnitW155:
+                case UnitSystem.NewtonMetre:
                     strBoringLengthUnit = ResourceStrings.Get(6384);
                     strBasicSectionLengthUnit = ResourceStrings.Get(3424);
                     strNumberingUnit = ResourceStrings.Get(6403);
                     strPileCutLengthUnit = ResourceStrings.Get(6600);
                     break;
-                case UnitSystem.UnitW145:
+                case UnitSystem.KiloNewtonMillimetre:
                     strBoringLengthUnit = ResourceStrings.Get(6441);
                     strBasicSectionLengthUnit = ResourceStrings.Get(3497);
                     strNumberingUnit = ResourceStrings.Get(6460);
                     strPileCutLengthUnit = ResourceStrings.Get(6619);
                     break;
-                case UnitSystem.UnitW175:
+                case UnitSystem.KipFoot:
                     strBoringLengthUnit = ResourceStrings.Get(6498);
                     strBasicSectionLengthUnit = ResourceStrings.Get(3557);
                     strNumberingUnit = ResourceStrings.Get(6513);
                     strPileCutLengthUnit = ResourceStrings.Get(6638);
                     break;
-                case UnitSystem.UnitW165:
+                case UnitSystem.KilogramForceMetre:
                     strBoringLengthUnit = ResourceStrings.Get(6545);
                     strBasicSectionLengthUnit = ResourceStrings.Get(3615);
                     strNumberingUnit = ResourceStrings.Get(6564);
                     strPileCutLengthUnit = ResourceStrings.Get(6653);
                     break;
-                // An unrecognised unit system falls back to the same strings as UnitW70, so the
+                // An unrecognised unit system falls back to the same strings as KiloNewtonMetre, so the
                 // table always gets complete headings.
                 default:
                     strBoringLengthUnit = ResourceStrings.Get(6441);
@@ -120,42 +120,42 @@ namespace EvvaVia
             string strLengthUnit = "";
             string strForceUnit = "";
             // Length units follow the same pattern as BuildUnitSystemTable. The force unit is
-            // chosen separately, and UnitW135 and UnitW175 share the same force string.
+            // chosen separately, and KipInch and KipFoot share the same force string.
             switch (AmberSlot.Invoke(this))
             {
-                case UnitSystem.UnitW100:
+                case UnitSystem.NewtonMillimetre:
                     strLengthUnit = ResourceStrings.Get(6384);
                     strForceUnit = ResourceStrings.Get(3465);
                     break;
-                case UnitSystem.UnitW70:
+                case UnitSystem.KiloNewtonMetre:
                     strLengthUnit = ResourceStrings.Get(6441);
                     strForceUnit = ResourceStrings.Get(3527);
                     break;
-                case UnitSystem.UnitW135:
+                case UnitSystem.KipInch:
                     strLengthUnit = ResourceStrings.Get(6498);
                     strForceUnit = ResourceStrings.Get(3690);
                     break;
-                case UnitSystem.UnitW118:
+                case UnitSystem.KilogramForceCentimetre:
                     strLengthUnit = ResourceStrings.Get(6545);
                     strForceUnit = ResourceStrings.Get(3645);
                     break;
-                case UnitSystem.UnitW155:
+                case UnitSystem.NewtonMetre:
                     strLengthUnit = ResourceStrings.Get(6384);
                     strForceUnit = ResourceStrings.Get(3660);
                     break;
-                case UnitSystem.UnitW145:
+                case UnitSystem.KiloNewtonMillimetre:
                     strLengthUnit = ResourceStrings.Get(6441);
                     strForceUnit = ResourceStrings.Get(3675);
                     break;
-                case UnitSystem.UnitW175:
+                case UnitSystem.KipFoot:
                     strLengthUnit = ResourceStrings.Get(6498);
                     strForceUnit = ResourceStrings.Get(3690);
                     break;
-                case UnitSystem.UnitW165:
+                case UnitSystem.KilogramForceMetre:
                     strLengthUnit = ResourceStrings.Get(6545);
                     strForceUnit = ResourceStrings.Get(3703);
                     break;
-                // An unknown unit system falls back to the UnitW70 strings, matching the default
+                // An unknown unit system falls back to the KiloNewtonMetre strings, matching the default
                 // in the other table builders.
                 default:
                     strLengthUnit = ResourceStrings.Get(6441);
@@ -186,35 +186,35 @@ namespace EvvaVia
             // the same units for a given unit system.
             switch (AmberSlot.Invoke(this))
             {
-                case UnitSystem.UnitW100:
+                case UnitSystem.NewtonMillimetre:
                     strLengthUnit = ResourceStrings.Get(6384);
                     strForceUnit = ResourceStrings.Get(3465);
                     break;
-                case UnitSystem.UnitW70:
+                case UnitSystem.KiloNewtonMetre:
                     strLengthUnit = ResourceStrings.Get(6441);
                     strForceUnit = ResourceStrings.Get(3527);
                     break;
-                case UnitSystem.UnitW135:
+                case UnitSystem.KipInch:
                     strLengthUnit = ResourceStrings.Get(6498);
                     strForceUnit = ResourceStrings.Get(3690);
                     break;
-                case UnitSystem.UnitW118:
+                case UnitSystem.KilogramForceCentimetre:
                     strLengthUnit = ResourceStrings.Get(6545);
                     strForceUnit = ResourceStrings.Get(3645);
                     break;
-                case UnitSystem.UnitW155:
+                case UnitSystem.NewtonMetre:
                     strLengthUnit = ResourceStrings.Get(6384);
                     strForceUnit = ResourceStrings.Get(3660);
                     break;
-                case UnitSystem.UnitW145:
+                case UnitSystem.KiloNewtonMillimetre:
                     strLengthUnit = ResourceStrings.Get(6441);
                     strForceUnit = ResourceStrings.Get(3675);
                     break;
-                case UnitSystem.UnitW175:
+                case UnitSystem.KipFoot:
                     strLengthUnit = ResourceStrings.Get(6498);
                     strForceUnit = ResourceStrings.Get(3690);
                     break;
-                case UnitSystem.UnitW165:
+                case UnitSystem.KilogramForceMetre:
                     strLengthUnit = ResourceStrings.Get(6545);
                     strForceUnit = ResourceStrings.Get(3703);
                     break;

@@ -1,42 +1,33 @@
 namespace EvvaViadll
 {
     /// <summary>
-    /// The eight unit systems of the program. The callers name them in six families; every other
-    /// name is an alias of the UnitW values, so each system has one value whatever it is called.
-    /// Enum.ToString() of a system returns one of its names, not a chosen one.
+    /// The eight unit systems of the program, named by their force and length units. The callers
+    /// name them in other families as well; those names are aliases of the first eight, so each
+    /// system has one value whatever it is called. Enum.ToString() of a system returns one of its
+    /// names, not a chosen one.
     /// </summary>
     public enum UnitSystem
     {
         None = -1,
-        UnitW100 = 0,
-        UnitW70 = 1,
-        UnitW135 = 2,
-        UnitW118 = 3,
-        UnitW155 = 4,
-        UnitW145 = 5,
-        UnitW175 = 6,
-        UnitW165 = 7,
-
-        // FrmMain.12 uses the same string-table ids per case as FrmMain.9.
-        NewtonMillimetre = UnitW100,
-        KiloNewtonMetre = UnitW70,
-        KipInch = UnitW135,
-        KilogramForceCentimetre = UnitW118,
-        NewtonMetre = UnitW155,
-        KiloNewtonMillimetre = UnitW145,
-        KipFoot = UnitW175,
-        KilogramForceMetre = UnitW165,
+        NewtonMillimetre = 0,
+        KiloNewtonMetre = 1,
+        KipInch = 2,
+        KilogramForceCentimetre = 3,
+        NewtonMetre = 4,
+        KiloNewtonMillimetre = 5,
+        KipFoot = 6,
+        KilogramForceMetre = 7,
 
         // FrmMain.13 lists its cases in the same order; like FrmMain.9 and .12 its default branch
         // repeats the second case.
-        EnglishWidth = UnitW100,
-        English = UnitW70,
-        MetricWidth = UnitW135,
-        Metric = UnitW118,
-        EnglishWidthNexuiz = UnitW155,
-        EnglishNexuiz = UnitW145,
-        MetricWidthNexuiz = UnitW175,
-        MetricNexuiz = UnitW165,
+        EnglishWidth = NewtonMillimetre,
+        English = KiloNewtonMetre,
+        MetricWidth = KipInch,
+        Metric = KilogramForceCentimetre,
+        EnglishWidthNexuiz = NewtonMetre,
+        EnglishNexuiz = KiloNewtonMillimetre,
+        MetricWidthNexuiz = KipFoot,
+        MetricNexuiz = KilogramForceMetre,
 
         // FrmMain.14, force_length, paired by force and by the larger or smaller length.
         N_mm = NewtonMillimetre,
