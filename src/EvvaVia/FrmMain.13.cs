@@ -90,63 +90,63 @@ namespace EvvaVia
 			string table_Title = "";
 			switch (this.Unit)
 			{
-			case UnitSystem.EnglishWidth:
+			case UnitSystem.NewtonMillimetre:
 				expect_Name = UIText.MenuExport;
 				expect_Text = UIText.MenuExportEnglishWidthText;
 				print_Name = UIText.MenuPrintWidth;
 				print_Text = UIText.MenuExportEnglishWidthText;
 				table_Title = UIText.MenuPrintTableTitleWidth;
 				break;
-			case UnitSystem.English:
+			case UnitSystem.KiloNewtonMetre:
 				expect_Name = UIText.MenuExport;
 				expect_Text = UIText.MenuExportText;
 				print_Name = UIText.MenuPrint;
 				print_Text = UIText.MenuExportText;
 				table_Title = UIText.MenuPrintTableTitle;
 				break;
-			case UnitSystem.MetricWidth:
+			case UnitSystem.KipInch:
 				expect_Name = UIText.MenuExportMetric;
 				expect_Text = UIText.MenuExportMetricWidthText;
 				print_Name = UIText.MenuPrintMetricWidth;
 				print_Text = UIText.MenuExportMetricWidthText;
 				table_Title = UIText.MenuPrintTableTitleMetricWidth;
 				break;
-			case UnitSystem.Metric:
+			case UnitSystem.KilogramForceCentimetre:
 				expect_Name = UIText.MenuExportMetric;
 				expect_Text = UIText.MenuExportMetricText;
 				print_Name = UIText.MenuPrintMetric;
 				print_Text = UIText.MenuExportMetricText;
 				table_Title = UIText.MenuPrintTableTitleMetric;
 				break;
-			case UnitSystem.EnglishWidthNexuiz:
+			case UnitSystem.NewtonMetre:
 				expect_Name = UIText.MenuExportNexuiz;
 				expect_Text = UIText.MenuExportEnglishWidthNexuizText;
 				print_Name = UIText.MenuPrintWidth;
 				print_Text = UIText.MenuExportEnglishWidthNexuizText;
 				table_Title = UIText.MenuPrintTableTitleWidth;
 				break;
-			case UnitSystem.EnglishNexuiz:
+			case UnitSystem.KiloNewtonMillimetre:
 				expect_Name = UIText.MenuExportNexuiz;
 				expect_Text = UIText.MenuExportEnglishNexuizText;
 				print_Name = UIText.MenuPrint;
 				print_Text = UIText.MenuExportEnglishNexuizText;
 				table_Title = UIText.MenuPrintTableTitle;
 				break;
-			case UnitSystem.MetricWidthNexuiz:
+			case UnitSystem.KipFoot:
 				expect_Name = UIText.MenuExportMetricNexuiz;
 				expect_Text = UIText.MenuExportMetricWidthNexuizText;
 				print_Name = UIText.MenuPrintMetricWidth;
 				print_Text = UIText.MenuExportMetricWidthNexuizText;
 				table_Title = UIText.MenuPrintTableTitleMetricWidth;
 				break;
-			case UnitSystem.MetricNexuiz:
+			case UnitSystem.KilogramForceMetre:
 				expect_Name = UIText.MenuExportMetricNexuiz;
 				expect_Text = UIText.MenuExportMetricNexuizText;
 				print_Name = UIText.MenuPrintMetric;
 				print_Text = UIText.MenuExportMetricNexuizText;
 				table_Title = UIText.MenuPrintTableTitleMetric;
 				break;
-			// Any unit value that is not listed falls back to the same captions as English.
+			// Any unit value that is not listed falls back to the same captions as KiloNewtonMetre.
 			default:
 				expect_Name = UIText.MenuExport;
 				expect_Text = UIText.MenuExportText;
@@ -176,56 +176,56 @@ namespace EvvaVia
 			string table_Title = "";
 			switch (this.Unit)
 			{
-			case UnitSystem.EnglishWidth:
+			case UnitSystem.NewtonMillimetre:
 				expect_Name = UIText.MenuExport;
 				expect_Text = UIText.MenuExportEnglishWidthText;
 				print_Name = UIText.MenuPrintWidth;
 				print_Text = UIText.MenuExportEnglishWidthText;
 				table_Title = UIText.MenuPrintTableTitleWidth;
 				break;
-			case UnitSystem.English:
+			case UnitSystem.KiloNewtonMetre:
 				expect_Name = UIText.MenuExport;
 				expect_Text = UIText.MenuExportText;
 				print_Name = UIText.MenuPrint;
 				print_Text = UIText.MenuExportText;
 				table_Title = UIText.MenuPrintTableTitle;
 				break;
-			case UnitSystem.MetricWidth:
+			case UnitSystem.KipInch:
 				expect_Name = UIText.MenuExportMetric;
 				expect_Text = UIText.MenuExportMetricWidthText;
 				print_Name = UIText.MenuPrintMetricWidth;
 				print_Text = UIText.MenuExportMetricWidthText;
 				table_Title = UIText.MenuPrintTableTitleMetricWidth;
 				break;
-			case UnitSystem.Metric:
+			case UnitSystem.KilogramForceCentimetre:
 				expect_Name = UIText.MenuExportMetric;
 				expect_Text = UIText.MenuExportMetricText;
 				print_Name = UIText.MenuPrintMetric;
 				print_Text = UIText.MenuExportMetricText;
 				table_Title = UIText.MenuPrintTableTitleMetric;
 				break;
-			case UnitSystem.EnglishWidthNexuiz:
+			case UnitSystem.NewtonMetre:
 				expect_Name = UIText.MenuExportNexuiz;
 				expect_Text = UIText.MenuExportEnglishWidthNexuizText;
 				print_Name = UIText.MenuPrintWidth;
 				print_Text = UIText.MenuExportEnglishWidthNexuizText;
 				table_Title = UIText.MenuPrintTableTitleWidth;
 				break;
-			case UnitSystem.EnglishNexuiz:
+			case UnitSystem.KiloNewtonMillimetre:
 				expect_Name = UIText.MenuExportNexuiz;
 				expect_Text = UIText.MenuExportEnglishNexuizText;
 				print_Name = UIText.MenuPrint;
 				print_Text = UIText.MenuExportEnglishNexuizText;
 				table_Title = UIText.MenuPrintTableTitle;
 				break;
-			case UnitSystem.MetricWidthNexuiz:
+			case UnitSystem.KipFoot:
 				expect_Name = UIText.MenuExportMetricNexuiz;
 				expect_Text = UIText.MenuExportMetricWidthNexuizText;
 				print_Name = UIText.MenuPrintMetricWidth;
 				print_Text = UIText.MenuExportMetricWidthNexuizText;
 				table_Title = UIText.MenuPrintTableTitleMetricWidth;
 				break;
-			case UnitSystem.MetricNexuiz:
+			case UnitSystem.KilogramForceMetre:
 				expect_Name = UIText.MenuExportMetricNexuiz;
 				expect_Text = UIText.MenuExportMetricNexuizText;
 				print_Name = UIText.MenuPrintMetric;

@@ -21,7 +21,7 @@ namespace EvvaVia
                 MCShapesInput mcInput = cadControl2.GetMCShapesInput();
                 // The unit system is always set to this fixed member, never read from the current
                 // Unit property.
-                input.unitSystem = UnitSystem.TenSecondPunchDistanceMethodOne.ToString();
+                input.unitSystem = UnitSystem.KipInch.ToString();
 
                 input.bars = new List<BarInput>();
                 input.bars.Clear();
@@ -103,7 +103,7 @@ namespace EvvaVia
             {
                 // The old-unit argument passed on is always the fixed member, not the oldUnit
                 // parameter.
-                RefreshOutPutDataUnitChanged(Convert.ToString(Convert.ToInt32(UnitSystem.TenSecondPunchDistanceMethodOne)), Convert.ToString(Convert.ToInt32(newUnit)));
+                RefreshOutPutDataUnitChanged(Convert.ToString(Convert.ToInt32(UnitSystem.KipInch)), Convert.ToString(Convert.ToInt32(newUnit)));
                 // In report mode only the slenderness curves are replotted and the chart data is
                 // not rebuilt.
                 if (isReportMode)

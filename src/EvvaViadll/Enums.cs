@@ -18,18 +18,7 @@ namespace EvvaViadll
         KipFoot = 6,
         KilogramForceMetre = 7,
 
-        // FrmMain.13 lists its cases in the same order; like FrmMain.9 and .12 its default branch
-        // repeats the second case.
-        EnglishWidth = NewtonMillimetre,
-        English = KiloNewtonMetre,
-        MetricWidth = KipInch,
-        Metric = KilogramForceCentimetre,
-        EnglishWidthNexuiz = NewtonMetre,
-        EnglishNexuiz = KiloNewtonMillimetre,
-        MetricWidthNexuiz = KipFoot,
-        MetricNexuiz = KilogramForceMetre,
-
-        // FrmMain.14, force_length, paired by force and by the larger or smaller length.
+        // SetUnitCaptions: force_length, paired by force and by the larger or smaller length.
         N_mm = NewtonMillimetre,
         kN_m = KiloNewtonMetre,
         mm = KipInch,
@@ -39,7 +28,7 @@ namespace EvvaViadll
         m = KipFoot,
         kgf_m = KilogramForceMetre,
 
-        // FrmMain.6, length_force, paired the same way.
+        // The toolbar's unit drop-down (InitializeCommandMenu): length_force, paired the same way.
         In_N = NewtonMillimetre,
         M_KN = KiloNewtonMetre,
         In_LbF = KipInch,
@@ -49,10 +38,10 @@ namespace EvvaViadll
         Ft_kip = KipFoot,
         M_LbF = KilogramForceMetre,
 
+        /// <summary>The system RunCalculation2 and PlotSlenderCurves convert the results from.</summary>
+        Metric = KilogramForceCentimetre,
         /// <summary>The SI system in which FrmMaterial stores its values (N, mm: MPa).</summary>
         SI = NewtonMillimetre,
-        /// <summary>The fixed system of the analysis input (kip, in).</summary>
-        TenSecondPunchDistanceMethodOne = KipInch,
     }
 
     /// <summary>
