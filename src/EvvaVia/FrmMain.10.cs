@@ -102,9 +102,9 @@ namespace EvvaVia
                     dr[1] = dOrgX.ToString();
                     var dOrgY = mp.OrgY;
                     dr[2] = dOrgY.ToString();
-                    double factor = cadControl2.PlotCtrl.FactorB;
+                    double factor = cadControl2.PlotCtrl.ModelUnitsPerPixel;
                     RectangleF bounds = bar.Bounds;
-                    // Area of a circle from the bounds width as diameter, scaled by FactorB:
+                    // Area of a circle from the bounds width as diameter, scaled by ModelUnitsPerPixel:
                     // factor 1, width 20 gives radius 10 and about 314.16.
                     var dBarArea = RoundNumber(Math.Pow(factor * bounds.Width / 2.0, 2.0) * Math.PI);
                     var dBarDiameter = RoundNumber(bar.Diameter);
@@ -197,9 +197,9 @@ namespace EvvaVia
                 this.loadsForm.RefreshByCriteria();
                         // The unit dropdown text updates only when the unit has a mapped menu
                         // entry.
-                        if (commandMenuMap.ContainsKey(cadControl1.PlotCtrl.DrawCommand.SystemUnitS))
+                        if (commandMenuMap.ContainsKey(cadControl1.PlotCtrl.DrawCommand.UnitSystem))
                         {
-                            this.toolDropDownButton.Text = commandMenuMap[cadControl1.PlotCtrl.DrawCommand.SystemUnitS];
+                            this.toolDropDownButton.Text = commandMenuMap[cadControl1.PlotCtrl.DrawCommand.UnitSystem];
                         }
                 confirmExit = false;
                 isCalculated = false;

@@ -64,7 +64,7 @@ namespace EvvaVia
             // Handlers are attached after InitializeComponent because cadControl1 and cadControl2
             // do not exist until it has run.
             cadControl1.MouseMove += OnCadMouseMove;
-            cadControl1.SnapeOn += ShowCoordinates;
+            cadControl1.SnapOn += ShowCoordinates;
             cadControl1.MouseLeave += OnIdleEvent;
             cadControl1.MoveOrCopyShapesClick += RefreshView;
             cadControl1.UnitChange += SetUnitSilently;

@@ -212,7 +212,7 @@ namespace EvvaVia
         #region Settings
         public void SetFormat(ZedGraphControl zgc)
         {
-            zgc.PointValueFormat = EvvaViadll.Data.tool;
+            zgc.PointValueFormat = EvvaViadll.Data.PointValueFormat;
             zgc.ZoomButtons = System.Windows.Forms.MouseButtons.Middle;
             zgc.PanButtons = System.Windows.Forms.MouseButtons.Left;
             zgc.ZoomStepFraction = 0.1;

@@ -115,7 +115,7 @@ namespace EvvaViadll
         public static readonly ColorSet colors = new ColorSet();
 
         /// <summary>Number format of the chart's point values.</summary>
-        public static string tool = "f2";
+        public static string PointValueFormat = "f2";
     }
 
     /// <summary>Curve colours for the charts.</summary>

@@ -21,7 +21,7 @@ namespace EvvaViadll.UI
         public CadMap MapCtrl { get; private set; }
 
         /// <summary>Model units per screen pixel.</summary>
-        public double FactorB
+        public double ModelUnitsPerPixel
         {
             get { return 1 / control.ViewScale; }
         }
@@ -47,7 +47,7 @@ namespace EvvaViadll.UI
             get { return control.SingleBar; }
         }
 
-        public UnitSystem SystemUnitS
+        public UnitSystem UnitSystem
         {
             get { return control.UnitSystem; }
         }
