@@ -218,7 +218,7 @@ namespace EvvaVia
 				}
 
 				mainTabs.SelectedIndex = 0;
-				cadControl1.DrawTool(CurrentTool.Wall);
+				cadControl1.SetCurrentTool(CurrentTool.Wall);
 				isDrawingEnabled = false;
 				if (cadControl1.IsModified())
 				{

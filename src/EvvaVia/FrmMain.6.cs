@@ -15,8 +15,8 @@ namespace EvvaVia
         private void ShowCursorCoordinates(object sender, MouseEventArgs e)
         {
             // The mouse position is in cadControl2's client space, so it is converted through
-            // Mm2Unit and then into cadControl2's unit system before display.
-            MapPoint mp = CADapp.UnitTrans(cadControl2, CADapp.Mm2Unit(e.Location));
+            // UnitTrans into cadControl2's unit system before display.
+            MapPoint mp = CADapp.UnitTrans(cadControl2, e.Location);
             statusLabel.Text = String.Format("( {0:#,###.##} , {1:#,###.##} )", RoundNumber(mp.X), RoundNumber(mp.Y));
         }
 

@@ -122,12 +122,6 @@ namespace EvvaViadll.UI
             control.SetUnit(unit);
         }
 
-        /// <summary>A mouse position as the screen point UnitTrans takes.</summary>
-        public static PointF Mm2Unit(Point mousePoint)
-        {
-            return mousePoint;
-        }
-
         /// <summary>Screen point to model point in the canvas's units.</summary>
         public static MapPoint UnitTrans(CadControl control, PointF screenPoint)
         {
