@@ -319,7 +319,7 @@ namespace EvvaVia
         /// <summary>Turns snapping to the grid off and on; the View menu's Snap is checked while it is on.</summary>
         private void ToggleSnap()
         {
-            GridSetting grid = CadCreateUtil.GetCADProjectInfo(cadControl1);
+            GridSetting grid = CadCreateUtil.GetGridSetting(cadControl1);
             grid.SnapToGrid = !grid.SnapToGrid;
             cadControl1.SetSnapGridSettings(grid);
             snapToGridItem.Checked = grid.SnapToGrid;

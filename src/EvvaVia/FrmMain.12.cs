@@ -38,7 +38,7 @@ namespace EvvaVia
         {
             // The grid form is loaded with the current project info before it opens, so it always
             // starts from the drawing's present state.
-            gridSettingsForm.ShowInfo(CadCreateUtil.GetCADProjectInfo(cadControl1), this);
+            gridSettingsForm.ShowInfo(CadCreateUtil.GetGridSetting(cadControl1), this);
             DialogResult result = gridSettingsForm.ShowDialog();
         }
 
@@ -48,7 +48,7 @@ namespace EvvaVia
         private void OnSnapSettingsClick(object sender, EventArgs e)
         {
             // The snap form is loaded from the drawing's current snap data each time it opens.
-            snapSettingsForm.Init(CadCreateUtil.GetDWGSnapData(cadControl1));
+            snapSettingsForm.Init(CadCreateUtil.GetSnapObject(cadControl1));
             DialogResult result = snapSettingsForm.ShowDialog();
         }
         #endregion

@@ -93,7 +93,7 @@ namespace EvvaVia
         private void SetUnitSilently(UnitSystem oldUnit, UnitSystem newUnit)
         {
             unitSystem = newUnit;
-            snapToGridItem.Checked = CadCreateUtil.GetCADProjectInfo(cadControl1).SnapToGrid;
+            snapToGridItem.Checked = CadCreateUtil.GetGridSetting(cadControl1).SnapToGrid;
         }
 
         private void ChangeUnitSystem(UnitSystem oldUnit, UnitSystem newUnit)

@@ -132,12 +132,12 @@ namespace EvvaViadll.UI
     public static class CadCreateUtil
     {
         /// <summary>The canvas's grid settings, a copy for the grid dialog.</summary>
-        public static GridSetting GetCADProjectInfo(CadControl control)
+        public static GridSetting GetGridSetting(CadControl control)
         {
             return control.Grid.Copy();
         }
 
-        public static ESnapObject GetDWGSnapData(CadControl control)
+        public static ESnapObject GetSnapObject(CadControl control)
         {
             return control.SnapObject;
         }
