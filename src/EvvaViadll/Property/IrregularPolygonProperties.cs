@@ -96,20 +96,20 @@ namespace EvvaViadll.Property
         public int Vertex_Index
         {
             // Shown 1-based. A selection index of -1 shows as 0, meaning none.
-            get { return BindingShapeMe.SelectedVetexIndex + 1; }
+            get { return BindingShapeMe.SelectedVertexIndex + 1; }
             set
             {
                 // Input is clamped to 0..Count, e.g. with 4 vertices, 9 becomes 4 (index 3). 0
                 // clears the selection.
                 if (value < 0) value = 0;
                 if (value > BindingShapeMe.Shape.Count) value = BindingShapeMe.Shape.Count;
-                BindingShapeMe.SelectedVetexIndex = value - 1;
+                BindingShapeMe.SelectedVertexIndex = value - 1;
 
                 // With a selection, the vertex editor fields are loaded from the vertex's map
                 // coordinates. With none, they are zeroed.
                 if (value > 0)
                 {
-                    MapPoint mp = BindingShapeMe.GetCurrentVerticMap();
+                    MapPoint mp = BindingShapeMe.GetCurrentVertexMap();
                     _Vertex_X = RoundNumber(mp.X);
                     _Vertex_Y = RoundNumber(mp.Y);
                 }
@@ -221,7 +221,7 @@ namespace EvvaViadll.Property
         public override void Load()
         {
             base.Load();
-            Vertex_Index = BindingShapeMe.SelectedVetexIndex + 1;
+            Vertex_Index = BindingShapeMe.SelectedVertexIndex + 1;
 
             if (BindingShapeMe.ArcIndexs.ContainsKey(BindingShapeMe.SelectedSideIndex))
             {
@@ -239,14 +239,14 @@ namespace EvvaViadll.Property
             base.Refresh();
             // Applies a vertex edit only when a vertex is selected. The flag is cleared so a later
             // Refresh does not move the vertex again.
-            if ( IsVertexChanged && BindingShapeMe.SelectedVetexIndex >= 0)
+            if ( IsVertexChanged && BindingShapeMe.SelectedVertexIndex >= 0)
             {
                 PointF screenPoint = BuddyFrm.BuddyControl.FromMapPoint2ScreenPoint(new MapPoint(_Vertex_X, _Vertex_Y));
                      // The shape stores screen points, so the map coordinates are converted first.
                      // The center is then recomputed from the moved vertex.
-                     BindingShapeMe.Shape[BindingShapeMe.SelectedVetexIndex] = screenPoint;
+                     BindingShapeMe.Shape[BindingShapeMe.SelectedVertexIndex] = screenPoint;
                      BindingShapeMe.SetCenterPoint(BindingShapeMe.GetCenterPoint());
-                     BindingShapeMe.SetCurrentVerticMap(_Vertex_X, _Vertex_Y);
+                     BindingShapeMe.SetCurrentVertexMap(_Vertex_X, _Vertex_Y);
                      IsVertexChanged = false;
                      BuddyFrm.propertyGrid1.Refresh();
             }

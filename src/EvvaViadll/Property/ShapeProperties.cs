@@ -119,7 +119,7 @@ namespace EvvaViadll.Property
             // Irregular polygons export the point list that includes their arc sides instead of
             // the bare vertex list.
             if (BindingShape.Type == ShapeType.IrregularPolygon)
-                vertices = ((CadIrregularPolygon)BindingShape).GetMapPointWidthArc();
+                vertices = ((CadIrregularPolygon)BindingShape).GetMapPointWithArc();
             foreach (MapPoint mp in vertices)
             {
                 // Coordinates are written flat as x1,y1,x2,y2,... and formatted with the invariant

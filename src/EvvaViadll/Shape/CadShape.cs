@@ -186,14 +186,14 @@ namespace EvvaViadll.Shape
         internal CadIrregularPolygon(IEnumerable<MapPoint> vertices)
             : base(ShapeType.IrregularPolygon, vertices)
         {
-            SelectedVetexIndex = -1;
+            SelectedVertexIndex = -1;
             SelectedSideIndex = -1;
             ArcIndexs = new Dictionary<int, ArcWidth2Points>();
         }
 
         /// <summary>
         /// Screen points of the vertices, computed anew on each call; a point written into the list
-        /// changes nothing. A vertex moves through SetCurrentVerticMap.
+        /// changes nothing. A vertex moves through SetCurrentVertexMap.
         /// </summary>
         public List<PointF> Shape
         {
@@ -201,29 +201,29 @@ namespace EvvaViadll.Shape
         }
 
         /// <summary>-1 = none.</summary>
-        public int SelectedVetexIndex { get; set; }
+        public int SelectedVertexIndex { get; set; }
         /// <summary>-1 = none. Side i runs from vertex i to vertex i + 1, the last to vertex 0.</summary>
         public int SelectedSideIndex { get; set; }
         /// <summary>Arcs by side index.</summary>
         public Dictionary<int, ArcWidth2Points> ArcIndexs { get; private set; }
 
-        public MapPoint GetCurrentVerticMap()
+        public MapPoint GetCurrentVertexMap()
         {
-            return Vertices[SelectedVetexIndex];
+            return Vertices[SelectedVertexIndex];
         }
 
-        public void SetCurrentVerticMap(double x, double y)
+        public void SetCurrentVertexMap(double x, double y)
         {
-            Vertices[SelectedVetexIndex] = new MapPoint(x, y);
+            Vertices[SelectedVertexIndex] = new MapPoint(x, y);
         }
 
         internal override List<MapPoint> Outline()
         {
-            return GetMapPointWidthArc();
+            return GetMapPointWithArc();
         }
 
         /// <summary>The vertices with each arc side replaced by points along the arc.</summary>
-        public List<MapPoint> GetMapPointWidthArc()
+        public List<MapPoint> GetMapPointWithArc()
         {
             List<MapPoint> result = new List<MapPoint>();
             int n = Vertices.Count;
@@ -285,8 +285,8 @@ namespace EvvaViadll.Shape
                 arcs.Add(side, pair.Value);
             }
             ArcIndexs = arcs;
-            if (mirror && SelectedVetexIndex >= 0 && SelectedVetexIndex < n)
-                SelectedVetexIndex = n - 1 - SelectedVetexIndex;
+            if (mirror && SelectedVertexIndex >= 0 && SelectedVertexIndex < n)
+                SelectedVertexIndex = n - 1 - SelectedVertexIndex;
             if (mirror && SelectedSideIndex >= 0 && SelectedSideIndex < n)
                 SelectedSideIndex = (2 * n - 2 - SelectedSideIndex) % n;
         }
