@@ -45,9 +45,9 @@ namespace EvvaVia
                     cadControl1.OpenFile(cFName);
                     // The unit label changes only when the loaded unit system has an entry in the
                     // lookup. Otherwise the previous label text stays.
-                    if (commandMenuMap.ContainsKey(cadControl1.UnitSystemWidthNexuiz))
+                    if (commandMenuMap.ContainsKey(cadControl1.UnitSystem))
                     {
-                        toolDropDownButton.Text = commandMenuMap[cadControl1.UnitSystemWidthNexuiz];
+                        toolDropDownButton.Text = commandMenuMap[cadControl1.UnitSystem];
                     }
                     isDrawingEnabled = true;
                     confirmExit = false;
@@ -319,7 +319,7 @@ namespace EvvaVia
         /// <summary>Turns snapping to the grid off and on; the View menu's Snap is checked while it is on.</summary>
         private void ToggleSnap()
         {
-            GridSetting grid = CadCreateUtil.GetCADProjectInfo(cadControl1);
+            GridSetting grid = CadCreateUtil.GetGridSetting(cadControl1);
             grid.SnapToGrid = !grid.SnapToGrid;
             cadControl1.SetSnapGridSettings(grid);
             snapToGridItem.Checked = grid.SnapToGrid;

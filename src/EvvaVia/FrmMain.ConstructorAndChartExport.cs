@@ -43,7 +43,7 @@ namespace EvvaVia
             snapSettingsForm = new FrmSnapSettings();
             isDrawingEnabled = true;
             filePath = "";
-            commandMenuMap = new Dictionary<UnitSystemWidthNexuiz, string>();
+            commandMenuMap = new Dictionary<UnitSystem, string>();
             defaultUnitName = "";
             reportTitle = "";
             inputPath = "";
@@ -64,7 +64,7 @@ namespace EvvaVia
             // Handlers are attached after InitializeComponent because cadControl1 and cadControl2
             // do not exist until it has run.
             cadControl1.MouseMove += OnCadMouseMove;
-            cadControl1.SnapeOn += ShowCoordinates;
+            cadControl1.SnapOn += ShowCoordinates;
             cadControl1.MouseLeave += OnCadMouseLeave;
             cadControl1.MoveOrCopyShapesClick += RefreshView;
             cadControl1.UnitChange += SetUnitSilently;

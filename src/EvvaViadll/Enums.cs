@@ -1,44 +1,24 @@
 namespace EvvaViadll
 {
     /// <summary>
-    /// The eight unit systems of the program. The callers name them in six families; every other
-    /// name is an alias of the UnitW values, so each system has one value whatever it is called.
-    /// Enum.ToString() of a system returns one of its names, not a chosen one.
+    /// The eight unit systems of the program, named by their force and length units. The callers
+    /// name them in other families as well; those names are aliases of the first eight, so each
+    /// system has one value whatever it is called. Enum.ToString() of a system returns one of its
+    /// names, not a chosen one.
     /// </summary>
-    public enum UnitSystemWidthNexuiz
+    public enum UnitSystem
     {
         None = -1,
-        UnitW100 = 0,
-        UnitW70 = 1,
-        UnitW135 = 2,
-        UnitW118 = 3,
-        UnitW155 = 4,
-        UnitW145 = 5,
-        UnitW175 = 6,
-        UnitW165 = 7,
+        NewtonMillimetre = 0,
+        KiloNewtonMetre = 1,
+        KipInch = 2,
+        KilogramForceCentimetre = 3,
+        NewtonMetre = 4,
+        KiloNewtonMillimetre = 5,
+        KipFoot = 6,
+        KilogramForceMetre = 7,
 
-        // FrmMain.12 uses the same string-table ids per case as FrmMain.9.
-        NewtonMillimetre = UnitW100,
-        KiloNewtonMetre = UnitW70,
-        KipInch = UnitW135,
-        KilogramForceCentimetre = UnitW118,
-        NewtonMetre = UnitW155,
-        KiloNewtonMillimetre = UnitW145,
-        KipFoot = UnitW175,
-        KilogramForceMetre = UnitW165,
-
-        // FrmMain.13 lists its cases in the same order; like FrmMain.9 and .12 its default branch
-        // repeats the second case.
-        EnglishWidth = UnitW100,
-        English = UnitW70,
-        MetricWidth = UnitW135,
-        Metric = UnitW118,
-        EnglishWidthNexuiz = UnitW155,
-        EnglishNexuiz = UnitW145,
-        MetricWidthNexuiz = UnitW175,
-        MetricNexuiz = UnitW165,
-
-        // FrmMain.14, force_length, paired by force and by the larger or smaller length.
+        // SetUnitCaptions: force_length, paired by force and by the larger or smaller length.
         N_mm = NewtonMillimetre,
         kN_m = KiloNewtonMetre,
         mm = KipInch,
@@ -48,7 +28,7 @@ namespace EvvaViadll
         m = KipFoot,
         kgf_m = KilogramForceMetre,
 
-        // FrmMain.6, length_force, paired the same way.
+        // The toolbar's unit drop-down (InitializeCommandMenu): length_force, paired the same way.
         In_N = NewtonMillimetre,
         M_KN = KiloNewtonMetre,
         In_LbF = KipInch,
@@ -58,10 +38,10 @@ namespace EvvaViadll
         Ft_kip = KipFoot,
         M_LbF = KilogramForceMetre,
 
+        /// <summary>The system RunCalculation2 and PlotSlenderCurves convert the results from.</summary>
+        Metric = KilogramForceCentimetre,
         /// <summary>The SI system in which FrmMaterial stores its values (N, mm: MPa).</summary>
-        UnitSystemWidthNexuizSI = NewtonMillimetre,
-        /// <summary>The fixed system of the analysis input (kip, in).</summary>
-        TenSecondPunchDistanceMethodOne = KipInch,
+        SI = NewtonMillimetre,
     }
 
     /// <summary>

@@ -21,7 +21,7 @@ namespace EvvaViadll.UI
         public CadMap MapCtrl { get; private set; }
 
         /// <summary>Model units per screen pixel.</summary>
-        public double FactorB
+        public double ModelUnitsPerPixel
         {
             get { return 1 / control.ViewScale; }
         }
@@ -47,9 +47,9 @@ namespace EvvaViadll.UI
             get { return control.SingleBar; }
         }
 
-        public UnitSystemWidthNexuiz SystemUnitS
+        public UnitSystem UnitSystem
         {
-            get { return control.UnitSystemWidthNexuiz; }
+            get { return control.UnitSystem; }
         }
     }
 
@@ -117,15 +117,9 @@ namespace EvvaViadll.UI
     public static class CADapp
     {
         /// <summary>Sets the canvas's unit system; a change raises its UnitChange(old, new).</summary>
-        public static void SetUnitSys(CadControl control, UnitSystemWidthNexuiz unit)
+        public static void SetUnitSys(CadControl control, UnitSystem unit)
         {
             control.SetUnit(unit);
-        }
-
-        /// <summary>A mouse position as the screen point UnitTrans takes.</summary>
-        public static PointF Mm2Unit(Point mousePoint)
-        {
-            return mousePoint;
         }
 
         /// <summary>Screen point to model point in the canvas's units.</summary>
@@ -138,12 +132,12 @@ namespace EvvaViadll.UI
     public static class CadCreateUtil
     {
         /// <summary>The canvas's grid settings, a copy for the grid dialog.</summary>
-        public static GridSetting GetCADProjectInfo(CadControl control)
+        public static GridSetting GetGridSetting(CadControl control)
         {
             return control.Grid.Copy();
         }
 
-        public static ESnapObject GetDWGSnapData(CadControl control)
+        public static ESnapObject GetSnapObject(CadControl control)
         {
             return control.SnapObject;
         }
