@@ -1,6 +1,7 @@
-// Stand-in for the Clipper 4.x polygon clipper, whose head is src/PSPMCalc/ClipperLib/cclipper.cs.
-// No served package has that API, so this file gives the members UPolygon.Clip calls (IntPoint,
-// Clipper.AddPolygons, Clipper.Execute) and hands the clipping to Clipper2 (Clipper2Lib).
+// Stand-in for the Clipper 4.x polygon clipper, whose head is
+// src/PSPMCalc/ClipperLib/ClipperTypes.cs. No served package has that API, so this file gives the
+// members UPolygon.Clip calls (IntPoint, Clipper.AddPolygons, Clipper.Execute) and hands the
+// clipping to Clipper2 (Clipper2Lib).
 using System.Collections.Generic;
 using Clipper2Lib;
 
