@@ -225,7 +225,7 @@ namespace PSPMCalc {
                     }
                     i = Math.Min(i, count - 1);
 
-                    this.strand_pre_strain = -Calc.inter(designVal.mat.stress[i], designVal.mat.strain[i], 
+                    this.strand_pre_strain = -Calc.LinInterp(designVal.mat.stress[i], designVal.mat.strain[i], 
                         designVal.mat.stress[i - 5], designVal.mat.strain[i - 5], -strandPrestress);                    
                 }
             }
@@ -279,7 +279,7 @@ namespace PSPMCalc {
                 double axis = result.Value;
                 MomentVec noOpening = CalculateMoment(axis);
                 noOpening.ReverseMx();
-                double tensionStrain = Calc.inter(topCoord, designVal.concLimit, axis, 0, botBar.ycoord);
+                double tensionStrain = Calc.LinInterp(topCoord, designVal.concLimit, axis, 0, botBar.ycoord);
                 double slendFactor = SlenderFactor(axial, noOpening.mx, axis, slenderness);
                 
                 // SlenderFactor returns a value between cos(0.25) and 1, so this Max leaves it as is.
@@ -304,7 +304,7 @@ namespace PSPMCalc {
             double axial = CalculateP(axis);
 
             double strainTension = 0;
-            double tensionCoord = Calc.inter(topCoord, designVal.concLimit, axis, 0, botBar.ycoord);
+            double tensionCoord = Calc.LinInterp(topCoord, designVal.concLimit, axis, 0, botBar.ycoord);
 
             axial *= PhiFactor(axial);
 
@@ -319,7 +319,7 @@ namespace PSPMCalc {
         public SectionState MaxStrandStrainState() {
             // The axis is placed where the bottom bar's strain plus the pre-strain reaches
             // strandLimit.
-            double axis = Calc.inter(designVal.concLimit, topCoord, strandLimit - strand_pre_strain, botBar.ycoord, 0);
+            double axis = Calc.LinInterp(designVal.concLimit, topCoord, strandLimit - strand_pre_strain, botBar.ycoord, 0);
             double axial = CalculateP(axis);
 
             double strainTension = 0;
@@ -459,7 +459,7 @@ namespace PSPMCalc {
                     lval = temp;
                 }
                 double midVal = (lval + rval) * 0.5;
-                double midAxis = Calc.inter(designVal.concLimit, topCoord, midVal, botBar.ycoord, 0);
+                double midAxis = Calc.LinInterp(designVal.concLimit, topCoord, midVal, botBar.ycoord, 0);
                 double fMid = DetermineP(midAxis, P);
                 while (Math.Abs(fMid) > tol) {
                     if (fMid > 0) {
@@ -469,7 +469,7 @@ namespace PSPMCalc {
                     }
                     midVal = (lval + rval) * 0.5;
 
-                    midAxis = Calc.inter(designVal.concLimit, topCoord, midVal, botBar.ycoord, 0);
+                    midAxis = Calc.LinInterp(designVal.concLimit, topCoord, midVal, botBar.ycoord, 0);
                     fMid = DetermineP(midAxis, P);
 
                     ++number_of_iterations;
@@ -539,7 +539,7 @@ namespace PSPMCalc {
 
                 // Strain varies linearly, from zero at the axis to designVal.concLimit at the top.
                 // The strand stress is taken at that strain plus the pre-strain.
-                tensionCoord = Calc.inter(axis, 0, topCoord, designVal.concLimit, bar.ycoord);
+                tensionCoord = Calc.LinInterp(axis, 0, topCoord, designVal.concLimit, bar.ycoord);
                 m = CalculateStress(strand_pre_strain + tensionCoord) * bar.Area;
                 axialConc += m;
             }
@@ -595,7 +595,7 @@ namespace PSPMCalc {
             double tensionForce = 0;
 
             foreach (Bar bar in bars) {
-                tensionCoord = Calc.inter(axis, 0, topCoord, designVal.concLimit, bar.ycoord);
+                tensionCoord = Calc.LinInterp(axis, 0, topCoord, designVal.concLimit, bar.ycoord);
                 tensionStresst = CalculateStress(tensionCoord + strand_pre_strain);
 
                 if(bar.ycoord >= botOfConcrete) {
@@ -640,7 +640,7 @@ namespace PSPMCalc {
                     MomentVec noOpening = CalculateMoment(axis);
                     noOpening.ReverseMx();
 
-                    double tensionStrain = Calc.inter(topCoord, designVal.concLimit, axis, 0, botBar.ycoord);
+                    double tensionStrain = Calc.LinInterp(topCoord, designVal.concLimit, axis, 0, botBar.ycoord);
                     double slendFactor = SlenderFactor(axial, noOpening.mx, axis, slenderness);
 
                     if(slendFactor < 0) { 
@@ -684,7 +684,7 @@ namespace PSPMCalc {
                     double axis = result.Value;
                     MomentVec noOpening = CalculateMoment(axis);
                     noOpening.ReverseMx();
-                    double tensionStrain = Calc.inter(topCoord, designVal.concLimit, axis, 0, botBar.ycoord);
+                    double tensionStrain = Calc.LinInterp(topCoord, designVal.concLimit, axis, 0, botBar.ycoord);
                     noOpening.FactorMoment(PhiFactor(axial));
                     reducedResult = new SectionState(axial, noOpening, axis, tensionStrain, 0, topCoord - axis);
                     theP = noOpening.mx;
@@ -694,7 +694,7 @@ namespace PSPMCalc {
                 // and the max-strand-strain point. It is used only when the load lies strictly
                 // between their axials.
                 if ((pureTension.axial - axial) * (maxStrandStrain.axial - axial) < 0)
-                    controlRatio = Calc.inter(pureTension.axial, 0, maxStrandStrain.axial, maxStrandStrain.moment.mx, axial);
+                    controlRatio = Calc.LinInterp(pureTension.axial, 0, maxStrandStrain.axial, maxStrandStrain.moment.mx, axial);
 
                 if(theP == -213.33 && controlRatio == -213.33) {
                     return new CheckResult(CheckStatus.RESULT_NOT_FOUND, 
