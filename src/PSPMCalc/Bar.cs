@@ -29,7 +29,7 @@ public class Bar {
 		TPoint barCoordinate = new TPoint(this.xcoord, this.ycoord);
 		
 		//Rotate the reference points around the new base.
-		TPoint newPoint = ShapeCalcs.RotateCoordinate(barCoordinate, basePoint, theta);
+		TPoint newPoint = TPoint.Rotate(barCoordinate, basePoint, theta);
 
 		//recalculate the bar position from this.
 		Bar rotatedBar = new Bar(this.ID, this.Area, newPoint.x, newPoint.y);

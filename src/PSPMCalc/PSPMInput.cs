@@ -216,7 +216,7 @@ namespace PSPMCalc
                 {
                     // Doubles are formatted with the invariant culture, so the decimal point never
                     // mixes with the comma that separates the values.
-                    tw.WriteLine(string.Format(CultureInfo.InvariantCulture, "{0}, {1}", pt.x_Expose, pt.y_Expose));
+                    tw.WriteLine(string.Format(CultureInfo.InvariantCulture, "{0}, {1}", pt.X, pt.Y));
                 }
                 tw.WriteLine("*END, PERSONAL");
             }
@@ -361,7 +361,7 @@ namespace PSPMCalc
             tw.WriteLine("*SPOINTS SS");
             foreach (TPoint pt in stresses)
             {
-                tw.WriteLine(string.Format(CultureInfo.InvariantCulture, "{0}, {1}", pt.x_Expose, pt.y_Expose));
+                tw.WriteLine(string.Format(CultureInfo.InvariantCulture, "{0}, {1}", pt.X, pt.Y));
             }
             tw.WriteLine("*END, PERSONAL");
 

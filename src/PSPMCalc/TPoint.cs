@@ -35,12 +35,10 @@ namespace PSPMCalc
     }
 
     /// <summary>
-    /// x, X and x_Expose are three spellings of one value, likewise y.
+    /// Lowercase aliases of X and Y.
     /// </summary>
     public double x { get { return this.X; } }
     public double y { get { return this.Y; } }
-    public double x_Expose { get { return this.X; } }
-    public double y_Expose { get { return this.Y; } }
 
     public void SetCoordinates(double x, double y)
     {
@@ -67,14 +65,6 @@ namespace PSPMCalc
       double dy = p.Y - basePoint.Y;
       return new TPoint(basePoint.X + dx * Math.Cos(theta) - dy * Math.Sin(theta),
                         basePoint.Y + dx * Math.Sin(theta) + dy * Math.Cos(theta));
-    }
-  }
-
-  public static class ShapeCalcs
-  {
-    public static TPoint RotateCoordinate(TPoint p, TPoint basePoint, double theta)
-    {
-      return TPoint.Rotate(p, basePoint, theta);
     }
   }
 }
