@@ -243,11 +243,11 @@ namespace PSPMCalc
             // status counts as passing.
             foreach (var r in output.loadResults)
             {
-                if (r.status == nominalStatus.PTooSmall || r.status == nominalStatus.under_ucCutoff || r.status == nominalStatus.under_tCutoff)
+                if (r.status == CheckStatus.AXIAL_FORCE_EXCEEDING_LIMIT || r.status == CheckStatus.NG || r.status == CheckStatus.RESULT_NOT_FOUND)
                 {
                     output.notPassed++;
                 }
-                if (r.status == nominalStatus.ge3e || r.status == nominalStatus.pAboveBalancedPoint)
+                if (r.status == CheckStatus.MORE_THAN_TWO_RESULTS_FOUND_SEE_DIAGRAM || r.status == CheckStatus.NG_SEE_DIAGRAM)
                 {
                     output.seeComments++;
                 }
