@@ -51,11 +51,6 @@ namespace PSPMCalc
       p.SetCoordinates(x, y);
     }
 
-    public static TPoint CopyData(double x, double y)
-    {
-      return new TPoint(x, y);
-    }
-
     /// <summary>
     /// A new point: p turned about basePoint by theta radians, counterclockwise.
     /// </summary>

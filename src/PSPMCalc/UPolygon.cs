@@ -229,7 +229,7 @@ namespace PSPMCalc
                 var points = new List<TPoint>();
                 foreach (var innner in outer)
                 {
-                    points.Add(TPoint.CopyData(Convert.ToDouble(innner.X) / c_int_clpprScale, Convert.ToDouble(innner.Y) / c_int_clpprScale));
+                    points.Add(new TPoint(Convert.ToDouble(innner.X) / c_int_clpprScale, Convert.ToDouble(innner.Y) / c_int_clpprScale));
                 }
                 var poly = new UPolygon(points);
                 totalArea += poly.Area;
