@@ -166,8 +166,8 @@ namespace PSPMCalc
             SectionState pm = new SectionState();
             pm.axial = unitConvert.Force(load.axial);
             pm.moment = UnitConvert_Pair(fromUnit, toUnit, load.moment);
-            // The confinement value and the cutoff are converted as lengths. Method and control
-            // factor have no units.
+            // The axis and the neutral-axis depth are converted as lengths. The steel strain and
+            // the rotation have no units.
             pm.Axis = unitConvert.Length(load.Axis);
             pm.steelStrain = load.steelStrain;
             pm.rotation = load.rotation;

@@ -190,7 +190,7 @@ namespace PSPMCalc {
 
             // handling pre-stressing
             if (!designVal.inputSecPrestress) { // strain
-                // In strain mode, strandStress holds a strain. effStress follows as -stress ×
+                // In strain mode, the pre-strain is given. effStress follows as -stress ×
                 // barArea / area. For example, a strand stress of -1000, barArea 100 and area
                 // 10000 give 10.
                 this.strand_pre_strain = designVal.strandStrain;
@@ -296,8 +296,8 @@ namespace PSPMCalc {
 
         /* Calculates PM state where all the section is in compression */
         public SectionState AllCompressionState() {
-            // The axis is placed depth / concStrainCutoff below the top, so the block spans the
-            // full depth. For example, depth 600 and cutoff 0.8 put the axis 750 below the top,
+            // The axis is placed depth / beta1 below the top, so the block spans the full
+            // depth. For example, depth 600 and beta1 0.8 put the axis 750 below the top,
             // giving a block of 0.8 × 750 = 600.
             double axis = depth / designVal.beta1;
             axis = topCoord - axis;
@@ -337,7 +337,7 @@ namespace PSPMCalc {
         /* Calculates P at max compression */
         public SectionState MaxCompressionState() {
             // This is the squash load from the net concrete and the strands at designVal.concLimit
-            // plus the pre-strain, scaled by conc. Its axis is recorded as 0.
+            // plus the pre-strain, scaled by phiComp. Its axis is recorded as 0.
             double axial = (area - barArea) * designVal.aveStress + barArea * CalculateStress(designVal.concLimit + strand_pre_strain);
             axial *= designVal.phiComp;
             double depth = 0;
@@ -364,7 +364,7 @@ namespace PSPMCalc {
         /* Calculates P at max tension */
         public SectionState PureTensionState() {
             // The pure-tension point has zero moment. Its axial is the strand stress at the
-            // pre-strain times barArea times strandFactor.
+            // pre-strain times barArea times phiFlex.
             double axial = CalculateStress(strand_pre_strain) * barArea * designVal.phiFlex;
             double depth = topCoord;
             double strainTension = 0;
@@ -497,7 +497,7 @@ namespace PSPMCalc {
         /* Calculates the force of the P at a certain neutral axis */
         public double CalculateP(double axis) {
             double depthSection = topCoord - axis;
-            // The concrete block depth is concStrainCutoff times the neutral-axis depth from the
+            // The concrete block depth is beta1 times the neutral-axis depth from the
             // top. It is clipped across the full width, intersected with the solid polygon, and
             // reduced by each opening it overlaps.
             double depthConcrete = designVal.beta1 * depthSection;
@@ -793,8 +793,8 @@ namespace PSPMCalc {
             if (axial >= dropPt) {
                 phi = MAX_PHI;
             } else {
-                // Phi runs linearly from strandFactor at zero axial to conc at dropPt, and is
-                // capped at strandFactor. For example, with conc 0.75, strandFactor 0.9, dropPt
+                // Phi runs linearly from MIN_PHI at zero axial to MAX_PHI at dropPt, and is
+                // capped at MIN_PHI. For example, with MAX_PHI 0.75, MIN_PHI 0.9, dropPt
                 // 1000 and axial 500: 0.9 - 0.5 × (0.9 - 0.75) = 0.825. Tension also gives 0.9.
                 phi = Math.Min(MIN_PHI, MIN_PHI - axial / dropPt * (MIN_PHI - MAX_PHI));
             }
