@@ -21,8 +21,8 @@ namespace PSPMCalc
 					stress.Add(ss.ElementAt(i).Value);
 				} // end for
 			} else {
-				this.maxCompStrain = System.Convert.ToDouble(0);
-				this.maxTenStrain = System.Convert.ToDouble(0);
+				this.maxCompStrain = 0;
+				this.maxTenStrain = 0;
 			} // end if
 			
 		} // end constructor
@@ -41,11 +41,10 @@ namespace PSPMCalc
 		public double StrainToStress(double strain) {
 			
 			// With no curve points, every strain maps to zero stress.
-			if(this.strain.Count() == 0) { return System.Convert.ToDouble(0); }
+			if(this.strain.Count() == 0) { return 0; }
 			
 			// Strains outside the two limits give zero stress instead of being extrapolated.
-			if(strain < this.maxCompStrain || strain > this.maxTenStrain) { return
-				System.Convert.ToDouble(0); }
+			if(strain < this.maxCompStrain || strain > this.maxTenStrain) { return 0; }
 			
 			for (int i = 0; i < count - 1; i = i + 1)  {
 				if(this.strain.ElementAt(i) <= strain) {
@@ -58,7 +57,7 @@ namespace PSPMCalc
 				} // end if
 			} //End for
 			
-		return System.Convert.ToDouble(0); 	//This will only execute if somehow the strain is more 
+		return 0; 	//This will only execute if somehow the strain is more 
 														//than the maximum listed strain in the relationship.
 		} // end StrainCalc method
 		

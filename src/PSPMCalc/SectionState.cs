@@ -18,12 +18,12 @@ public class SectionState {
 	/// Every value starts at zero, including both components of the moment.
 	/// </summary>
 	public SectionState() {
-		this.axial = System.Convert.ToDouble(0);
-		this.moment = new MomentVec(System.Convert.ToDouble(0), System.Convert.ToDouble(0));
-		this.Axis = System.Convert.ToDouble(0);
-		this.steelStrain = System.Convert.ToDouble(0);
-		this.rotation = System.Convert.ToDouble(0);
-		this.naDepth = System.Convert.ToDouble(0);
+		this.axial = 0;
+		this.moment = new MomentVec(0, 0);
+		this.Axis = 0;
+		this.steelStrain = 0;
+		this.rotation = 0;
+		this.naDepth = 0;
 	} // End dummy constructor for bounds calc.
 	
 	
