@@ -369,10 +369,8 @@ namespace PSPMCalc {
             double depth = topCoord;
             double strainTension = 0;
             double tensionCoord = strandLimit;
-            double moi = 0;
-            double area = 0;
 
-            MomentVec newMoments = new MomentVec(new TPoint(moi, area));
+            MomentVec newMoments = new MomentVec(new TPoint(0, 0));
             SectionState result = new SectionState(axial, newMoments, depth, tensionCoord, strainTension, topCoord - depth);
             return result;
         }
