@@ -166,8 +166,8 @@ namespace PSPMCalc
             SectionState pm = new SectionState();
             pm.axial = unitConvert.Force(load.axial);
             pm.moment = UnitConvert_Pair(fromUnit, toUnit, load.moment);
-            // The confinement value and the cutoff are converted as lengths. Method and control
-            // factor have no units.
+            // The axis and the neutral-axis depth are converted as lengths. The steel strain and
+            // the rotation have no units.
             pm.Axis = unitConvert.Length(load.Axis);
             pm.steelStrain = load.steelStrain;
             pm.rotation = load.rotation;
@@ -243,11 +243,11 @@ namespace PSPMCalc
             // status counts as passing.
             foreach (var r in output.loadResults)
             {
-                if (r.status == nominalStatus.PTooSmall || r.status == nominalStatus.under_ucCutoff || r.status == nominalStatus.under_tCutoff)
+                if (r.status == CheckStatus.AXIAL_FORCE_EXCEEDING_LIMIT || r.status == CheckStatus.NG || r.status == CheckStatus.RESULT_NOT_FOUND)
                 {
                     output.notPassed++;
                 }
-                if (r.status == nominalStatus.ge3e || r.status == nominalStatus.pAboveBalancedPoint)
+                if (r.status == CheckStatus.MORE_THAN_TWO_RESULTS_FOUND_SEE_DIAGRAM || r.status == CheckStatus.NG_SEE_DIAGRAM)
                 {
                     output.seeComments++;
                 }

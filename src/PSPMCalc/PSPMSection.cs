@@ -190,7 +190,7 @@ namespace PSPMCalc {
 
             // handling pre-stressing
             if (!designVal.inputSecPrestress) { // strain
-                // In strain mode, strandStress holds a strain. effStress follows as -stress ×
+                // In strain mode, the pre-strain is given. effStress follows as -stress ×
                 // barArea / area. For example, a strand stress of -1000, barArea 100 and area
                 // 10000 give 10.
                 this.strand_pre_strain = designVal.strandStrain;
@@ -225,7 +225,7 @@ namespace PSPMCalc {
                     }
                     i = Math.Min(i, count - 1);
 
-                    this.strand_pre_strain = -Calc.inter(designVal.mat.stress[i], designVal.mat.strain[i], 
+                    this.strand_pre_strain = -Calc.LinInterp(designVal.mat.stress[i], designVal.mat.strain[i], 
                         designVal.mat.stress[i - 5], designVal.mat.strain[i - 5], -strandPrestress);                    
                 }
             }
@@ -279,7 +279,7 @@ namespace PSPMCalc {
                 double axis = result.Value;
                 MomentVec noOpening = CalculateMoment(axis);
                 noOpening.ReverseMx();
-                double tensionStrain = Calc.inter(topCoord, designVal.concLimit, axis, 0, botBar.ycoord);
+                double tensionStrain = Calc.LinInterp(topCoord, designVal.concLimit, axis, 0, botBar.ycoord);
                 double slendFactor = SlenderFactor(axial, noOpening.mx, axis, slenderness);
                 
                 // SlenderFactor returns a value between cos(0.25) and 1, so this Max leaves it as is.
@@ -296,15 +296,15 @@ namespace PSPMCalc {
 
         /* Calculates PM state where all the section is in compression */
         public SectionState AllCompressionState() {
-            // The axis is placed depth / concStrainCutoff below the top, so the block spans the
-            // full depth. For example, depth 600 and cutoff 0.8 put the axis 750 below the top,
+            // The axis is placed depth / beta1 below the top, so the block spans the full
+            // depth. For example, depth 600 and beta1 0.8 put the axis 750 below the top,
             // giving a block of 0.8 × 750 = 600.
             double axis = depth / designVal.beta1;
             axis = topCoord - axis;
             double axial = CalculateP(axis);
 
             double strainTension = 0;
-            double tensionCoord = Calc.inter(topCoord, designVal.concLimit, axis, 0, botBar.ycoord);
+            double tensionCoord = Calc.LinInterp(topCoord, designVal.concLimit, axis, 0, botBar.ycoord);
 
             axial *= PhiFactor(axial);
 
@@ -319,7 +319,7 @@ namespace PSPMCalc {
         public SectionState MaxStrandStrainState() {
             // The axis is placed where the bottom bar's strain plus the pre-strain reaches
             // strandLimit.
-            double axis = Calc.inter(designVal.concLimit, topCoord, strandLimit - strand_pre_strain, botBar.ycoord, 0);
+            double axis = Calc.LinInterp(designVal.concLimit, topCoord, strandLimit - strand_pre_strain, botBar.ycoord, 0);
             double axial = CalculateP(axis);
 
             double strainTension = 0;
@@ -337,7 +337,7 @@ namespace PSPMCalc {
         /* Calculates P at max compression */
         public SectionState MaxCompressionState() {
             // This is the squash load from the net concrete and the strands at designVal.concLimit
-            // plus the pre-strain, scaled by conc. Its axis is recorded as 0.
+            // plus the pre-strain, scaled by phiComp. Its axis is recorded as 0.
             double axial = (area - barArea) * designVal.aveStress + barArea * CalculateStress(designVal.concLimit + strand_pre_strain);
             axial *= designVal.phiComp;
             double depth = 0;
@@ -364,15 +364,13 @@ namespace PSPMCalc {
         /* Calculates P at max tension */
         public SectionState PureTensionState() {
             // The pure-tension point has zero moment. Its axial is the strand stress at the
-            // pre-strain times barArea times strandFactor.
+            // pre-strain times barArea times phiFlex.
             double axial = CalculateStress(strand_pre_strain) * barArea * designVal.phiFlex;
             double depth = topCoord;
             double strainTension = 0;
             double tensionCoord = strandLimit;
-            double moi = 0;
-            double area = 0;
 
-            MomentVec newMoments = new MomentVec(new TPoint(moi, area));
+            MomentVec newMoments = new MomentVec(new TPoint(0, 0));
             SectionState result = new SectionState(axial, newMoments, depth, tensionCoord, strainTension, topCoord - depth);
             return result;
         }
@@ -459,7 +457,7 @@ namespace PSPMCalc {
                     lval = temp;
                 }
                 double midVal = (lval + rval) * 0.5;
-                double midAxis = Calc.inter(designVal.concLimit, topCoord, midVal, botBar.ycoord, 0);
+                double midAxis = Calc.LinInterp(designVal.concLimit, topCoord, midVal, botBar.ycoord, 0);
                 double fMid = DetermineP(midAxis, P);
                 while (Math.Abs(fMid) > tol) {
                     if (fMid > 0) {
@@ -469,7 +467,7 @@ namespace PSPMCalc {
                     }
                     midVal = (lval + rval) * 0.5;
 
-                    midAxis = Calc.inter(designVal.concLimit, topCoord, midVal, botBar.ycoord, 0);
+                    midAxis = Calc.LinInterp(designVal.concLimit, topCoord, midVal, botBar.ycoord, 0);
                     fMid = DetermineP(midAxis, P);
 
                     ++number_of_iterations;
@@ -497,7 +495,7 @@ namespace PSPMCalc {
         /* Calculates the force of the P at a certain neutral axis */
         public double CalculateP(double axis) {
             double depthSection = topCoord - axis;
-            // The concrete block depth is concStrainCutoff times the neutral-axis depth from the
+            // The concrete block depth is beta1 times the neutral-axis depth from the
             // top. It is clipped across the full width, intersected with the solid polygon, and
             // reduced by each opening it overlaps.
             double depthConcrete = designVal.beta1 * depthSection;
@@ -539,7 +537,7 @@ namespace PSPMCalc {
 
                 // Strain varies linearly, from zero at the axis to designVal.concLimit at the top.
                 // The strand stress is taken at that strain plus the pre-strain.
-                tensionCoord = Calc.inter(axis, 0, topCoord, designVal.concLimit, bar.ycoord);
+                tensionCoord = Calc.LinInterp(axis, 0, topCoord, designVal.concLimit, bar.ycoord);
                 m = CalculateStress(strand_pre_strain + tensionCoord) * bar.Area;
                 axialConc += m;
             }
@@ -595,7 +593,7 @@ namespace PSPMCalc {
             double tensionForce = 0;
 
             foreach (Bar bar in bars) {
-                tensionCoord = Calc.inter(axis, 0, topCoord, designVal.concLimit, bar.ycoord);
+                tensionCoord = Calc.LinInterp(axis, 0, topCoord, designVal.concLimit, bar.ycoord);
                 tensionStresst = CalculateStress(tensionCoord + strand_pre_strain);
 
                 if(bar.ycoord >= botOfConcrete) {
@@ -640,7 +638,7 @@ namespace PSPMCalc {
                     MomentVec noOpening = CalculateMoment(axis);
                     noOpening.ReverseMx();
 
-                    double tensionStrain = Calc.inter(topCoord, designVal.concLimit, axis, 0, botBar.ycoord);
+                    double tensionStrain = Calc.LinInterp(topCoord, designVal.concLimit, axis, 0, botBar.ycoord);
                     double slendFactor = SlenderFactor(axial, noOpening.mx, axis, slenderness);
 
                     if(slendFactor < 0) { 
@@ -684,7 +682,7 @@ namespace PSPMCalc {
                     double axis = result.Value;
                     MomentVec noOpening = CalculateMoment(axis);
                     noOpening.ReverseMx();
-                    double tensionStrain = Calc.inter(topCoord, designVal.concLimit, axis, 0, botBar.ycoord);
+                    double tensionStrain = Calc.LinInterp(topCoord, designVal.concLimit, axis, 0, botBar.ycoord);
                     noOpening.FactorMoment(PhiFactor(axial));
                     reducedResult = new SectionState(axial, noOpening, axis, tensionStrain, 0, topCoord - axis);
                     theP = noOpening.mx;
@@ -694,7 +692,7 @@ namespace PSPMCalc {
                 // and the max-strand-strain point. It is used only when the load lies strictly
                 // between their axials.
                 if ((pureTension.axial - axial) * (maxStrandStrain.axial - axial) < 0)
-                    controlRatio = Calc.inter(pureTension.axial, 0, maxStrandStrain.axial, maxStrandStrain.moment.mx, axial);
+                    controlRatio = Calc.LinInterp(pureTension.axial, 0, maxStrandStrain.axial, maxStrandStrain.moment.mx, axial);
 
                 if(theP == -213.33 && controlRatio == -213.33) {
                     return new CheckResult(CheckStatus.RESULT_NOT_FOUND, 
@@ -793,8 +791,8 @@ namespace PSPMCalc {
             if (axial >= dropPt) {
                 phi = MAX_PHI;
             } else {
-                // Phi runs linearly from strandFactor at zero axial to conc at dropPt, and is
-                // capped at strandFactor. For example, with conc 0.75, strandFactor 0.9, dropPt
+                // Phi runs linearly from MIN_PHI at zero axial to MAX_PHI at dropPt, and is
+                // capped at MIN_PHI. For example, with MAX_PHI 0.75, MIN_PHI 0.9, dropPt
                 // 1000 and axial 500: 0.9 - 0.5 × (0.9 - 0.75) = 0.825. Tension also gives 0.9.
                 phi = Math.Min(MIN_PHI, MIN_PHI - axial / dropPt * (MIN_PHI - MAX_PHI));
             }
