@@ -430,43 +430,43 @@ namespace EvvaVia
 				// below.
 				if (this.m_frmMain != null)
 				{
-					string textEx = Singletons.SingletonHolder13.Invoke(Singletons.Sentinel15.Invoke(txtDistance1));
-					string textEx2 = Singletons.SingletonHolder13.Invoke(Singletons.Sentinel15.Invoke(txtDistance3));
-					string textEx3 = Singletons.SingletonHolder13.Invoke(Singletons.Sentinel15.Invoke(txtTransCount));
+					string textEx = txtDistance1.Text.Trim();
+					string textEx2 = txtDistance3.Text.Trim();
+					string textEx3 = txtTransCount.Text.Trim();
 					// All three fields must be filled; an empty one shows a message and returns
 					// without closing, so the user can correct it.
-					if (Singletons.SingletonHolder382.Execute(textEx) || Singletons.SingletonHolder382.Execute(textEx2) || Singletons.SingletonHolder382.Execute(textEx3))
+					if (string.IsNullOrEmpty(textEx) || string.IsNullOrEmpty(textEx2) || string.IsNullOrEmpty(textEx3))
 					{
-						Singletons.LedgerLocator.Execute(Singletons.ResourceStrings.Get(1098), Singletons.ResourceStrings.Get(1161), (System.Windows.Forms.MessageBoxButtons)Singletons.CoordinateScale.GetInt32(1064), (System.Windows.Forms.MessageBoxIcon)Singletons.CoordinateScale.GetInt32(1068));
+						MessageBox.Show(Singletons.ResourceStrings.Get(1098), Singletons.ResourceStrings.Get(1161), (System.Windows.Forms.MessageBoxButtons)Singletons.CoordinateScale.GetInt32(1064), (System.Windows.Forms.MessageBoxIcon)Singletons.CoordinateScale.GetInt32(1068));
 						return;
 					}
 					else
 					{
-						double num = Singletons.DoubleParser.Execute(textEx);
-						double num2 = Singletons.DoubleParser.Execute(textEx2);
+						double num = double.Parse(textEx);
+						double num2 = double.Parse(textEx2);
 						// The count is read even when moving, so a blank or non-numeric count
 						// blocks a plain move as well.
-						int num3 = Singletons.SingletonHolder029.Execute(textEx3);
+						int num3 = int.Parse(textEx3);
 						if (m_isCopy)
 						{
-							Singletons.SingletonHolder832.Invoke(m_frmMain.cadControl1, num, num2, num3);
+							m_frmMain.cadControl1.CopyTranslateSelection(num, num2, num3);
 						}
 						else
 						{
-							Singletons.SingletonHolder143.Invoke(m_frmMain.cadControl1, num, num2);
+							m_frmMain.cadControl1.TranslateSelection(num, num2);
 						}
 						// Repaints the drawing after the change; it reaches the control through
 						// the owner rather than m_frmMain.
-						Singletons.SingletonHolder1263.Invoke(Singletons.SingletonHolder882.Execute(this).cadControl1);
+						((FrmMain)Owner).cadControl1.Redraw();
 					}
 				}
 			}
 			catch
 			{
-				Singletons.LedgerLocator.Execute(Singletons.ResourceStrings.Get(1098), Singletons.ResourceStrings.Get(1161), (System.Windows.Forms.MessageBoxButtons)Singletons.CoordinateScale.GetInt32(1072), (System.Windows.Forms.MessageBoxIcon)Singletons.CoordinateScale.GetInt32(1076));
+				MessageBox.Show(Singletons.ResourceStrings.Get(1098), Singletons.ResourceStrings.Get(1161), (System.Windows.Forms.MessageBoxButtons)Singletons.CoordinateScale.GetInt32(1072), (System.Windows.Forms.MessageBoxIcon)Singletons.CoordinateScale.GetInt32(1076));
 			}
 			// Reached after success or after the catch, never after the empty-field return.
-			Singletons.YarrowHolder.Execute(this);
+			Hide();
 		}
 
 		private void CancelTrans_Click(object sender, System.EventArgs e)
@@ -480,44 +480,44 @@ namespace EvvaVia
 			{
 				if (this.m_frmMain != null)
 				{
-					string textEx = Singletons.SingletonHolder13.Invoke(Singletons.Sentinel15.Invoke(txtDistance7));
-					string textEx2 = Singletons.SingletonHolder13.Invoke(Singletons.Sentinel15.Invoke(txtDistance8));
-					string textEx3 = Singletons.SingletonHolder13.Invoke(Singletons.Sentinel15.Invoke(txtAngle));
-					string textEx4 = Singletons.SingletonHolder13.Invoke(Singletons.Sentinel15.Invoke(txtRotationCount));
+					string textEx = txtDistance7.Text.Trim();
+					string textEx2 = txtDistance8.Text.Trim();
+					string textEx3 = txtAngle.Text.Trim();
+					string textEx4 = txtRotationCount.Text.Trim();
 					// Centre X, centre Y, angle and count are all required, including the count
 					// when not copying.
-					if (Singletons.SingletonHolder382.Execute(textEx) || Singletons.SingletonHolder382.Execute(textEx2) || Singletons.SingletonHolder382.Execute(textEx3) || Singletons.SingletonHolder382.Execute(textEx4))
+					if (string.IsNullOrEmpty(textEx) || string.IsNullOrEmpty(textEx2) || string.IsNullOrEmpty(textEx3) || string.IsNullOrEmpty(textEx4))
 					{
-						Singletons.LedgerLocator.Execute(Singletons.ResourceStrings.Get(1098), Singletons.ResourceStrings.Get(1161), (System.Windows.Forms.MessageBoxButtons)Singletons.CoordinateScale.GetInt32(1084), (System.Windows.Forms.MessageBoxIcon)Singletons.CoordinateScale.GetInt32(1088));
+						MessageBox.Show(Singletons.ResourceStrings.Get(1098), Singletons.ResourceStrings.Get(1161), (System.Windows.Forms.MessageBoxButtons)Singletons.CoordinateScale.GetInt32(1084), (System.Windows.Forms.MessageBoxIcon)Singletons.CoordinateScale.GetInt32(1088));
 						return;
 					}
 					else
 					{
-						double num = Singletons.DoubleParser.Execute(textEx);
-						double num2 = Singletons.DoubleParser.Execute(textEx2);
+						double num = double.Parse(textEx);
+						double num2 = double.Parse(textEx2);
 						// The angle is parsed as float while the centre is double, so very precise
 						// angles lose digits.
-						float angle = Singletons.Sentinel65.Execute(textEx3);
-						int num3 = Singletons.SingletonHolder029.Execute(textEx4);
+						float angle = float.Parse(textEx3);
+						int num3 = int.Parse(textEx4);
 						// The two distance fields give the centre of rotation.
-						EvvaViadll.MapPoint mapPoint = Singletons.MapPointFactory.Execute(num, num2);
+						EvvaViadll.MapPoint mapPoint = new EvvaViadll.MapPoint(num, num2);
 						if (m_isCopy)
 						{
-							Singletons.SingletonHolder80.Invoke(m_frmMain.cadControl1, mapPoint, angle, num3);
+							m_frmMain.cadControl1.CopyRotateSelection(mapPoint, angle, num3);
 						}
 						else
 						{
-							Singletons.SingletonHolder332.Invoke(m_frmMain.cadControl1, mapPoint, angle);
+							m_frmMain.cadControl1.RotateSelection(mapPoint, angle);
 						}
-						Singletons.SingletonHolder1263.Invoke(Singletons.SingletonHolder882.Execute(this).cadControl1);
+						((FrmMain)Owner).cadControl1.Redraw();
 					}
 				}
 			}
 			catch
 			{
-				Singletons.LedgerLocator.Execute(Singletons.ResourceStrings.Get(1098), Singletons.ResourceStrings.Get(1161), (System.Windows.Forms.MessageBoxButtons)Singletons.CoordinateScale.GetInt32(1092), (System.Windows.Forms.MessageBoxIcon)Singletons.CoordinateScale.GetInt32(1096));
+				MessageBox.Show(Singletons.ResourceStrings.Get(1098), Singletons.ResourceStrings.Get(1161), (System.Windows.Forms.MessageBoxButtons)Singletons.CoordinateScale.GetInt32(1092), (System.Windows.Forms.MessageBoxIcon)Singletons.CoordinateScale.GetInt32(1096));
 			}
-			Singletons.YarrowHolder.Execute(this);
+			Hide();
 		}
 
 		private void CancelRotation_Click(object sender, System.EventArgs e)
@@ -531,40 +531,40 @@ namespace EvvaVia
 			{
 				if (this.m_frmMain != null)
 				{
-					string textEx = Singletons.SingletonHolder13.Invoke(Singletons.Sentinel15.Invoke(txtDistance9));
-					string textEx2 = Singletons.SingletonHolder13.Invoke(Singletons.Sentinel15.Invoke(txtDistance10));
-					string textEx3 = Singletons.SingletonHolder13.Invoke(Singletons.Sentinel15.Invoke(txtDistance11));
-					string textEx4 = Singletons.SingletonHolder13.Invoke(Singletons.Sentinel15.Invoke(txtDistance12));
+					string textEx = txtDistance9.Text.Trim();
+					string textEx2 = txtDistance10.Text.Trim();
+					string textEx3 = txtDistance11.Text.Trim();
+					string textEx4 = txtDistance12.Text.Trim();
 					// The four fields are two points on the mirror axis: txtDistance9/10 are the
 					// first point, txtDistance11/12 the second.
-					if (Singletons.SingletonHolder382.Execute(textEx) || Singletons.SingletonHolder382.Execute(textEx2) || Singletons.SingletonHolder382.Execute(textEx3) || Singletons.SingletonHolder382.Execute(textEx4))
+					if (string.IsNullOrEmpty(textEx) || string.IsNullOrEmpty(textEx2) || string.IsNullOrEmpty(textEx3) || string.IsNullOrEmpty(textEx4))
 					{
-						Singletons.LedgerLocator.Execute(Singletons.ResourceStrings.Get(1098), Singletons.ResourceStrings.Get(1161), (System.Windows.Forms.MessageBoxButtons)Singletons.CoordinateScale.GetInt32(1104), (System.Windows.Forms.MessageBoxIcon)Singletons.CoordinateScale.GetInt32(1108));
+						MessageBox.Show(Singletons.ResourceStrings.Get(1098), Singletons.ResourceStrings.Get(1161), (System.Windows.Forms.MessageBoxButtons)Singletons.CoordinateScale.GetInt32(1104), (System.Windows.Forms.MessageBoxIcon)Singletons.CoordinateScale.GetInt32(1108));
 						return;
 					}
 					else
 					{
 						// Each coordinate is parsed inline; if any of them fails, the catch below
 						// handles it before either point is used.
-						EvvaViadll.MapPoint mapPoint = Singletons.MapPointFactory.Execute(Singletons.DoubleParser.Execute(textEx), Singletons.DoubleParser.Execute(textEx2));
-						EvvaViadll.MapPoint mapPoint2 = Singletons.MapPointFactory.Execute(Singletons.DoubleParser.Execute(textEx3), Singletons.DoubleParser.Execute(textEx4));
+						EvvaViadll.MapPoint mapPoint = new EvvaViadll.MapPoint(double.Parse(textEx), double.Parse(textEx2));
+						EvvaViadll.MapPoint mapPoint2 = new EvvaViadll.MapPoint(double.Parse(textEx3), double.Parse(textEx4));
 						if (m_isCopy)
 						{
-							Singletons.Sentinel12.Invoke(m_frmMain.cadControl1, mapPoint, mapPoint2);
+							m_frmMain.cadControl1.CopyMirrorSelection(mapPoint, mapPoint2);
 						}
 						else
 						{
-							Singletons.Sentinel141.Invoke(m_frmMain.cadControl1, mapPoint, mapPoint2);
+							m_frmMain.cadControl1.MirrorSelection(mapPoint, mapPoint2);
 						}
-						Singletons.SingletonHolder1263.Invoke(Singletons.SingletonHolder882.Execute(this).cadControl1);
+						((FrmMain)Owner).cadControl1.Redraw();
 					}
 				}
 			}
 			catch
 			{
-				Singletons.LedgerLocator.Execute(Singletons.ResourceStrings.Get(1098), Singletons.ResourceStrings.Get(1161), (System.Windows.Forms.MessageBoxButtons)Singletons.CoordinateScale.GetInt32(1112), (System.Windows.Forms.MessageBoxIcon)Singletons.CoordinateScale.GetInt32(1116));
+				MessageBox.Show(Singletons.ResourceStrings.Get(1098), Singletons.ResourceStrings.Get(1161), (System.Windows.Forms.MessageBoxButtons)Singletons.CoordinateScale.GetInt32(1112), (System.Windows.Forms.MessageBoxIcon)Singletons.CoordinateScale.GetInt32(1116));
 			}
-			Singletons.YarrowHolder.Execute(this);
+			Hide();
 		}
 
 		private void CancelMirror_Click(object sender, System.EventArgs e)
@@ -576,7 +576,7 @@ namespace EvvaVia
 		{
 			base.OnLoad(e);
 			// The result is not used; reading it has no effect on the dialog.
-			bool focused = Singletons.FocusedGetter.Invoke(txtDistance1);
+			bool focused = txtDistance1.Focused;
 		}
 		protected override void OnMouseEnter(System.EventArgs e)
 		{
@@ -584,10 +584,10 @@ namespace EvvaVia
 			// If the drawing control still holds a pending point, it is cleared and the control
 			// refreshed, so the mouse entering the dialog drops any half-finished pick in the
 			// drawing.
-			if (Singletons.Sentinel79.Execute(Singletons.SingletonHolder282.Invoke(Singletons.SingletonHolder882.Execute(this).cadControl1), System.Drawing.PointF.Empty))
+			if (((FrmMain)Owner).cadControl1.PickPoint != System.Drawing.PointF.Empty)
 			{
-				Singletons.KelpHolder.Invoke(Singletons.SingletonHolder882.Execute(this).cadControl1, System.Drawing.PointF.Empty);
-				Singletons.HollowHolder2.Invoke(Singletons.SingletonHolder882.Execute(this).cadControl1);
+				((FrmMain)Owner).cadControl1.PickPoint = System.Drawing.PointF.Empty;
+				((FrmMain)Owner).cadControl1.Refresh();
 			}
 		}
 
@@ -615,22 +615,22 @@ namespace EvvaVia
 			// On show, save the current tool and switch the control to a fixed tool so clicks in
 			// the drawing do not act on the selection while the dialog is open; on hide, restore
 			// the saved tool.
-			if (Singletons.SingletonHolder035.Execute(this))
+			if (Visible)
 			{
-				m_tool = Singletons.CurrentToolGetter.Invoke(Singletons.SingletonHolder882.Execute(this).cadControl1);
-				Singletons.Sentinel126.Invoke(Singletons.SingletonHolder882.Execute(this).cadControl1, (EvvaViadll.CurrentTool)Singletons.CoordinateScale.GetInt32(1128));
-				if (Singletons.Sentinel79.Execute(Singletons.SingletonHolder282.Invoke(Singletons.SingletonHolder882.Execute(this).cadControl1), System.Drawing.PointF.Empty))
+				m_tool = ((FrmMain)Owner).cadControl1.CurrentTool;
+				((FrmMain)Owner).cadControl1.CurrentTool = (EvvaViadll.CurrentTool)Singletons.CoordinateScale.GetInt32(1128);
+				if (((FrmMain)Owner).cadControl1.PickPoint != System.Drawing.PointF.Empty)
 				{
-					Singletons.KelpHolder.Invoke(Singletons.SingletonHolder882.Execute(this).cadControl1, System.Drawing.PointF.Empty);
-					Singletons.HollowHolder2.Invoke(Singletons.SingletonHolder882.Execute(this).cadControl1);
+					((FrmMain)Owner).cadControl1.PickPoint = System.Drawing.PointF.Empty;
+					((FrmMain)Owner).cadControl1.Refresh();
 				}
 			}
 			else
 			{
-				Singletons.Sentinel126.Invoke(Singletons.SingletonHolder882.Execute(this).cadControl1, m_tool);
+				((FrmMain)Owner).cadControl1.CurrentTool = m_tool;
 			}
 			// The pending point is cleared again whether the dialog was shown or hidden.
-			Singletons.KelpHolder.Invoke(Singletons.SingletonHolder882.Execute(this).cadControl1, System.Drawing.PointF.Empty);
+			((FrmMain)Owner).cadControl1.PickPoint = System.Drawing.PointF.Empty;
 		}
 
 		/// <summary>
