@@ -38,7 +38,7 @@ namespace EvvaVia
             // The eight unit systems share four sets of length units and differ mainly in the pile
             // cut unit. For example, UnitW100 and UnitW155 use the same first three strings but
             // different pile cut strings.
-            switch (AmberSlot.Invoke(this))
+            switch (Unit)
             {
                 case UnitSystemWidthNexuiz.UnitW100:
                     strBoringLengthUnit = ResourceStrings.Get(6384);
@@ -121,7 +121,7 @@ namespace EvvaVia
             string strForceUnit = "";
             // Length units follow the same pattern as BuildUnitSystemTable. The force unit is
             // chosen separately, and UnitW135 and UnitW175 share the same force string.
-            switch (AmberSlot.Invoke(this))
+            switch (Unit)
             {
                 case UnitSystemWidthNexuiz.UnitW100:
                     strLengthUnit = ResourceStrings.Get(6384);
@@ -184,7 +184,7 @@ namespace EvvaVia
             string strForceUnit = "";
             // This switch must stay in step with BuildStyleTable so that both style tables show
             // the same units for a given unit system.
-            switch (AmberSlot.Invoke(this))
+            switch (Unit)
             {
                 case UnitSystemWidthNexuiz.UnitW100:
                     strLengthUnit = ResourceStrings.Get(6384);
