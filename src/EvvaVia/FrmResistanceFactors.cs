@@ -55,7 +55,7 @@ namespace EvvaVia
 
             // Init replaces the input object that the field initializer created, so any values set
             // on the earlier object are dropped.
-            SingletonHolder1232.Invoke(this);
+            LoadD();
         }
 
 
@@ -80,7 +80,7 @@ namespace EvvaVia
                 base.BuddyForm = value;
                 // The base setter must run first: UpdateFactorsState returns early while BuddyForm
                 // is null and needs it for FormatNumber.
-                SingletonHolder1232.Invoke(this);
+                LoadD();
                 UpdateFactorsState();
             }
         }
@@ -148,11 +148,11 @@ namespace EvvaVia
                 if (s != ResourceStrings.GetString(4805))
                 {
                     //--- Use the default factors of the selected method.
-                    double r = Sentinel119.Invoke();
-                    double x = SingletonHolder2.Invoke();
+                    double r = PSPMCalc.Analyze.phiTensionConcrete();
+                    double x = PSPMCalc.Analyze.phiCompSteel();
                     // Only the uplift default depends on the chosen method. The bearing and
                     // skin-friction defaults take no argument.
-                    double y = KettleGate.Invoke(s);
+                    double y = PSPMCalc.Analyze.phiCutoff(s);
                     // FormatNumber's output is later read back with double.Parse, so the two must
                     // agree on number format.
                     txtResistanceFactorBearing.Text = BuddyForm.RoundNumberStr(r);
@@ -253,7 +253,7 @@ namespace EvvaVia
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
-            SingletonHolder1232.Invoke(this);
+            LoadD();
         }
         #endregion
         #region Private Method. btnOK_Click()
@@ -309,9 +309,9 @@ namespace EvvaVia
                 if (s != ResourceStrings.GetString(4805))
                 {
                     //--- Use the default factors of the selected method.
-                    double r = Sentinel119.Invoke();
-                    double x = SingletonHolder2.Invoke();
-                    double y = KettleGate.Invoke(s);
+                    double r = PSPMCalc.Analyze.phiTensionConcrete();
+                    double x = PSPMCalc.Analyze.phiCompSteel();
+                    double y = PSPMCalc.Analyze.phiCutoff(s);
                     txtResistanceFactorBearing.Text = BuddyForm.RoundNumberStr(r);
                     txtResistanceFactorSkinFriction.Text = BuddyForm.RoundNumberStr(x);
                     txtResistanceFactorUplift.Text = BuddyForm.RoundNumberStr(y);
@@ -485,7 +485,7 @@ namespace EvvaVia
             /// LoadD shows them.
             /// </summary>
             InputResistanceFactors myInputResistanceFactors
-            = new InputResistanceFactors(ResourceStrings.GetString(4792), Sentinel119.Invoke(), SingletonHolder2.Invoke(), KettleGate.Invoke(ResourceStrings.GetString(4792)));
+            = new InputResistanceFactors(ResourceStrings.GetString(4792), PSPMCalc.Analyze.phiTensionConcrete(), PSPMCalc.Analyze.phiCompSteel(), PSPMCalc.Analyze.phiCutoff(ResourceStrings.GetString(4792)));
             /// <summary>
             /// Both lists are filled by ResistanceList and must keep its entry order.
             /// </summary>
