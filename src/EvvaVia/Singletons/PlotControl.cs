@@ -29,7 +29,7 @@ namespace Singletons
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            DrawingOps.DrawString(PaintGraphics.GetGraphics(e), ResourceStrings.GetString(26922), SingletonHolder32.GetFont(this), SingletonHolder1322.GetBrush(), new System.Drawing.PointF(CoordinateScale.GetValue(20176), CoordinateScale.GetValue(20180)));
+            e.Graphics.DrawString(ResourceStrings.GetString(26922), this.Font, SystemBrushes.ControlText, new System.Drawing.PointF(CoordinateScale.GetValue(20176), CoordinateScale.GetValue(20180)));
         }
     }
 }
