@@ -14,44 +14,42 @@ namespace EvvaVia
     private System.Data.DataTable BuildUniaxialResultTable() {
       try
       {
-        DataTable table = EmberRegistry.Run();
+        DataTable table = new DataTable();
         DataColumn
           column1 = 
-            ThistleHolder.Invoke(SingletonHolder081.Invoke(table), ResourceStrings.Get(5967));
+            table.Columns.Add(ResourceStrings.Get(5967));
         DataColumn
           column2 = 
-            ThistleHolder.Invoke(SingletonHolder081.Invoke(table), ResourceStrings.Get(5972));
+            table.Columns.Add(ResourceStrings.Get(5972));
         DataColumn
           column3 = 
-            ThistleHolder.Invoke(SingletonHolder081.Invoke(table), ResourceStrings.Get(5575));
+            table.Columns.Add(ResourceStrings.Get(5575));
         DataColumn
           column4 = 
-            ThistleHolder.Invoke(SingletonHolder081.Invoke(table), ResourceStrings.Get(5977));
+            table.Columns.Add(ResourceStrings.Get(5977));
         DataColumn
           column5 = 
-            ThistleHolder.Invoke(SingletonHolder081.Invoke(table), ResourceStrings.Get(5584));
+            table.Columns.Add(ResourceStrings.Get(5584));
         DataColumn
           column6 = 
-            ThistleHolder.Invoke(SingletonHolder081.Invoke(table), ResourceStrings.Get(5984));
+            table.Columns.Add(ResourceStrings.Get(5984));
         if ((object)Output != null) {
           // Loop bounds and step come from CoordinateScale. The row count follows Output.loads,
           // and Output.loadResults is read with the same index, so it must have at least as many
           // entries as loads.
           for (int count =
-              SingletonHolder97.Invoke(
-                Output.loads), index = CoordinateScale.ToInt32(4320); index <
+              Output.loads.Count, index = CoordinateScale.ToInt32(4320); index <
                   count; index += CoordinateScale.ToInt32(4412)) {
             DataRow
               row = 
-                SingletonHolder52.Invoke(table);
+                table.NewRow();
 
             SingletonHolder082.Invoke(
               row, 
               CoordinateScale.ToInt32(4324), 
               NimbusProvider.Run(
                 this, 
-                Sentinel98.Invoke(
-                  Output.loads, index).Pu
+                Output.loads[index].Pu
               )
             );
 
@@ -60,23 +58,19 @@ namespace EvvaVia
               CoordinateScale.ToInt32(4328), 
               NimbusProvider.Run(
                 this, 
-                Sentinel98.Invoke(
-                  Output.loads, index).Mu
+                Output.loads[index].Mu
               )
             );
 
             // Capacity values are written only for some status codes and only when the probe on
             // the result differs from the flag. Otherwise both cells get the same placeholder
             // string, so a row never shows capacity numbers for a case the check did not finish.
-            if (((int)SingletonHolder30.Invoke(
-                  Output.loadResults, index).status == 
+            if (((int)Output.loadResults[index].status == 
                     CoordinateScale.ToInt32(4332) 
-                      || (int)SingletonHolder30.Invoke(
-                          Output.loadResults, index).status == 
+                      || (int)Output.loadResults[index].status == 
                             CoordinateScale.ToInt32(4336))
                 && ResultProbe.Invoke(
-                    SingletonHolder30.Invoke(
-                      Output.loadResults, index).result) != CoordinateScale.GetFlag(4340)) {
+                    Output.loadResults[index].result) != CoordinateScale.GetFlag(4340)) {
 
               // Column indices come from CoordinateScale lookups, not literals. They must stay in
               // the same order as the columns added above, or values land under the wrong headers.
@@ -86,8 +80,7 @@ namespace EvvaVia
                 NimbusProvider.Run(
                   this, 
                   ResultReader.Invoke(
-                    SingletonHolder30.Invoke(
-                      Output.loadResults, index).result)
+                    Output.loadResults[index].result)
                 )
               );
 
@@ -97,8 +90,7 @@ namespace EvvaVia
                 NimbusProvider.Run(
                   this, 
                   UplandHolder.Invoke(
-                    SingletonHolder30.Invoke(
-                      Output.loadResults, index).result)
+                    Output.loadResults[index].result)
                 )
               );
             }
@@ -120,14 +112,11 @@ namespace EvvaVia
 
             // The third computed value has its own status test, separate from the one above. A row
             // can therefore show capacity values with a placeholder here, or the reverse.
-            if ((int)SingletonHolder30.Invoke(
-                  Output.loadResults, index).status == 
+            if ((int)Output.loadResults[index].status == 
                     CoordinateScale.ToInt32(4364) 
-                      || (int)SingletonHolder30.Invoke(
-                          Output.loadResults, index).status == 
+                      || (int)Output.loadResults[index].status == 
                             CoordinateScale.ToInt32(4368) 
-                              || SingletonHolder30.Invoke(
-                                 Output.loadResults, index).status ==
+                              || Output.loadResults[index].status ==
                                    CheckStatus.OK) {
 
               SingletonHolder082.Invoke(
@@ -135,10 +124,7 @@ namespace EvvaVia
                 CoordinateScale.ToInt32(4372), 
                 NimbusProvider.Run(
                   this, 
-                  MeadowLocator.Invoke(
-                    ResultTextReader.Invoke(
-                      SingletonHolder30.Invoke(
-                        Output.loadResults, index).result))));
+                  Output.loadResults[index].result.moment.mx));
             }
             else {
 
@@ -152,14 +138,11 @@ namespace EvvaVia
             // other statuses get their own message strings, and every remaining status falls to a
             // general message. Adding a new status value therefore lands in the last branch unless
             // it is handled here.
-            if ((int)SingletonHolder30.Invoke(
-                  Output.loadResults, index).status == 
+            if ((int)Output.loadResults[index].status == 
                     CoordinateScale.ToInt32(4380) 
-                      || (int)SingletonHolder30.Invoke(
-                          Output.loadResults, index).status == 
+                      || (int)Output.loadResults[index].status == 
                             CoordinateScale.ToInt32(4384) 
-                              || SingletonHolder30.Invoke(
-                                 Output.loadResults, index).status ==
+                              || Output.loadResults[index].status ==
                                    CheckStatus.OK) {
 
               SingletonHolder082.Invoke(
@@ -167,11 +150,9 @@ namespace EvvaVia
                 CoordinateScale.ToInt32(4388), 
                 NimbusProvider.Run(
                   this, 
-                  SingletonHolder30.Invoke(
-                    Output.loadResults, index).cdRatio));
+                  Output.loadResults[index].cdRatio));
             }
-            else if ((int)SingletonHolder30.Invoke(
-                       Output.loadResults, index).status == 
+            else if ((int)Output.loadResults[index].status == 
                          CoordinateScale.ToInt32(4392)) {
 
               SingletonHolder082.Invoke(
@@ -179,8 +160,7 @@ namespace EvvaVia
                 CoordinateScale.ToInt32(4396), 
                 ResourceStrings.Get(6006));
             }
-            else if ((int)SingletonHolder30.Invoke(
-                       Output.loadResults, index).status == 
+            else if ((int)Output.loadResults[index].status == 
                          CoordinateScale.ToInt32(4400)) {
 
               SingletonHolder082.Invoke(
@@ -198,10 +178,7 @@ namespace EvvaVia
 
             // The row is added only after all its cells are set, so the table never holds a partly
             // filled row.
-            RowCollectionAdder.Invoke(
-              HollowCache.Invoke(
-                table
-              ),
+            table.Rows.Add(
               row
             );
           }
@@ -210,13 +187,8 @@ namespace EvvaVia
 
           // With no Output the table still gets one empty row, so the grid shows the column
           // headers with a blank line rather than nothing.
-          RowCollectionAdder.Invoke(
-            HollowCache.Invoke(
-              table
-            ),
-            SingletonHolder52.Invoke(
-              table
-            )
+          table.Rows.Add(
+            table.NewRow()
           );
         }
 
@@ -236,41 +208,39 @@ namespace EvvaVia
     private System.Data.DataTable BuildAlternateUniaxialResultTable() {
       try
       {
-        DataTable table = EmberRegistry.Run();
+        DataTable table = new DataTable();
         DataColumn
           column1 = 
-            ThistleHolder.Invoke(SingletonHolder081.Invoke(table), ResourceStrings.Get(6065));
+            table.Columns.Add(ResourceStrings.Get(6065));
         DataColumn
           column2 = 
-            ThistleHolder.Invoke(SingletonHolder081.Invoke(table), ResourceStrings.Get(6070));
+            table.Columns.Add(ResourceStrings.Get(6070));
         DataColumn
           column3 = 
-            ThistleHolder.Invoke(SingletonHolder081.Invoke(table), ResourceStrings.Get(5575));
+            table.Columns.Add(ResourceStrings.Get(5575));
         DataColumn
           column4 = 
-            ThistleHolder.Invoke(SingletonHolder081.Invoke(table), ResourceStrings.Get(6075));
+            table.Columns.Add(ResourceStrings.Get(6075));
         DataColumn
           column5 = 
-            ThistleHolder.Invoke(SingletonHolder081.Invoke(table), ResourceStrings.Get(5584));
+            table.Columns.Add(ResourceStrings.Get(5584));
         DataColumn
           column6 = 
-            ThistleHolder.Invoke(SingletonHolder081.Invoke(table), ResourceStrings.Get(6080));
+            table.Columns.Add(ResourceStrings.Get(6080));
         if ((object)Output != null) {
           for (int count =
-              SingletonHolder97.Invoke(
-                Output.loads), index = CoordinateScale.ToInt32(4416); index <
+              Output.loads.Count, index = CoordinateScale.ToInt32(4416); index <
                   count; index += CoordinateScale.ToInt32(4444)) {
             DataRow
               row = 
-                SingletonHolder52.Invoke(table);
+                table.NewRow();
 
             SingletonHolder082.Invoke(
               row, 
               CoordinateScale.ToInt32(4420), 
               NimbusProvider.Run(
                 this, 
-                Sentinel98.Invoke(
-                  Output.loads, index).Pu
+                Output.loads[index].Pu
               )
             );
 
@@ -279,8 +249,7 @@ namespace EvvaVia
               CoordinateScale.ToInt32(4424), 
               NimbusProvider.Run(
                 this, 
-                Sentinel98.Invoke(
-                  Output.loads, index).Mu
+                Output.loads[index].Mu
               )
             );
 
@@ -292,8 +261,7 @@ namespace EvvaVia
               NimbusProvider.Run(
                 this, 
                 ResultReader.Invoke(
-                  SingletonHolder30.Invoke(
-                    Output.loadResults, index).result)
+                  Output.loadResults[index].result)
               )
             );
 
@@ -302,10 +270,7 @@ namespace EvvaVia
               CoordinateScale.ToInt32(4432), 
               NimbusProvider.Run(
                 this, 
-                MeadowLocator.Invoke(
-                  ResultTextReader.Invoke(
-                    SingletonHolder30.Invoke(
-                      Output.loadResults, index).result))));
+                Output.loadResults[index].result.moment.mx));
 
             SingletonHolder082.Invoke(
               row, 
@@ -313,34 +278,24 @@ namespace EvvaVia
               NimbusProvider.Run(
                 this, 
                 UplandHolder.Invoke(
-                  SingletonHolder30.Invoke(
-                    Output.loadResults, index).result)));
+                  Output.loadResults[index].result)));
 
             SingletonHolder082.Invoke(
               row, 
               CoordinateScale.ToInt32(4440), 
               NimbusProvider.Run(
                 this, 
-                SingletonHolder30.Invoke(
-                  Output.loadResults, index).cdRatio));
+                Output.loadResults[index].cdRatio));
 
-            RowCollectionAdder.Invoke(
-              HollowCache.Invoke(
-                table
-              ),
+            table.Rows.Add(
               row
             );
           }
         }
         else {
 
-          RowCollectionAdder.Invoke(
-            HollowCache.Invoke(
-              table
-            ),
-            SingletonHolder52.Invoke(
-              table
-            )
+          table.Rows.Add(
+            table.NewRow()
           );
         }
 
@@ -354,51 +309,49 @@ namespace EvvaVia
 
     /// <summary>
     /// Biaxial variant with seven columns: axial force, moments about both axes, three result
-    /// values and the ratio. It takes the biaxial path's value SingletonHolder133 where the
-    /// uniaxial builders use MeadowLocator. Like the alternate builder, it fills every cell with no
+    /// values and the ratio. It takes the size of the moment vector (moment.resultant) where the
+    /// uniaxial builders use moment.mx. Like the alternate builder, it fills every cell with no
     /// status check, and any exception returns null.
     /// </summary>
     private System.Data.DataTable BuildBiaxialResultTable() {
       try
       {
-        DataTable table = EmberRegistry.Run();
+        DataTable table = new DataTable();
         DataColumn
           column1 = 
-            ThistleHolder.Invoke(SingletonHolder081.Invoke(table), ResourceStrings.Get(5967));
+            table.Columns.Add(ResourceStrings.Get(5967));
         DataColumn
           column2 = 
-            ThistleHolder.Invoke(SingletonHolder081.Invoke(table), ResourceStrings.Get(6091));
+            table.Columns.Add(ResourceStrings.Get(6091));
         DataColumn
           column3 = 
-            ThistleHolder.Invoke(SingletonHolder081.Invoke(table), ResourceStrings.Get(6100));
+            table.Columns.Add(ResourceStrings.Get(6100));
         DataColumn
           column4 = 
-            ThistleHolder.Invoke(SingletonHolder081.Invoke(table), ResourceStrings.Get(5575));
+            table.Columns.Add(ResourceStrings.Get(5575));
         DataColumn
           column5 = 
-            ThistleHolder.Invoke(SingletonHolder081.Invoke(table), ResourceStrings.Get(5977));
+            table.Columns.Add(ResourceStrings.Get(5977));
         DataColumn
           column6 = 
-            ThistleHolder.Invoke(SingletonHolder081.Invoke(table), ResourceStrings.Get(5584));
+            table.Columns.Add(ResourceStrings.Get(5584));
         DataColumn
           column7 = 
-            ThistleHolder.Invoke(SingletonHolder081.Invoke(table), ResourceStrings.Get(5984));
+            table.Columns.Add(ResourceStrings.Get(5984));
         if ((object)Output != null) {
           for (int count =
-              SingletonHolder97.Invoke(
-                Output.loads), index = CoordinateScale.ToInt32(4448); index <
+              Output.loads.Count, index = CoordinateScale.ToInt32(4448); index <
                   count; index += CoordinateScale.ToInt32(4480)) {
             DataRow
               row = 
-                SingletonHolder52.Invoke(table);
+                table.NewRow();
 
             SingletonHolder082.Invoke(
               row, 
               CoordinateScale.ToInt32(4452), 
               NimbusProvider.Run(
                 this, 
-                Sentinel98.Invoke(
-                  Output.loads, index).Pu
+                Output.loads[index].Pu
               )
             );
 
@@ -409,8 +362,7 @@ namespace EvvaVia
               CoordinateScale.ToInt32(4456), 
               NimbusProvider.Run(
                 this, 
-                Sentinel98.Invoke(
-                  Output.loads, index).Mu_x
+                Output.loads[index].Mu_x
               )
             );
 
@@ -419,8 +371,7 @@ namespace EvvaVia
               CoordinateScale.ToInt32(4460), 
               NimbusProvider.Run(
                 this, 
-                Sentinel98.Invoke(
-                  Output.loads, index).Mu_y
+                Output.loads[index].Mu_y
               )
             );
 
@@ -430,8 +381,7 @@ namespace EvvaVia
               NimbusProvider.Run(
                 this, 
                 ResultReader.Invoke(
-                  SingletonHolder30.Invoke(
-                    Output.loadResults, index).result)
+                  Output.loadResults[index].result)
               )
             );
 
@@ -440,10 +390,7 @@ namespace EvvaVia
               CoordinateScale.ToInt32(4468), 
               NimbusProvider.Run(
                 this, 
-                SingletonHolder133.Invoke(
-                  ResultTextReader.Invoke(
-                    SingletonHolder30.Invoke(
-                      Output.loadResults, index).result))));
+                Output.loadResults[index].result.moment.resultant));
 
             SingletonHolder082.Invoke(
               row, 
@@ -451,21 +398,16 @@ namespace EvvaVia
               NimbusProvider.Run(
                 this, 
                 UplandHolder.Invoke(
-                  SingletonHolder30.Invoke(
-                    Output.loadResults, index).result)));
+                  Output.loadResults[index].result)));
 
             SingletonHolder082.Invoke(
               row, 
               CoordinateScale.ToInt32(4476), 
               NimbusProvider.Run(
                 this, 
-                SingletonHolder30.Invoke(
-                  Output.loadResults, index).cdRatio));
+                Output.loadResults[index].cdRatio));
 
-            RowCollectionAdder.Invoke(
-              HollowCache.Invoke(
-                table
-              ),
+            table.Rows.Add(
               row
             );
           }
@@ -474,13 +416,8 @@ namespace EvvaVia
 
           // Same empty-row fallback as the other builders, so all three tables look alike before
           // analysis has run.
-          RowCollectionAdder.Invoke(
-            HollowCache.Invoke(
-              table
-            ),
-            SingletonHolder52.Invoke(
-              table
-            )
+          table.Rows.Add(
+            table.NewRow()
           );
         }
 
