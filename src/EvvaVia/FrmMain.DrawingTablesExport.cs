@@ -119,31 +119,31 @@ namespace EvvaVia
 				table_Title = UIText.MenuPrintTableTitleMetric;
 				break;
 			case UnitSystem.NewtonMetre:
-				expect_Name = UIText.MenuExportNexuiz;
-				expect_Text = UIText.MenuExportEnglishWidthNexuizText;
+				expect_Name = UIText.MenuExport;
+				expect_Text = UIText.MenuExportEnglishWidthText;
 				print_Name = UIText.MenuPrintWidth;
-				print_Text = UIText.MenuExportEnglishWidthNexuizText;
+				print_Text = UIText.MenuExportEnglishWidthText;
 				table_Title = UIText.MenuPrintTableTitleWidth;
 				break;
 			case UnitSystem.KiloNewtonMillimetre:
-				expect_Name = UIText.MenuExportNexuiz;
-				expect_Text = UIText.MenuExportEnglishNexuizText;
+				expect_Name = UIText.MenuExport;
+				expect_Text = UIText.MenuExportEnglishWidthText;
 				print_Name = UIText.MenuPrint;
-				print_Text = UIText.MenuExportEnglishNexuizText;
+				print_Text = UIText.MenuExportEnglishWidthText;
 				table_Title = UIText.MenuPrintTableTitle;
 				break;
 			case UnitSystem.KipFoot:
-				expect_Name = UIText.MenuExportMetricNexuiz;
-				expect_Text = UIText.MenuExportMetricWidthNexuizText;
+				expect_Name = UIText.MenuExportMetric;
+				expect_Text = UIText.MenuExportMetricWidthText;
 				print_Name = UIText.MenuPrintMetricWidth;
-				print_Text = UIText.MenuExportMetricWidthNexuizText;
+				print_Text = UIText.MenuExportMetricWidthText;
 				table_Title = UIText.MenuPrintTableTitleMetricWidth;
 				break;
 			case UnitSystem.KilogramForceMetre:
-				expect_Name = UIText.MenuExportMetricNexuiz;
-				expect_Text = UIText.MenuExportMetricNexuizText;
+				expect_Name = UIText.MenuExportMetric;
+				expect_Text = UIText.MenuExportMetricText;
 				print_Name = UIText.MenuPrintMetric;
-				print_Text = UIText.MenuExportMetricNexuizText;
+				print_Text = UIText.MenuExportMetricText;
 				table_Title = UIText.MenuPrintTableTitleMetric;
 				break;
 			// Any unit value that is not listed falls back to the same captions as KiloNewtonMetre.
@@ -205,31 +205,31 @@ namespace EvvaVia
 				table_Title = UIText.MenuPrintTableTitleMetric;
 				break;
 			case UnitSystem.NewtonMetre:
-				expect_Name = UIText.MenuExportNexuiz;
-				expect_Text = UIText.MenuExportEnglishWidthNexuizText;
+				expect_Name = UIText.MenuExport;
+				expect_Text = UIText.MenuExportEnglishWidthText;
 				print_Name = UIText.MenuPrintWidth;
-				print_Text = UIText.MenuExportEnglishWidthNexuizText;
+				print_Text = UIText.MenuExportEnglishWidthText;
 				table_Title = UIText.MenuPrintTableTitleWidth;
 				break;
 			case UnitSystem.KiloNewtonMillimetre:
-				expect_Name = UIText.MenuExportNexuiz;
-				expect_Text = UIText.MenuExportEnglishNexuizText;
+				expect_Name = UIText.MenuExport;
+				expect_Text = UIText.MenuExportEnglishWidthText;
 				print_Name = UIText.MenuPrint;
-				print_Text = UIText.MenuExportEnglishNexuizText;
+				print_Text = UIText.MenuExportEnglishWidthText;
 				table_Title = UIText.MenuPrintTableTitle;
 				break;
 			case UnitSystem.KipFoot:
-				expect_Name = UIText.MenuExportMetricNexuiz;
-				expect_Text = UIText.MenuExportMetricWidthNexuizText;
+				expect_Name = UIText.MenuExportMetric;
+				expect_Text = UIText.MenuExportMetricWidthText;
 				print_Name = UIText.MenuPrintMetricWidth;
-				print_Text = UIText.MenuExportMetricWidthNexuizText;
+				print_Text = UIText.MenuExportMetricWidthText;
 				table_Title = UIText.MenuPrintTableTitleMetricWidth;
 				break;
 			case UnitSystem.KilogramForceMetre:
-				expect_Name = UIText.MenuExportMetricNexuiz;
-				expect_Text = UIText.MenuExportMetricNexuizText;
+				expect_Name = UIText.MenuExportMetric;
+				expect_Text = UIText.MenuExportMetricText;
 				print_Name = UIText.MenuPrintMetric;
-				print_Text = UIText.MenuExportMetricNexuizText;
+				print_Text = UIText.MenuExportMetricText;
 				table_Title = UIText.MenuPrintTableTitleMetric;
 				break;
 			default:

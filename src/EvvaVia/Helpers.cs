@@ -26,16 +26,10 @@ namespace EvvaVia
     {
         public const string MenuExport = "Export";
         public const string MenuExportMetric = "Export (metric)";
-        public const string MenuExportNexuiz = "Export";
-        public const string MenuExportMetricNexuiz = "Export (metric)";
         public const string MenuExportText = "Results";
         public const string MenuExportEnglishWidthText = "Results, English units";
         public const string MenuExportMetricText = "Results, metric units";
         public const string MenuExportMetricWidthText = "Results, metric units";
-        public const string MenuExportEnglishWidthNexuizText = "Results, English units";
-        public const string MenuExportEnglishNexuizText = "Results, English units";
-        public const string MenuExportMetricWidthNexuizText = "Results, metric units";
-        public const string MenuExportMetricNexuizText = "Results, metric units";
         public const string MenuPrint = "Print";
         public const string MenuPrintWidth = "Print";
         public const string MenuPrintMetric = "Print (metric)";
