@@ -89,7 +89,7 @@ namespace EvvaVia
                 CoordinateScale.ToInt32(4352), 
                 NimbusProvider.Run(
                   this, 
-                  UplandHolder.Invoke(
+                  SteelStrainReader.Invoke(
                     Output.loadResults[index].result)
                 )
               );
@@ -277,7 +277,7 @@ namespace EvvaVia
               CoordinateScale.ToInt32(4436), 
               NimbusProvider.Run(
                 this, 
-                UplandHolder.Invoke(
+                SteelStrainReader.Invoke(
                   Output.loadResults[index].result)));
 
             SingletonHolder082.Invoke(
@@ -397,7 +397,7 @@ namespace EvvaVia
               CoordinateScale.ToInt32(4472), 
               NimbusProvider.Run(
                 this, 
-                UplandHolder.Invoke(
+                SteelStrainReader.Invoke(
                   Output.loadResults[index].result)));
 
             SingletonHolder082.Invoke(

@@ -44,7 +44,7 @@ namespace Singletons
     }
 
     /// <summary>The strand (steel) strain of that state: state.steelStrain.</summary>
-    internal static class UplandHolder
+    internal static class SteelStrainReader
     {
         public static double Invoke(SectionState state)
         {
